@@ -1,0 +1,175 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using VallaVio.Services;
+
+namespace VallaVio
+{
+	public class SessionManager
+	{
+        static AuthenticationService _service = new AuthenticationService();
+        static string _sid = "";
+         static string _uid = "";
+        static string _pwd = "";
+
+        public static string SessionId
+        {
+            get
+            {
+                return _sid;
+            }
+            set
+            {
+                _sid = value;
+            }
+        }
+
+        public static string Password
+        {
+            get
+            {
+                if (_pwd == "")
+                {
+                    RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account");
+                    if (key != null)
+                    {
+                        object o = key.GetValue("pwd");
+                        if (o != null)
+                            _pwd = o.ToString();
+                    }
+                    if (_pwd == null)
+                        _pwd = "";
+                }
+
+                return _pwd;
+            }
+            set
+            {
+                _pwd = value;
+                RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MiraVia\\Account");
+                key.SetValue("pwd", _pwd);
+            }
+        }
+
+        public static string UserId
+        {
+            get
+            {
+                if (_uid == "")
+                {
+                    RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account");
+                    if (key != null)
+                    {
+                        object o = key.GetValue("userid");
+                        if (o != null)
+                        {
+                            _uid = o.ToString();
+                        }
+                    }
+                    if (_uid == null || _uid == "")
+                        _uid = "demo";
+                }
+                // if running as demo, ignore password and pass demo.
+                if (_uid == "demo") {
+                    _pwd = "demo";                
+                }
+               
+
+                return _uid;
+            }
+            set
+            {
+                _uid = value;
+                RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MiraVia\\Account");
+                key.SetValue("userid", _uid);
+            }
+        }
+
+        public static bool Logout()
+        {
+            try
+            {
+                _service.Logout(_sid);
+            }
+            catch
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+		/// <summary>
+		/// Show Logon dialog box and get proper session logon parms. Use if NOT validating prior to calls (and want to detect that it IS logged in first)
+		/// </summary>
+		/// <returns></returns>
+		public static bool ShowLogonDialog()
+		{
+			try
+			{
+				LoginForm l = new LoginForm(_service);
+				l.UserId = UserId;
+				l.Password = Password;
+
+				if (l.ShowDialog () == DialogResult.OK)
+				{
+					UserId = l.UserId;
+					_sid = l.SessionId;
+					Password = l.Password;
+					return true;
+				}
+			}
+			catch (System.Exception ex)
+			{
+				MessageBox.Show (ex.Message);
+			}
+
+			return false;
+		}
+		
+		/// <summary>
+		/// This code generated user dialog box if needed to establish valid session ID. Use BEFORE each WebService call.
+		/// </summary>
+		/// <returns></returns>
+		public static bool VerifySession()
+		{
+				try
+				{
+					if (_service.IsSessionValid(_sid))
+						return true;
+
+					//If no uid or pwd then appears an authorized summary did not exist, so we simply pop up the dialog box.
+					if (_uid.Length > 0 && _pwd.Length > 0)
+					{
+						string sid = _service.Login(_uid, _pwd);
+						if (sid.Length > 0)
+						{
+							_sid = sid;
+							return true;
+						}
+					}
+
+					//Get logon parms from user (session validator will store for next time).
+					LoginForm l = new LoginForm(_service);
+					l.UserId = UserId;
+					l.Password = Password;
+
+					if (l.ShowDialog () == DialogResult.OK)
+					{
+						UserId = l.UserId;
+						_sid = l.SessionId;
+						Password = l.Password;
+						return true;
+					}
+				}
+				catch (System.Exception ex)
+				{
+					MessageBox.Show (ex.Message);
+				}
+
+			return false;
+		}
+	}
+}

@@ -76,12 +76,12 @@ namespace ArcMiraViaTools
             // Load initial spatial reference
             try
             {
-                string epsg = (string)MiraViaCommon.Configuration.GetValue("AQSEPSG");
+                string epsg = (string)MiraViaCommon.Configuration.GetValue("AQEPSG");
                 int epsgNum = int.Parse(epsg);
                 _spatialReference = Utility.CreateCSEPSG(epsgNum);
             }
             catch { }
-            // A missing or non-numeric AQSEPSG setting, or an unknown code, falls back to WGS84.
+            // A missing or non-numeric AQEPSG setting, or an unknown code, falls back to WGS84.
             if (_spatialReference == null)
             {
                 _spatialReference = Utility.CreateCSWGS84();
@@ -948,12 +948,7 @@ namespace ArcMiraViaTools
                 dlg.ProgressText = "Opening input file...";
                 log.WriteLine("Opening input file..." + txtWellFile.Text);
 
-                OleDbConnection excelConnection = new OleDbConnection(ExcelUtil.GetConnectionStringForXLSFile(txtWellFile.Text));
-                excelConnection.Open();
-                DataTable xlsTable = new DataTable();
-                // The sheet name comes from validation and is bracketed so names with spaces or
-                // "$" can be queried.
-                xlsTable.Load(new OleDbCommand("SELECT * FROM [" + ExcelSheet + "]", excelConnection).ExecuteReader());
+                DataTable xlsTable = ExcelUtil.GetExcelSheetTable(txtWellFile.Text, ExcelSheet);
 
                 log.WriteLine("Input file opened.");
                 dlg.ProgressText = "Opening section source...";
@@ -1389,7 +1384,7 @@ namespace ArcMiraViaTools
                             {
 
                                 // Find the section feature
-                                sourceFeature = SectionData.GetSection(sectionFileType, fcSection, strMer, strTwn, strTDir, strRng, strRDir, strSec);
+                                sourceFeature = SectionData.GetSection(sectionFileType, fcSection, strMer, strTwn, strTDir, strRng, strRDir, _isTexas ? strAnum : strSec);
                                 // Duplicate handling depends on SectionData.ErrorDescription
                                 // holding exactly this text and on chkIncludeError being checked.
                                 // Changing that wording turns this path off, and the row is then
@@ -1705,7 +1700,8 @@ namespace ArcMiraViaTools
                         // instead of waiting for garbage collection across many rows.
                         if (sectionPolygon != null)
                         {
-                            Marshal.ReleaseComObject(sectionPolygon);
+                            if (Marshal.IsComObject(sectionPolygon))
+                                Marshal.ReleaseComObject(sectionPolygon);
                             sectionPolygon = null;
                         }
                     }

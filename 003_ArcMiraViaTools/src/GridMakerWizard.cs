@@ -815,7 +815,8 @@ namespace ArcMiraViaTools
                         // and nothing is released.
                         if (sectionPolygon != null)
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(sectionPolygon);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(sectionPolygon))
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(sectionPolygon);
                             sectionPolygon = null;
                         }
                     }

@@ -11,7 +11,6 @@ using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Editor;
 using ESRI.ArcGIS.Geometry;
 using LorraVex;
-using ArcMiraViaCommon;
 
 namespace ArcMiraViaTools
 {
@@ -48,7 +47,7 @@ namespace ArcMiraViaTools
             // filled as soon as the form is built.
             txtDescription.Text = "ALL";
 
-            LicenseManager CLicense = new LicenseManager();
+            LorraVex.LicenseManager CLicense = new LorraVex.LicenseManager();
 
             if (CLicense.IsTrial())
             {

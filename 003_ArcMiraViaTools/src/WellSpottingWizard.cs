@@ -308,7 +308,7 @@ namespace ArcMiraViaTools
           OleDbType[] fieldTypes = null;
 
           // Get the field names and field types from the current sheet
-          ExcelUtil.GetExcelSheetFields(txtWellFile.Text, sheet, ref fields, ref fieldTypes);
+          ExcelUtil.GetExcelSheetFields(txtWellFile.Text, sheet, out fields, out fieldTypes);
 
           // Convert the field names to all uppercase
           fields = fields.Select(s => s.ToUpper()).ToArray();
@@ -405,7 +405,7 @@ namespace ArcMiraViaTools
           OleDbType[] fieldTypes = null;
 
           // Get the field names and field types from the current sheet
-          ExcelUtil.GetExcelSheetFields(txtWellFile.Text, sheet, ref fields, ref fieldTypes);
+          ExcelUtil.GetExcelSheetFields(txtWellFile.Text, sheet, out fields, out fieldTypes);
 
           // Convert the field names to all uppercase
           fields = fields.Select(s => s.ToUpper()).ToArray();
@@ -501,7 +501,7 @@ namespace ArcMiraViaTools
           OleDbType[] fieldTypes = null;
 
           // Get the field names and field types from the current sheet
-          ExcelUtil.GetExcelSheetFields(txtWellFile.Text, sheet, ref fields, ref fieldTypes);
+          ExcelUtil.GetExcelSheetFields(txtWellFile.Text, sheet, out fields, out fieldTypes);
 
           // Convert the field names to all uppercase
           fields = fields.Select(s => s.ToUpper()).ToArray();
@@ -1077,13 +1077,8 @@ namespace ArcMiraViaTools
         progress.ProgressText = "Opening well file...";
 
         logfile.WriteLine("Opening well file..." + txtWellFile.Text);
-        OleDbConnection xlsConn = new OleDbConnection(ExcelUtil.GetConnectionStringForXLSFile(txtWellFile.Text));
-        xlsConn.Open();
-
-        DataTable xlsTable = new DataTable();
-        // The sheet name is bracketed with any "]" doubled, so a name containing "]" stays one
-        // identifier. The whole sheet is loaded into memory before any row is processed.
-        xlsTable.Load(new OleDbCommand("SELECT * FROM [" + ExcelSheet.Replace("]", "]]") + "]", xlsConn).ExecuteReader());
+        // The whole sheet is loaded into memory before any row is processed.
+        DataTable xlsTable = ExcelUtil.GetExcelSheetTable(txtWellFile.Text, ExcelSheet);
         logfile.WriteLine("Well file opened.");
 
 
@@ -1127,7 +1122,7 @@ namespace ArcMiraViaTools
         string[] fields = null;
         OleDbType[] dataTypes = null;
 
-        ExcelUtil.GetExcelSheetFields(txtWellFile.Text, ExcelSheet, ref fields, ref dataTypes);
+        ExcelUtil.GetExcelSheetFields(txtWellFile.Text, ExcelSheet, out fields, out dataTypes);
 
         Dictionary<string, string> safeFieldNames = CreateSafeAttributeNameMap(fields);
 
@@ -1860,7 +1855,8 @@ namespace ArcMiraViaTools
             // Releases the COM object of the last section shape read for this row.
             if (polygon != null)
             {
-              System.Runtime.InteropServices.Marshal.ReleaseComObject(polygon);
+              if (System.Runtime.InteropServices.Marshal.IsComObject(polygon))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(polygon);
               polygon = null;
             }
           }

@@ -18,6 +18,9 @@ namespace ArcMiraViaTools.BLM_FindLD {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         AliquotPart = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        eShort = 2,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
@@ -32,7 +35,10 @@ namespace ArcMiraViaTools.BLM_FindLD {
         GeoRSS = 1,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        GML = 2
+        GML = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        eVertices = 3
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]

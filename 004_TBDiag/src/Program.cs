@@ -51,8 +51,10 @@ namespace TBDiag
 
             error = "";
 
-            Type type = Type.GetTypeFromProgID(sProgID);
+            Type type;
             object obj;
+            try { type = Type.GetTypeFromProgID(sProgID); }
+            catch (Exception e) { error = e.Message; return null; }
 
             if (type != null)
             {

@@ -5,6 +5,8 @@ namespace MiraVia.Geometry
     [ClassInterface(ClassInterfaceType.None)]
     public class TBAngle
     {
+        public const double PI_TIMES_2 = System.Math.PI * 2.0;
+
         public static double 
         ToBearing(double dAngle)
         {

@@ -47,7 +47,7 @@ namespace MiraViaTools.Tests
         // Built as AutoQuarterWizard builds it from a sheet row.
         static SectionsQuery Query(string rdir, string sec)
         {
-            return new SectionsQuery { MeridianId = int.Parse("6").ToString("00"), Township = "12", TownshipDirection = 'N',
+            return new SectionsQuery { MeridianId = "06", Township = "12", TownshipDirection = 'N',
                 Range = "65", RangeDirection = rdir[0], SectionNumber = sec, CountyFIPS = 0, StateId = null };
         }
 

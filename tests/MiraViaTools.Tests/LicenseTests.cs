@@ -1,0 +1,91 @@
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using LorraVex;
+using Xunit;
+
+namespace MiraViaTools.Tests
+{
+    public class LicenseTests
+    {
+        [Fact]
+        public void EveryLicenceCheckAnswersUnlicensed()
+        {
+            LicenseManager lm = new LicenseManager();
+
+            Assert.False(lm.IsTrial());
+            Assert.True(lm.IsExpired());
+            Assert.Equal(0, lm.DaysLeft);
+            Assert.False(lm.IsFloatingLicense);
+            foreach (string module in new[] { "MetesBoundsTool", "QuarteringTool", "WELLSPOTTINGTOOL", "AUTOQUARTERINGTOOL", "GRIDMAKERTOOL" })
+                Assert.False(lm.IsModuleActivate(module));
+            // 002 logs the licence type with ToUpper(), so it must be a string, not null.
+            Assert.Equal("", lm.GetEnvironment("TYPE"));
+            Assert.Equal("", lm.GetEnvironment("USERKEY"));
+            Assert.NotEqual("", lm.GetMachineId());
+        }
+
+        [Fact]
+        public void CheckoutFailsWithItsReasonAndCheckinDoesNothing()
+        {
+            LicenseManager lm = new LicenseManager();
+
+            Assert.False(lm.CheckoutLicense("WELLSPOTTINGTOOL"));
+            Assert.Contains("No licence key", lm.LastError);
+
+            lm.CheckinLicense("WELLSPOTTINGTOOL", false);
+            lm.CheckinLicense("WELLSPOTTINGTOOL", true);
+            Assert.False(lm.CheckoutLicense("WELLSPOTTINGTOOL"));
+        }
+
+        [Fact]
+        public void PostUsageReturnsAtOnce()
+        {
+            LicenseManager lm = new LicenseManager();
+            Stopwatch watch = Stopwatch.StartNew();
+
+            lm.PostUsage("QuarteringTool");
+            lm.PostUsage("MetesBoundsTool");
+
+            Assert.True(watch.ElapsedMilliseconds < 1000, "PostUsage took " + watch.ElapsedMilliseconds + " ms");
+            Assert.Equal("", lm.LastError);
+        }
+
+        [Fact]
+        public void RegistrationDialogRefusesTheKey()
+        {
+            LicenseManager lm = new LicenseManager();
+            string shown = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "MiraVia Registration");
+                if (form == null)
+                    return;
+                timer.Stop();
+                try
+                {
+                    form.Controls["txtKey"].Text = "ABCD-EFGH-1234-5678";
+                    ((Button)form.Controls["btnRegister"]).PerformClick();
+                    shown = form.Controls["lblStatus"].Text;
+                }
+                finally
+                {
+                    if (form.Visible)
+                        ((Button)form.Controls["btnCancel"]).PerformClick();
+                    if (form.Visible)
+                        form.Close();
+                }
+            };
+            timer.Start();
+
+            DialogResult result = lm.ShowRegistrationDialog();
+            timer.Dispose();
+
+            Assert.NotEqual(DialogResult.OK, result);
+            Assert.Equal("The licence key was refused.", shown);
+            Assert.Equal(shown, lm.LastError);
+            Assert.False(lm.IsModuleActivate("QuarteringTool"));
+        }
+    }
+}

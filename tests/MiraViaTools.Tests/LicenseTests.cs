@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using LorraVex;
+using MiraViaCommon;
 using Xunit;
 
 namespace MiraViaTools.Tests
@@ -86,6 +87,33 @@ namespace MiraViaTools.Tests
             Assert.Equal("The licence key was refused.", shown);
             Assert.Equal(shown, lm.LastError);
             Assert.False(lm.IsModuleActivate("QuarteringTool"));
+        }
+    
+        [Fact]
+        public void SoftwareActivationRefusesEveryTime()
+        {
+            // The failed signature check shows one message box per process: a timer answers it.
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
+                    box.Close();
+            };
+            timer.Start();
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    SoftwareActivation activation = new SoftwareActivation();
+                    Assert.True(activation.IsExpired());
+                    Assert.False(activation.IsModuleActivated("QuarteringTool"));
+                    Assert.Equal(DialogResult.Abort, activation.ShowRegistrationDialog());
+                }
+            }
+            finally
+            {
+                timer.Dispose();
+            }
         }
     }
 }

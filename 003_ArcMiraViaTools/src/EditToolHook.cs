@@ -5,6 +5,7 @@ using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Editor;
+using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Framework;
 
 namespace ArcMiraViaTools
@@ -25,7 +26,9 @@ namespace ArcMiraViaTools
 			Action<IDisplay, esriViewDrawPhase> afterDraw)
 		{
 			app = (IApplication)hook;
-			editor = app.FindExtensionByName("ESRI Object Editor") as IEditor;
+			UID uid = new UIDClass();
+			uid.Value = "esriEditor.Editor";
+			editor = app.FindExtensionByCLSID(uid) as IEditor;
 
 			editEvents = (IEditEvents_Event)editor;
 			editEvents.OnStartEditing += () => startEditing();
@@ -33,7 +36,7 @@ namespace ArcMiraViaTools
 			editEvents.OnSelectionChanged += () => selectionChanged();
 			editEvents.OnCurrentLayerChanged += () => currentLayerChanged();
 
-			viewEvents = (IActiveViewEvents_Event)((IMxDocument)app.Document).FocusMap;
+			viewEvents = (IActiveViewEvents_Event)((IMxDocument)app.Document).ActiveView.FocusMap;
 			viewEvents.AfterDraw += (display, phase) => afterDraw(display, phase);
 		}
 

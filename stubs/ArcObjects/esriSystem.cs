@@ -1,0 +1,28 @@
+// Stand-in for ArcObjects (ESRI.ArcGIS.esriSystem): cloning and UIDs as the MiraVia tools use them.
+using System;
+using System.Runtime.InteropServices;
+
+namespace ESRI.ArcGIS.esriSystem
+{
+    public interface IClone
+    {
+        IClone Clone();
+        void Assign(IClone src);
+        bool IsEqual(IClone other);
+        bool IsIdentical(IClone other);
+    }
+
+    /// <summary>A class or interface id: a GUID string in braces or a ProgId, and a subtype.</summary>
+    [ComImport, Guid("5A1E4C0B-2F6B-4D57-9D4B-3E7C1C2A0100"), CoClass(typeof(UIDClass))]
+    public interface UID
+    {
+        object Value { get; set; }
+        int SubType { get; set; }
+    }
+
+    public class UIDClass : UID
+    {
+        public object Value { get; set; }
+        public int SubType { get; set; }
+    }
+}

@@ -224,7 +224,8 @@ namespace ESRI.ArcGIS.Geodatabase
         public IFields Fields => _class.Fields;
         public IObjectClass Class => _class;
         private int ShapeIndex => _class.FieldList.List.FindIndex(f => f.Type == esriFieldType.esriFieldTypeGeometry);
-        public IGeometry Shape { get => ShapeIndex >= 0 ? (IGeometry)Values[ShapeIndex] : null; set => Values[ShapeIndex] = value; }
+        /// <summary>The feature's own geometry; setting it keeps a copy.</summary>
+        public IGeometry Shape { get => ShapeIndex >= 0 ? (IGeometry)Values[ShapeIndex] : null; set => Values[ShapeIndex] = value == null ? null : ((IClone)value).Clone(); }
         public IGeometry ShapeCopy => Shape == null ? null : (IGeometry)((IClone)Shape).Clone();
         public IEnvelope Extent => Shape?.Envelope;
         public object get_Value(int index) => Values[index] ?? DBNull.Value;

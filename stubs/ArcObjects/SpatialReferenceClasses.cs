@@ -4,6 +4,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 using ESRI.ArcGIS.esriSystem;
 using ProjNet.CoordinateSystems;
 using ProjNet.CoordinateSystems.Transformations;
@@ -187,7 +189,43 @@ namespace ESRI.ArcGIS.Geometry
             bytesRead = buffer.Length;
         }
 
-        internal static ISpatialReference FromWkt(string wkt) => throw new NotImplementedException();
+        /// <summary>
+        /// A system from its WKT: the EPSG authority when given, else geographic systems by datum, UTM zones by
+        /// central meridian and false northing, and the azimuthal equidistant system by its centre and unit.
+        /// </summary>
+        internal static ISpatialReference FromWkt(string wkt)
+        {
+            Match authority = Regex.Match(wkt, @"AUTHORITY\[""EPSG"",\s*""?(\d+)""?\]\]\s*$");
+            if (authority.Success && int.TryParse(authority.Groups[1].Value, out int epsg) && (TryGeographic(epsg) ?? (ISpatialReference)TryProjected(epsg)) is ISpatialReference known)
+                return known;
+            string datum = Regex.Match(wkt, @"DATUM\[""([^""]*)""").Groups[1].Value;
+            int gcsCode = datum.Contains("1983") ? 4269 : datum.Contains("1927") ? 4267 : 4326;
+            if (!wkt.TrimStart().StartsWith("PROJCS", StringComparison.OrdinalIgnoreCase)) return TryGeographic(gcsCode);
+            string projection = Regex.Match(wkt, @"PROJECTION\[""([^""]*)""").Groups[1].Value;
+            double cm = Parameter(wkt, "Central_Meridian"), lat = Parameter(wkt, "Latitude_Of_Origin");
+            if (projection.Equals("Azimuthal_Equidistant", StringComparison.OrdinalIgnoreCase))
+            {
+                Match unit = Regex.Matches(wkt, @"UNIT\[""([^""]*)"",\s*([-0-9.eE+]+)").Cast<Match>().Last();
+                double perUnit = double.Parse(unit.Groups[2].Value, CultureInfo.InvariantCulture);
+                ILinearUnit linear = Math.Abs(perUnit - 0.3048) < 1e-9 ? new SpatialReferenceEnvironmentClass().CreateUnit(9002) : new LinearUnitClass(0, unit.Groups[1].Value, perUnit);
+                string name = Regex.Match(wkt, @"PROJCS\[""([^""]*)""").Groups[1].Value;
+                return ProjectedCoordinateSystemClass.Custom(name, TryGeographic(gcsCode), linear, cm, lat);
+            }
+            if (projection.Equals("Transverse_Mercator", StringComparison.OrdinalIgnoreCase))
+            {
+                int zone = (int)Math.Round((cm + 183) / 6);
+                bool south = Parameter(wkt, "False_Northing") > 0;
+                int code = gcsCode == 4269 ? 26900 : gcsCode == 4267 ? 26700 : south ? 32700 : 32600;
+                if (TryProjected(code + zone) is ProjectedCoordinateSystemClass utm) return utm;
+            }
+            throw new NotSupportedException("Unsupported coordinate system: " + wkt);
+        }
+
+        private static double Parameter(string wkt, string name)
+        {
+            Match m = Regex.Match(wkt, @"PARAMETER\[""" + name + @""",\s*([-0-9.eE+]+)", RegexOptions.IgnoreCase);
+            return m.Success ? double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) : 0;
+        }
 
         public IProjection CreateProjection(int projectionType)
         {

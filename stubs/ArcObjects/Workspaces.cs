@@ -24,7 +24,7 @@ namespace ESRI.ArcGIS.Geodatabase
             name = ClassName(name);
             if (_open.TryGetValue(name, out FeatureClassImpl fc) && File.Exists(ShpPath(name))) return fc;
             if (!File.Exists(ShpPath(name))) throw new FileNotFoundException("Feature class not found", ShpPath(name));
-            fc = ShapefileIO.Read(ShpPath(name));
+            fc = ShapefileIO.Read(ShpPath(name), this is FileGdbWorkspace);
             fc.Name = name; fc.OwnerWorkspace = this;
             _open[name] = fc;
             return fc;
@@ -44,11 +44,11 @@ namespace ESRI.ArcGIS.Geodatabase
             return fc;
         }
 
-        internal void Save(FeatureClassImpl fc) => ShapefileIO.Write(fc, ShpPath(fc.Name));
+        internal void Save(FeatureClassImpl fc) => ShapefileIO.Write(fc, ShpPath(fc.Name), this is FileGdbWorkspace);
 
         internal void DeleteClass(FeatureClassImpl fc)
         {
-            foreach (string ext in new[] { ".shp", ".shx", ".dbf", ".prj", ".cpg" })
+            foreach (string ext in new[] { ".shp", ".shx", ".dbf", ".prj", ".cpg", ".fields" })
                 File.Delete(Path.ChangeExtension(ShpPath(fc.Name), ext));
             _open.Remove(fc.Name);
         }

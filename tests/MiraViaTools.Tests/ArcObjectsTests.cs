@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ArcMiraViaTools;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.DataSourcesFile;
+using ESRI.ArcGIS.Editor;
+using ESRI.ArcGIS.esriSystem;
+using ESRI.ArcGIS.Framework;
+using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.Geometry;
+using MiraVia.Geometry;
+using Xunit;
+
+namespace MiraViaTools.Tests
+{
+    public class ArcObjectsTests
+    {
+        static List<TBPoint> Ring(params double[] xy) =>
+            Enumerable.Range(0, xy.Length / 2).Select(i => new TBPoint(xy[2 * i], xy[2 * i + 1])).ToList();
+
+        // Shoelace area, positive for counter-clockwise points.
+        static double Shoelace(List<TBPoint> pts) =>
+            pts.Select((p, i) => p.X * pts[(i + 1) % pts.Count].Y - pts[(i + 1) % pts.Count].X * p.Y).Sum() / 2;
+
+        [Fact]
+        public void ConvertPolygonKeepsTheHoleBothWays()
+        {
+            TBComplexPolygon tb = new TBComplexPolygon { EPSG = 26914, ExteriorRings = new List<TBExteriorRing>() };
+            TBExteriorRing outer = new TBExteriorRing { Points = Ring(0, 0, 0, 100, 100, 100, 100, 0, 0, 0) };
+            // The hole arrives in exterior (clockwise) orientation, so the conversion reverses it.
+            outer.InteriorRings = new List<TBInteriorRing> { new TBInteriorRing { Points = Ring(40, 40, 40, 60, 60, 60, 60, 40, 40, 40) } };
+            tb.ExteriorRings.Add(outer);
+
+            IPolygon arc = ConvertPolygon.TB2ArcPolygon(tb);
+
+            Assert.Equal(26914, arc.SpatialReference.FactoryCode);
+            Assert.Equal(1, arc.ExteriorRingCount);
+            Assert.Equal(2, ((IGeometryCollection)arc).GeometryCount);
+            Assert.Equal(10000 - 400, ((IArea)arc).Area, 6);
+
+            TBComplexPolygon back = arc.ToTBPolygon();
+
+            Assert.Equal(26914, back.EPSG);
+            TBExteriorRing ring = Assert.Single(back.ExteriorRings);
+            TBInteriorRing hole = Assert.Single(ring.InteriorRings);
+            Assert.True(Shoelace(ring.Points) < 0, "exterior ring clockwise");
+            Assert.True(Shoelace(hole.Points) > 0, "hole counter-clockwise");
+            Assert.Equal(10000, -Shoelace(ring.Points), 6);
+            Assert.Equal(400, Shoelace(hole.Points), 6);
+            Assert.Contains(hole.Points, p => p.X == 40 && p.Y == 60);
+        }
+
+        // The tools' local system, defined as they define it: azimuthal equidistant (43032) in feet,
+        // centred on a WGS84 envelope's middle.
+        static IProjectedCoordinateSystem LocalFeetSystem(IEnvelope wgs84)
+        {
+            ISpatialReferenceFactory2 f = new SpatialReferenceEnvironmentClass();
+            IProjectionGEN projection = f.CreateProjection(43032) as IProjectionGEN;
+            IParameter[] parameters = new IParameter[2];
+            parameters[0] = f.CreateParameter((int)esriSRParameterType.esriSRParameter_CentralMeridian);
+            parameters[0].Value = (wgs84.XMin + wgs84.XMax) / 2;
+            parameters[1] = f.CreateParameter(100020);
+            parameters[1].Value = (wgs84.YMin + wgs84.YMax) / 2;
+            IProjectedCoordinateSystemEdit edit = new ProjectedCoordinateSystemClass();
+            edit.Define("MiraVia Custom System", "TB_CCS", "TB_CCS", "Used internally by MiraVia tools", "",
+                f.CreateGeographicCoordinateSystem((int)esriSRGeoCSType.esriSRGeoCS_WGS1984),
+                f.CreateUnit((int)esriSRUnitType.esriSRUnit_Foot) as ILinearUnit, projection, parameters);
+            return (IProjectedCoordinateSystem)edit;
+        }
+
+        [Fact]
+        public void OneMileSectionGoesIntoTheLocalFeetSystemAndBack()
+        {
+            ISpatialReference wgs84 = new SpatialReferenceEnvironmentClass().CreateSpatialReference(4326);
+            // One mile is 1609.344 m: 0.0144944 degrees of latitude and 0.0188461 of longitude at 40 N.
+            double[,] corners = { { -100, 40 }, { -100, 40.0144944 }, { -99.9811539, 40.0144944 }, { -99.9811539, 40 } };
+            IPolygon section = new PolygonClass();
+            object missing = Type.Missing;
+            for (int i = 0; i < 4; i++)
+                ((IPointCollection)section).AddPoint(new PointClass { X = corners[i, 0], Y = corners[i, 1] }, ref missing, ref missing);
+            section.SpatialReference = wgs84;
+            section.Close();
+
+            ((IGeometry2)section).Project(LocalFeetSystem(section.Envelope));
+
+            IPointCollection pts = (IPointCollection)section;
+            for (int i = 0; i < 4; i++)
+            {
+                IPoint a = pts.get_Point(i), b = pts.get_Point(i + 1);
+                Assert.InRange(Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y)), 5278.5, 5280.5);
+            }
+            Assert.InRange(((IArea)section).Area / 43560, 639.5, 640.5);
+
+            section.Project(wgs84);
+
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(corners[i, 0], pts.get_Point(i).X, 7);
+                Assert.Equal(corners[i, 1], pts.get_Point(i).Y, 7);
+            }
+        }
+
+        [Fact]
+        public void CutSplitsAPolygonIntoItsLeftAndRightParts()
+        {
+            IPolygon square = ConvertPolygon.TB2ArcPolygon(new TBPolygon { new TBPoint(0, 0), new TBPoint(10, 0), new TBPoint(10, 10), new TBPoint(0, 10) });
+            IPolyline northward = new PolylineClass();
+            object missing = Type.Missing;
+            ((IPointCollection)northward).AddPoint(new PointClass { X = 4, Y = -5 }, ref missing, ref missing);
+            ((IPointCollection)northward).AddPoint(new PointClass { X = 4, Y = 15 }, ref missing, ref missing);
+
+            ((ITopologicalOperator)square).Cut(northward, out IGeometry left, out IGeometry right);
+
+            Assert.Equal(40, ((IArea)left).Area, 6);
+            Assert.Equal(60, ((IArea)right).Area, 6);
+            Assert.Equal(4, left.Envelope.XMax, 6);
+            Assert.Equal(4, right.Envelope.XMin, 6);
+        }
+
+        static IFeatureLayer ShapefileLayer(string folder, string name, esriGeometryType type)
+        {
+            Directory.CreateDirectory(folder);
+            IFeatureWorkspace ws = (IFeatureWorkspace)new ShapefileWorkspaceFactoryClass().OpenFromFile(folder, 0);
+            IFieldsEdit fields = new FieldsClass();
+            IFieldEdit shape = new FieldClass();
+            shape.Name_2 = "Shape";
+            shape.Type_2 = esriFieldType.esriFieldTypeGeometry;
+            IGeometryDefEdit def = new GeometryDefClass();
+            def.GeometryType_2 = type;
+            def.SpatialReference_2 = new SpatialReferenceEnvironmentClass().CreateSpatialReference(4326);
+            shape.GeometryDef_2 = def;
+            fields.AddField(shape);
+            return new FeatureLayerClass { Name = name, FeatureClass = ws.CreateFeatureClass(name, fields, null, null, esriFeatureType.esriFTSimple, "Shape", "") };
+        }
+
+        [Fact]
+        public void LayerUtilPicksTheCurrentOrElseTheFirstEditableLayer()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "arcobjects-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                ApplicationClass app = new ApplicationClass();
+                IMap map = app.MxDocument.FocusMap;
+                IFeatureLayer parcels = ShapefileLayer(Path.Combine(root, "edit"), "parcels", esriGeometryType.esriGeometryPolygon);
+                IFeatureLayer wells = ShapefileLayer(Path.Combine(root, "edit"), "wells", esriGeometryType.esriGeometryPoint);
+                IFeatureLayer sections = ShapefileLayer(Path.Combine(root, "other"), "sections", esriGeometryType.esriGeometryPolygon);
+                map.AddLayer(wells);
+                map.AddLayer(parcels);
+                map.AddLayer(sections);
+                IEditor editor = (IEditor)app.FindExtensionByName("ESRI Object Editor");
+
+                Assert.Null(LayerUtil.GetSelectedEditLayer(editor));
+
+                editor.StartEditing(((IDataset)parcels.FeatureClass).Workspace);
+                Assert.Same(parcels, LayerUtil.GetSelectedEditLayer(editor));
+                Assert.Same(parcels, ((IEditLayers)editor).CurrentLayer);
+
+                ((IEditLayers)editor).SetCurrentLayer(wells, 0);
+                Assert.Same(wells, LayerUtil.GetSelectedEditLayer(editor));
+                Assert.True(LayerUtil.VerifyEditLayerSelected(editor));
+            }
+            finally
+            {
+                if (Directory.Exists(root)) Directory.Delete(root, true);
+            }
+        }
+    }
+}

@@ -218,7 +218,7 @@ namespace ESRI.ArcGIS.Carto
         private readonly ScreenDisplayClass _display = new ScreenDisplayClass();
 
         public string Name { get; set; } = "Layers";
-        public ISpatialReference SpatialReference { get; set; }
+        public ISpatialReference SpatialReference { get => _display.SpatialReference; set => _display.SpatialReference = value; }
         public int LayerCount => _layers.Count;
         public ILayer get_Layer(int index) => _layers[index];
         internal IEnumerable<ILayer> Layers => _layers;

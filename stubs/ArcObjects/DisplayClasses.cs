@@ -51,6 +51,8 @@ namespace ESRI.ArcGIS.Display
     {
         private ISymbol _symbol;
         public Graphics Graphics { get; set; }
+        /// <summary>The map's system: points from ToMapPoint carry it.</summary>
+        public ISpatialReference SpatialReference { get; set; }
         public Size DeviceSize { get; set; } = new Size(800, 600);
         public IEnvelope VisibleBounds { get; set; } = Envelope(0, 0, 800, 600);
         public int hDC => 0;
@@ -66,7 +68,7 @@ namespace ESRI.ArcGIS.Display
         private double CenterY => (VisibleBounds.YMin + VisibleBounds.YMax) / 2;
 
         public IPoint ToMapPoint(int X, int Y) =>
-            new PointClass { X = CenterX + (X - DeviceSize.Width / 2.0) * Scale, Y = CenterY - (Y - DeviceSize.Height / 2.0) * Scale };
+            new PointClass { X = CenterX + (X - DeviceSize.Width / 2.0) * Scale, Y = CenterY - (Y - DeviceSize.Height / 2.0) * Scale, SpatialReference = SpatialReference };
 
         public void FromMapPoint(IPoint mapPoint, out int X, out int Y)
         {

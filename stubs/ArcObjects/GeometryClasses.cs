@@ -197,6 +197,17 @@ namespace ESRI.ArcGIS.Geometry
         public bool IsExterior => SignedArea >= 0;
     }
 
+    /// <summary>A set of points: a point collection whose parts are the points.</summary>
+    public class MultipointClass : PathBase, IGeometryCollection
+    {
+        public override esriGeometryType GeometryType => esriGeometryType.esriGeometryMultipoint;
+        public override esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry0Dimension;
+        public override IClone Clone() => CopyTo(new MultipointClass());
+        public int GeometryCount => Points.Count;
+        public IGeometry get_Geometry(int index) => Points[index];
+        public void AddGeometry(IGeometry inGeometry, ref object before, ref object after) => Points.Add(PointClass.Copy((IPoint)inGeometry));
+    }
+
     public class GeometryBagClass : GeometryBase, IGeometryBag, IGeometryCollection, IEnumGeometry
     {
         internal List<IGeometry> Items = new List<IGeometry>();

@@ -77,7 +77,15 @@ namespace ESRI.ArcGIS.Geometry
             {
                 case esriGeometryDimension.esriGeometry2Dimension: return FromNtsAs(new PolygonClass(), r);
                 case esriGeometryDimension.esriGeometry1Dimension: return FromNtsAs(new PolylineClass(), r.Dimension == Nts.Dimension.Surface ? r.Boundary : r);
-                default: return r.IsEmpty ? new PointClass { SpatialReference = SpatialReference } : new PointClass { X = r.Coordinate.X, Y = r.Coordinate.Y, SpatialReference = SpatialReference };
+                default:
+                    // The points where the boundaries (of polygons) and lines meet, as a multipoint.
+                    Nts.Geometry a = ToNts(), b = AsNts(other);
+                    Nts.Geometry meet = (a.Dimension == Nts.Dimension.Surface ? a.Boundary : a).Intersection(b.Dimension == Nts.Dimension.Surface ? b.Boundary : b);
+                    MultipointClass points = new MultipointClass { SpatialReference = SpatialReference };
+                    foreach (Nts.Geometry part in Flatten(meet))
+                        foreach (Nts.Coordinate c in part is Nts.LineString ls ? new[] { ls.StartPoint.Coordinate, ls.EndPoint.Coordinate } : part.Coordinates)
+                            if (!points.Points.Any(p => p.X == c.X && p.Y == c.Y)) points.Points.Add(new PointClass { X = c.X, Y = c.Y, SpatialReference = SpatialReference });
+                    return points;
             }
         }
 
@@ -92,6 +100,7 @@ namespace ESRI.ArcGIS.Geometry
             {
                 case PolycurveBase pc: return pc.ToNts();
                 case PointClass pt: return Factory.CreatePoint(pt.Coordinate);
+                case MultipointClass mp: return Factory.CreateMultiPointFromCoords(mp.Coordinates);
                 case EnvelopeClass e: return Factory.ToGeometry(new Nts.Envelope(e.XMin, e.XMax, e.YMin, e.YMax));
                 case GeometryBagClass bag: return Factory.BuildGeometry(bag.Items.Select(AsNts));
                 default: throw new ArgumentException("Unsupported geometry");

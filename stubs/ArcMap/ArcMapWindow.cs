@@ -63,7 +63,7 @@ namespace ArcMap
             Map.Display.Invalidated += area => _view.Invalidate();
             _view.Paint += (s, e) => Map.Draw(e.Graphics, _view.ClientSize);
             _view.Resize += (s, e) => Map.Display.DeviceSize = _view.ClientSize;
-            _view.MouseDown += (s, e) => { _view.Focus(); CurrentTool?.OnMouseDown(Button(e), Shift, e.X, e.Y); };
+            _view.MouseDown += (s, e) => MapMouseDown(e);
             _view.MouseMove += (s, e) => { CurrentTool?.OnMouseMove(Button(e), Shift, e.X, e.Y); ShowStatus(e.Location); };
             _view.MouseUp += (s, e) => MapMouseUp(e);
             _view.DoubleClick += (s, e) => CurrentTool?.OnDblClick();
@@ -155,6 +155,12 @@ namespace ArcMap
         {
             App.Editor.StopEditing(true);
             UpdateState();
+        }
+
+        public void MapMouseDown(MouseEventArgs e)
+        {
+            _view.Focus();
+            CurrentTool?.OnMouseDown(Button(e), Shift, e.X, e.Y);
         }
 
         /// <summary>Mouse up goes to the tool; a right click then asks the tool for its context menu at the screen position.</summary>

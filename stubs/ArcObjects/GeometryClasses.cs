@@ -11,7 +11,7 @@ namespace ESRI.ArcGIS.Geometry
 {
     public abstract class GeometryBase : IGeometry2, IClone
     {
-        public ISpatialReference SpatialReference { get; set; }
+        public virtual ISpatialReference SpatialReference { get; set; }
         public abstract esriGeometryType GeometryType { get; }
         public virtual esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry2Dimension;
         public abstract bool IsEmpty { get; }
@@ -154,11 +154,13 @@ namespace ESRI.ArcGIS.Geometry
         public override IEnvelope Envelope => EnvelopeOf(Points, SpatialReference);
         internal override IEnumerable<PointClass> AllPoints => Points;
         public int PointCount => Points.Count;
-        public IPoint get_Point(int i) => Points[i].Clone() as IPoint;
+        /// <summary>A copy of the vertex, in the collection's spatial reference.</summary>
+        public IPoint get_Point(int i) => PointOf(Points[i]);
+        internal IPoint PointOf(PointClass p) { PointClass c = (PointClass)p.Clone(); c.SpatialReference = SpatialReference; return c; }
         public void AddPoint(IPoint inPoint, ref object before, ref object after) => Points.Add(PointClass.Copy(inPoint));
         public double Length { get { double l = 0; for (int i = 1; i < Points.Count; i++) l += Dist(Points[i - 1], Points[i]); return l; } }
-        public IPoint FromPoint { get => Points.Count == 0 ? new PointClass() : (IPoint)Points[0].Clone(); set { if (Points.Count == 0) Points.Add(PointClass.Copy(value)); else Points[0] = PointClass.Copy(value); } }
-        public IPoint ToPoint { get => Points.Count == 0 ? new PointClass() : (IPoint)Points[Points.Count - 1].Clone(); set { if (Points.Count < 2) Points.Add(PointClass.Copy(value)); else Points[Points.Count - 1] = PointClass.Copy(value); } }
+        public IPoint FromPoint { get => Points.Count == 0 ? new PointClass() : PointOf(Points[0]); set { if (Points.Count == 0) Points.Add(PointClass.Copy(value)); else Points[0] = PointClass.Copy(value); } }
+        public IPoint ToPoint { get => Points.Count == 0 ? new PointClass() : PointOf(Points[Points.Count - 1]); set { if (Points.Count < 2) Points.Add(PointClass.Copy(value)); else Points[Points.Count - 1] = PointClass.Copy(value); } }
         public bool IsClosed => Points.Count > 2 && Same(Points[0], Points[Points.Count - 1]);
         public void ReverseOrientation() => Points.Reverse();
         internal static double Dist(IPoint a, IPoint b) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));

@@ -14,6 +14,14 @@ namespace ESRI.ArcGIS.Geometry
     {
         internal static readonly Nts.GeometryFactory Factory = new Nts.GeometryFactory();
         internal List<PathBase> Parts = new List<PathBase>();
+        private ISpatialReference _sr;
+
+        /// <summary>The parts share the geometry's spatial reference.</summary>
+        public override ISpatialReference SpatialReference
+        {
+            get => _sr;
+            set { _sr = value; foreach (PathBase p in Parts) p.SpatialReference = value; }
+        }
         internal abstract PathBase NewPart();
         public override bool IsEmpty => Parts.All(p => p.IsEmpty);
         public override void SetEmpty() => Parts.Clear();
@@ -25,7 +33,7 @@ namespace ESRI.ArcGIS.Geometry
         public int PointCount => Parts.Sum(p => p.Points.Count);
         public IPoint get_Point(int i)
         {
-            foreach (PathBase p in Parts) { if (i < p.Points.Count) return (IPoint)p.Points[i].Clone(); i -= p.Points.Count; }
+            foreach (PathBase p in Parts) { if (i < p.Points.Count) return p.PointOf(p.Points[i]); i -= p.Points.Count; }
             throw new ArgumentOutOfRangeException(nameof(i));
         }
         public void AddPoint(IPoint inPoint, ref object before, ref object after)

@@ -172,14 +172,15 @@ namespace ESRI.ArcGIS.ArcMapUI
         public IMap FocusMap => Map;
         public event IDocumentEvents_NewDocumentEventHandler NewDocument;
         public event IDocumentEvents_OpenDocumentEventHandler OpenDocument;
-        public void RaiseOpenDocument() => OpenDocument?.Invoke();
-        public void RaiseNewDocument() => NewDocument?.Invoke();
+        public void RaiseOpenDocument() => HostEvents.Raise(OpenDocument);
+        public void RaiseNewDocument() => HostEvents.Raise(NewDocument);
     }
 }
 
 namespace ESRI.ArcGIS.Carto
 {
-    public class FeatureLayerClass : IFeatureLayer
+    /// <summary>A layer showing a feature class; as a dataset it answers for its class.</summary>
+    public class FeatureLayerClass : IFeatureLayer, IDataset, IGeoDataset
     {
         public string Name { get; set; }
         public bool Visible { get; set; } = true;
@@ -187,6 +188,11 @@ namespace ESRI.ArcGIS.Carto
         public IFeatureClass FeatureClass { get; set; }
         public string DataSourceType =>
             (FeatureClass as IDataset)?.Workspace is FileGdbWorkspace ? "File Geodatabase Feature Class" : "Shapefile Feature Class";
+        public string BrowseName => Name;
+        public IWorkspace Workspace => (FeatureClass as IDataset)?.Workspace;
+        public void Delete() => (FeatureClass as IDataset)?.Delete();
+        public ISpatialReference SpatialReference => (FeatureClass as IGeoDataset)?.SpatialReference;
+        public IEnvelope Extent => (FeatureClass as IGeoDataset)?.Extent;
     }
 
     public class EnumLayerClass : IEnumLayer
@@ -257,13 +263,13 @@ namespace ESRI.ArcGIS.Carto
         public void ClearSelection()
         {
             _selection.Items.Clear();
-            SelectionChanged?.Invoke();
+            HostEvents.Raise(SelectionChanged);
         }
 
         public void SelectFeature(ILayer layer, IFeature feature)
         {
             _selection.Items.Add(new KeyValuePair<ILayer, IFeature>(layer, feature));
-            SelectionChanged?.Invoke();
+            HostEvents.Raise(SelectionChanged);
         }
 
         public IEnvelope Extent
@@ -293,11 +299,11 @@ namespace ESRI.ArcGIS.Carto
                     IFeatureCursor cursor = layer.FeatureClass.Search(null, false);
                     for (IFeature f = cursor.NextFeature(); f != null; f = cursor.NextFeature()) DrawShape(f.ShapeCopy, line);
                 }
-                AfterDraw?.Invoke(_display, esriViewDrawPhase.esriViewGeography);
+                HostEvents.Raise(AfterDraw, _display, esriViewDrawPhase.esriViewGeography);
                 SimpleLineSymbolClass sel = new SimpleLineSymbolClass { Color = new RgbColorClass { Blue = 255, Green = 255 }, Width = 2 };
                 foreach (KeyValuePair<ILayer, IFeature> s in _selection.Items) DrawShape(s.Value.ShapeCopy, sel);
-                AfterDraw?.Invoke(_display, esriViewDrawPhase.esriViewGeoSelection);
-                AfterDraw?.Invoke(_display, esriViewDrawPhase.esriViewForeground);
+                HostEvents.Raise(AfterDraw, _display, esriViewDrawPhase.esriViewGeoSelection);
+                HostEvents.Raise(AfterDraw, _display, esriViewDrawPhase.esriViewForeground);
             }
             finally { _display.Graphics = null; }
         }

@@ -72,7 +72,12 @@ namespace ESRI.ArcGIS.Carto
     {
         private EnvelopeClass _area = new EnvelopeClass();
         public IScreenDisplay Display { get; set; }
-        public void Add(object geometry) { if (geometry is IGeometry g && !g.IsEmpty) _area.Union(g.Envelope); }
+        /// <summary>Adds a geometry's or a feature's extent.</summary>
+        public void Add(object geometry)
+        {
+            IEnvelope env = geometry is IFeature f ? f.Extent : (geometry as IGeometry)?.Envelope;
+            if (env != null && !env.IsEmpty) _area.Union(env);
+        }
         public void Invalidate(short cacheId) => Display?.Invalidate(_area.IsEmpty ? null : _area, true, cacheId);
     }
 }

@@ -8,6 +8,7 @@ using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Geometry;
 
 namespace ESRI.ArcGIS.Editor
@@ -22,7 +23,7 @@ namespace ESRI.ArcGIS.Editor
         {
             _app = app;
             MapClass map = app.MxDocument.Map;
-            map.SelectionChanged += () => OnSelectionChanged?.Invoke();
+            map.SelectionChanged += () => HostEvents.Raise(OnSelectionChanged);
         }
 
         public IApplication Parent => _app;
@@ -49,13 +50,13 @@ namespace ESRI.ArcGIS.Editor
             if (EditState == esriEditState.esriStateEditing) throw new InvalidOperationException("Already editing.");
             EditWorkspace = workspace;
             EditState = esriEditState.esriStateEditing;
-            OnStartEditing?.Invoke();
+            HostEvents.Raise(OnStartEditing);
         }
 
         public void StopEditing(bool saveChanges)
         {
             if (EditState != esriEditState.esriStateEditing) return;
-            OnStopEditing?.Invoke(saveChanges);
+            HostEvents.Raise(OnStopEditing, saveChanges);
             EditState = esriEditState.esriStateNotEditing;
             EditWorkspace = null;
             _currentLayer = null;
@@ -103,7 +104,7 @@ namespace ESRI.ArcGIS.Editor
         public void SetCurrentLayer(IFeatureLayer layer, int subtype)
         {
             _currentLayer = layer;
-            OnCurrentLayerChanged?.Invoke();
+            HostEvents.Raise(OnCurrentLayerChanged);
         }
 
         /// <summary>A layer is editable while editing when its feature class lives in the edit workspace.</summary>

@@ -20,6 +20,23 @@ namespace ESRI.ArcGIS.esriSystem
         int SubType { get; set; }
     }
 
+    /// <summary>
+    /// Raises a host event the way ArcMap does for its add-ins: each handler in turn, an exception in one
+    /// being reported (on standard error) without stopping the others or the host.
+    /// </summary>
+    internal static class HostEvents
+    {
+        public static void Raise(Delegate handlers, params object[] args)
+        {
+            if (handlers == null) return;
+            foreach (Delegate d in handlers.GetInvocationList())
+            {
+                try { d.DynamicInvoke(args); }
+                catch (System.Reflection.TargetInvocationException e) { Console.Error.WriteLine("Add-in event handler failed: " + e.InnerException); }
+            }
+        }
+    }
+
     public class UIDClass : UID
     {
         public object Value { get; set; }

@@ -113,7 +113,7 @@ namespace ArcMap
         /// <summary>One button per item, each command created by its ProgId (and subtype) and given OnCreate(application).</summary>
         private ToolStrip BuildToolbar(IToolBarDef toolbar)
         {
-            ToolStrip strip = new ToolStrip { Name = toolbar.Name, Items = { new ToolStripLabel(toolbar.Caption) { ForeColor = SystemColors.GrayText } } };
+            ToolStrip strip = new ToolStrip { Name = toolbar.Name, LayoutStyle = ToolStripLayoutStyle.Flow, Items = { new ToolStripLabel(toolbar.Caption) { ForeColor = SystemColors.GrayText } } };
             for (int pos = 0; pos < toolbar.ItemCount; pos++)
             {
                 ItemDef def = new ItemDef();

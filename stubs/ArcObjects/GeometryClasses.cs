@@ -35,7 +35,13 @@ namespace ESRI.ArcGIS.Geometry
             SpatialReference = newReferenceSystem;
         }
 
-        public void SnapToSpatialReference() { }
+        /// <summary>Rounds the vertices to the XY resolution of the spatial reference.</summary>
+        public void SnapToSpatialReference()
+        {
+            if (!(SpatialReference is SpatialReferenceBase sr)) return;
+            double resolution = sr.XYResolution;
+            foreach (PointClass p in AllPoints) { p.X = Math.Round(p.X / resolution) * resolution; p.Y = Math.Round(p.Y / resolution) * resolution; }
+        }
         internal virtual void Changed() { }
 
         public void Assign(IClone src) => throw new NotImplementedException();

@@ -76,11 +76,23 @@ namespace ESRI.ArcGIS.Geometry
         internal abstract Nts.Geometry ToNts();
         internal abstract void FromNts(Nts.Geometry g);
 
-        public IGeometry Union(IGeometry other) => Wrap(ToNts().Union(AsNts(other)));
-        public IGeometry Difference(IGeometry other) => Wrap(ToNts().Difference(AsNts(other)));
+        public IGeometry Union(IGeometry other) => Wrap(Overlay(other, (a, b) => a.Union(b)));
+        public IGeometry Difference(IGeometry other) => Wrap(Overlay(other, (a, b) => a.Difference(b)));
+
+        /// <summary>
+        /// Overlays within the spatial reference's XY tolerance, as ArcObjects does: vertices and edges of the two
+        /// operands closer than the tolerance are snapped together first, so no float-noise slivers are left.
+        /// </summary>
+        private Nts.Geometry Overlay(IGeometry other, Func<Nts.Geometry, Nts.Geometry, Nts.Geometry> op)
+        {
+            double tolerance = (SpatialReference as SpatialReferenceBase)?.XYTolerance ?? 0.001;
+            Nts.Geometry[] snapped = NetTopologySuite.Operation.Overlay.Snap.GeometrySnapper.Snap(ToNts(), AsNts(other), tolerance);
+            return op(snapped[0], snapped[1]);
+        }
+
         public IGeometry Intersect(IGeometry other, esriGeometryDimension resultDimension)
         {
-            Nts.Geometry r = ToNts().Intersection(AsNts(other));
+            Nts.Geometry r = Overlay(other, (a, b) => a.Intersection(b));
             switch (resultDimension)
             {
                 case esriGeometryDimension.esriGeometry2Dimension: return FromNtsAs(new PolygonClass(), r);

@@ -17,6 +17,8 @@ namespace ESRI.ArcGIS.Geometry
         public string Name { get; protected set; }
         public int FactoryCode { get; protected set; }
         public double XYTolerance { get; set; } = 0.001;
+        /// <summary>The coordinate grid: a tenth of a millimetre, or 1e-9 degrees.</summary>
+        internal virtual double XYResolution => 1e-9;
         public void ConstructFromHorizon() { }
         public void SetDefaultXYResolution() { }
 
@@ -65,6 +67,7 @@ namespace ESRI.ArcGIS.Geometry
         private bool _custom;
 
         public IGeographicCoordinateSystem GeographicCoordinateSystem { get; private set; }
+        internal override double XYResolution => 0.0001 / CoordinateUnit.MetersPerUnit;
         public ILinearUnit CoordinateUnit { get; private set; }
 
         public ProjectedCoordinateSystemClass() { }

@@ -36,8 +36,6 @@ namespace ESRI.ArcGIS.Framework
         public EditorClass Editor { get; }
         public SnappingEnvironmentClass Snapping { get; }
         public IDocument Document => MxDocument;
-        public int hWnd => 0;
-        public string Caption { get; set; } = "ArcMap";
 
         /// <summary>The current tool; the previous one is deactivated first (as ITool.Deactivate).</summary>
         public ICommandItem CurrentTool
@@ -166,7 +164,6 @@ namespace ESRI.ArcGIS.ArcMapUI
 
         public MapClass Map { get; }
         public IApplication Parent { get; }
-        public string Title => "Untitled";
         public ICommandBars CommandBars { get; }
         public IActiveView ActiveView => Map;
         public IMap FocusMap => Map;
@@ -188,7 +185,6 @@ namespace ESRI.ArcGIS.Carto
         public IFeatureClass FeatureClass { get; set; }
         public string DataSourceType =>
             (FeatureClass as IDataset)?.Workspace is FileGdbWorkspace ? "File Geodatabase Feature Class" : "Shapefile Feature Class";
-        public string BrowseName => Name;
         public IWorkspace Workspace => (FeatureClass as IDataset)?.Workspace;
         public void Delete() => (FeatureClass as IDataset)?.Delete();
         public ISpatialReference SpatialReference => (FeatureClass as IGeoDataset)?.SpatialReference;
@@ -225,8 +221,6 @@ namespace ESRI.ArcGIS.Carto
 
         public string Name { get; set; } = "Layers";
         public ISpatialReference SpatialReference { get => _display.SpatialReference; set => _display.SpatialReference = value; }
-        public int LayerCount => _layers.Count;
-        public ILayer get_Layer(int index) => _layers[index];
         internal IEnumerable<ILayer> Layers => _layers;
         public IMap FocusMap => this;
         public IScreenDisplay ScreenDisplay => _display;
@@ -297,11 +291,11 @@ namespace ESRI.ArcGIS.Carto
                 foreach (IFeatureLayer layer in _layers.OfType<IFeatureLayer>().Reverse().Where(l => l.Visible && l.FeatureClass != null))
                 {
                     IFeatureCursor cursor = layer.FeatureClass.Search(null, false);
-                    for (IFeature f = cursor.NextFeature(); f != null; f = cursor.NextFeature()) DrawShape(f.ShapeCopy, line);
+                    for (IFeature f = cursor.NextFeature(); f != null; f = cursor.NextFeature()) DrawShape(FeatureImpl.ShapeCopy(f), line);
                 }
                 HostEvents.Raise(AfterDraw, _display, esriViewDrawPhase.esriViewGeography);
                 SimpleLineSymbolClass sel = new SimpleLineSymbolClass { Color = new RgbColorClass { Blue = 255, Green = 255 }, Width = 2 };
-                foreach (KeyValuePair<ILayer, IFeature> s in _selection.Items) DrawShape(s.Value.ShapeCopy, sel);
+                foreach (KeyValuePair<ILayer, IFeature> s in _selection.Items) DrawShape(FeatureImpl.ShapeCopy(s.Value), sel);
                 HostEvents.Raise(AfterDraw, _display, esriViewDrawPhase.esriViewGeoSelection);
                 HostEvents.Raise(AfterDraw, _display, esriViewDrawPhase.esriViewForeground);
             }

@@ -37,8 +37,6 @@ namespace ESRI.ArcGIS.Carto
     public interface IMap
     {
         string Name { get; set; }
-        int LayerCount { get; }
-        ILayer get_Layer(int index);
         IEnumLayer get_Layers(UID uid, bool recursive);
         void AddLayer(ILayer layer);
         ISpatialReference SpatialReference { get; set; }

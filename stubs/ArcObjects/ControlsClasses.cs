@@ -29,7 +29,7 @@ namespace ESRI.ArcGIS.Controls
                 IFeatureCursor cursor = layer.FeatureClass.Search(null, false);
                 for (IFeature f = cursor.NextFeature(); f != null; f = cursor.NextFeature())
                 {
-                    IGeometry shape = f.ShapeCopy;
+                    IGeometry shape = FeatureImpl.ShapeCopy(f);
                     if (shape == null) continue;
                     if (map.SpatialReference != null && shape.SpatialReference != null) shape.Project(map.SpatialReference);
                     foreach (PointClass v in ((GeometryBase)shape).AllPoints)

@@ -17,10 +17,8 @@ namespace ESRI.ArcGIS.Editor
         IMap Map { get; }
         IScreenDisplay Display { get; }
         esriEditState EditState { get; }
-        IWorkspace EditWorkspace { get; }
         IEnumFeature EditSelection { get; }
         int SelectionCount { get; }
-        double SearchTolerance { get; set; }
         void StartEditing(IWorkspace workspace);
         void StopEditing(bool saveChanges);
         void StartOperation();
@@ -32,7 +30,6 @@ namespace ESRI.ArcGIS.Editor
     public interface IEditLayers
     {
         IFeatureLayer CurrentLayer { get; }
-        int CurrentSubtype { get; }
         void SetCurrentLayer(IFeatureLayer layer, int subtype);
         bool IsEditable(IFeatureLayer layer);
     }

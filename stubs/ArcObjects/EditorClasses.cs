@@ -99,7 +99,6 @@ namespace ESRI.ArcGIS.Editor
         }
 
         public IFeatureLayer CurrentLayer => EditState == esriEditState.esriStateEditing ? _currentLayer : null;
-        public int CurrentSubtype => 0;
 
         public void SetCurrentLayer(IFeatureLayer layer, int subtype)
         {

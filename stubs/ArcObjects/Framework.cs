@@ -12,15 +12,12 @@ namespace ESRI.ArcGIS.Framework
     {
         IDocument Document { get; }
         ICommandItem CurrentTool { get; set; }
-        int hWnd { get; }
-        string Caption { get; set; }
         object FindExtensionByName(string extensionName);
         object FindExtensionByCLSID(UID extensionCLSID);
     }
 
     public interface IDocument
     {
-        string Title { get; }
         ICommandBars CommandBars { get; }
         IApplication Parent { get; }
     }

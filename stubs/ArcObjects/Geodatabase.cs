@@ -44,11 +44,8 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IField
     {
         string Name { get; }
-        string AliasName { get; }
         esriFieldType Type { get; }
         int Length { get; }
-        int Precision { get; }
-        int Scale { get; }
         bool Editable { get; }
         bool IsNullable { get; }
         IGeometryDef GeometryDef { get; }
@@ -58,12 +55,8 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IFieldEdit : IField
     {
         string Name_2 { set; }
-        string AliasName_2 { set; }
         esriFieldType Type_2 { set; }
         int Length_2 { set; }
-        int Precision_2 { set; }
-        int Scale_2 { set; }
-        bool Editable_2 { set; }
         bool IsNullable_2 { set; }
         IGeometryDef GeometryDef_2 { set; }
     }
@@ -87,14 +80,12 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IQueryFilter
     {
         string WhereClause { get; set; }
-        string SubFields { get; set; }
     }
 
     public interface ISpatialFilter : IQueryFilter
     {
         IGeometry Geometry { get; set; }
         esriSpatialRelEnum SpatialRel { get; set; }
-        string GeometryField { get; set; }
     }
 
     [ComImport, Guid("5A1E4C0B-2F6B-4D57-9D4B-3E7C1C2A0201"), CoClass(typeof(SpatialFilterClass))]
@@ -104,8 +95,6 @@ namespace ESRI.ArcGIS.Geodatabase
     {
         IFields Fields { get; }
         int FindField(string name);
-        string AliasName { get; }
-        string OIDFieldName { get; }
     }
 
     public interface IFeatureClass : IObjectClass
@@ -120,10 +109,8 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public interface IFeature
     {
-        int OID { get; }
         IFields Fields { get; }
         IGeometry Shape { get; set; }
-        IGeometry ShapeCopy { get; }
         IEnvelope Extent { get; }
         IObjectClass Class { get; }
         object get_Value(int index);
@@ -147,7 +134,6 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IDataset
     {
         string Name { get; }
-        string BrowseName { get; }
         IWorkspace Workspace { get; }
         void Delete();
     }
@@ -175,10 +161,7 @@ namespace ESRI.ArcGIS.Geodatabase
         object Open();
     }
 
-    public interface IWorkspaceName
-    {
-        string PathName { get; }
-    }
+    public interface IWorkspaceName { }
 
     public interface IWorkspaceFactory
     {

@@ -20,23 +20,15 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public class FieldClass : Field, IClone
     {
-        private string _alias;
         public string Name { get; set; }
-        public string AliasName { get => _alias ?? Name; set => _alias = value; }
         public esriFieldType Type { get; set; } = esriFieldType.esriFieldTypeString;
         public int Length { get; set; }
-        public int Precision { get; set; }
-        public int Scale { get; set; }
         public bool Editable { get; set; } = true;
         public bool IsNullable { get; set; } = true;
         public IGeometryDef GeometryDef { get; set; }
         public string Name_2 { set => Name = value; }
-        public string AliasName_2 { set => AliasName = value; }
         public esriFieldType Type_2 { set { Type = value; if (value == esriFieldType.esriFieldTypeOID) Editable = IsNullable = false; } }
         public int Length_2 { set => Length = value; }
-        public int Precision_2 { set => Precision = value; }
-        public int Scale_2 { set => Scale = value; }
-        public bool Editable_2 { set => Editable = value; }
         public bool IsNullable_2 { set => IsNullable = value; }
         public IGeometryDef GeometryDef_2 { set => GeometryDef = value; }
 
@@ -54,9 +46,6 @@ namespace ESRI.ArcGIS.Geodatabase
         }
 
         public IClone Clone() => (IClone)MemberwiseClone();
-        public void Assign(IClone src) => throw new NotImplementedException();
-        public bool IsEqual(IClone other) => ReferenceEquals(this, other);
-        public bool IsIdentical(IClone other) => ReferenceEquals(this, other);
 
         internal static FieldClass Of(string name, esriFieldType type, int length = 0) => new FieldClass { Name = name, Type_2 = type, Length = length };
     }
@@ -74,14 +63,12 @@ namespace ESRI.ArcGIS.Geodatabase
     public class QueryFilterClass : IQueryFilter
     {
         public string WhereClause { get; set; } = "";
-        public string SubFields { get; set; } = "*";
     }
 
     public class SpatialFilterClass : QueryFilterClass, SpatialFilter
     {
         public IGeometry Geometry { get; set; }
         public esriSpatialRelEnum SpatialRel { get; set; } = esriSpatialRelEnum.esriSpatialRelIntersects;
-        public string GeometryField { get; set; }
     }
 
     /// <summary>A feature class: its rows are kept in memory and written back by its workspace on each change.</summary>
@@ -93,12 +80,9 @@ namespace ESRI.ArcGIS.Geodatabase
         internal FieldsClass FieldList;
 
         public string Name { get; internal set; }
-        public string BrowseName => Name;
         public IWorkspace Workspace => OwnerWorkspace;
         public IFields Fields => FieldList;
         public int FindField(string name) => FieldList.FindField(name);
-        public string AliasName => Name;
-        public string OIDFieldName => FieldList.List.FirstOrDefault(f => f.Type == esriFieldType.esriFieldTypeOID)?.Name;
         public string ShapeFieldName => ShapeField?.Name;
         private IField ShapeField => FieldList.List.FirstOrDefault(f => f.Type == esriFieldType.esriFieldTypeGeometry);
         public esriGeometryType ShapeType => ShapeField?.GeometryDef?.GeometryType ?? esriGeometryType.esriGeometryNull;
@@ -226,7 +210,7 @@ namespace ESRI.ArcGIS.Geodatabase
         private int ShapeIndex => _class.FieldList.List.FindIndex(f => f.Type == esriFieldType.esriFieldTypeGeometry);
         /// <summary>The feature's own geometry; setting it keeps a copy.</summary>
         public IGeometry Shape { get => ShapeIndex >= 0 ? (IGeometry)Values[ShapeIndex] : null; set => Values[ShapeIndex] = value == null ? null : ((IClone)value).Clone(); }
-        public IGeometry ShapeCopy => Shape == null ? null : (IGeometry)((IClone)Shape).Clone();
+        internal static IGeometry ShapeCopy(IFeature f) => f.Shape == null ? null : (IGeometry)((IClone)f.Shape).Clone();
         public IEnvelope Extent => Shape?.Envelope;
         public object get_Value(int index) => Values[index] ?? DBNull.Value;
 

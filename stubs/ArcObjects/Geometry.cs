@@ -19,11 +19,9 @@ namespace ESRI.ArcGIS.Geometry
     public interface IGeometry
     {
         esriGeometryType GeometryType { get; }
-        esriGeometryDimension Dimension { get; }
         ISpatialReference SpatialReference { get; set; }
         IEnvelope Envelope { get; }
         bool IsEmpty { get; }
-        void SetEmpty();
         void Project(ISpatialReference newReferenceSystem);
         void SnapToSpatialReference();
     }
@@ -36,7 +34,6 @@ namespace ESRI.ArcGIS.Geometry
         double Y { get; set; }
         double Z { get; set; }
         double M { get; set; }
-        void PutCoords(double X, double Y);
     }
 
     public interface IEnvelope : IGeometry
@@ -51,7 +48,6 @@ namespace ESRI.ArcGIS.Geometry
         IPoint UpperLeft { get; set; }
         IPoint UpperRight { get; set; }
         IPoint LowerRight { get; set; }
-        void PutCoords(double XMin, double YMin, double XMax, double YMax);
         void Expand(double dx, double dy, bool asRatio);
         void Union(IEnvelope inEnvelope);
         void Offset(double X, double Y);
@@ -76,9 +72,6 @@ namespace ESRI.ArcGIS.Geometry
     public interface ICurve : IGeometry
     {
         double Length { get; }
-        IPoint FromPoint { get; set; }
-        IPoint ToPoint { get; set; }
-        bool IsClosed { get; }
         void ReverseOrientation();
     }
 
@@ -127,8 +120,6 @@ namespace ESRI.ArcGIS.Geometry
     public interface IArea
     {
         double Area { get; }
-        IPoint Centroid { get; }
-        IPoint LabelPoint { get; }
     }
 
     public interface ITopologicalOperator

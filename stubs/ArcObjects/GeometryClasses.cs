@@ -13,9 +13,7 @@ namespace ESRI.ArcGIS.Geometry
     {
         public virtual ISpatialReference SpatialReference { get; set; }
         public abstract esriGeometryType GeometryType { get; }
-        public virtual esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry2Dimension;
         public abstract bool IsEmpty { get; }
-        public abstract void SetEmpty();
         public abstract IEnvelope Envelope { get; }
         internal abstract IEnumerable<PointClass> AllPoints { get; }
         public abstract IClone Clone();
@@ -44,10 +42,6 @@ namespace ESRI.ArcGIS.Geometry
         }
         internal virtual void Changed() { }
 
-        public void Assign(IClone src) => throw new NotImplementedException();
-        public bool IsEqual(IClone other) => ReferenceEquals(this, other);
-        public bool IsIdentical(IClone other) => ReferenceEquals(this, other);
-
         internal static EnvelopeClass EnvelopeOf(IEnumerable<PointClass> pts, ISpatialReference sr)
         {
             EnvelopeClass env = new EnvelopeClass { SpatialReference = sr };
@@ -57,7 +51,6 @@ namespace ESRI.ArcGIS.Geometry
                 if (first) { env.PutCoords(p.X, p.Y, p.X, p.Y); first = false; }
                 else env.PutCoords(Math.Min(env.XMin, p.X), Math.Min(env.YMin, p.Y), Math.Max(env.XMax, p.X), Math.Max(env.YMax, p.Y));
             }
-            if (first) env.SetEmpty();
             return env;
         }
     }
@@ -69,10 +62,7 @@ namespace ESRI.ArcGIS.Geometry
         public double Z { get; set; } = double.NaN;
         public double M { get; set; } = double.NaN;
         public override esriGeometryType GeometryType => esriGeometryType.esriGeometryPoint;
-        public override esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry0Dimension;
         public override bool IsEmpty => double.IsNaN(X) || double.IsNaN(Y);
-        public override void SetEmpty() { X = Y = Z = M = double.NaN; }
-        public void PutCoords(double X, double Y) { this.X = X; this.Y = Y; }
         public override IEnvelope Envelope => EnvelopeOf(AllPoints, SpatialReference);
         internal override IEnumerable<PointClass> AllPoints { get { if (!IsEmpty) yield return this; } }
         public override IClone Clone() => new PointClass { X = X, Y = Y, Z = Z, M = M, SpatialReference = SpatialReference };
@@ -97,7 +87,6 @@ namespace ESRI.ArcGIS.Geometry
         private IPoint Corner(double x, double y) => new PointClass { X = x, Y = y, SpatialReference = SpatialReference };
         public override esriGeometryType GeometryType => esriGeometryType.esriGeometryEnvelope;
         public override bool IsEmpty => _empty;
-        public override void SetEmpty() { _empty = true; _xmin = _ymin = _xmax = _ymax = double.NaN; }
         public override IEnvelope Envelope => (IEnvelope)Clone();
         internal override IEnumerable<PointClass> AllPoints => Enumerable.Empty<PointClass>();
         public override IClone Clone() { EnvelopeClass e = new EnvelopeClass { SpatialReference = SpatialReference }; if (!_empty) e.PutCoords(_xmin, _ymin, _xmax, _ymax); return e; }
@@ -154,9 +143,7 @@ namespace ESRI.ArcGIS.Geometry
     public abstract class PathBase : GeometryBase, ICurve, IPointCollection4
     {
         internal List<PointClass> Points = new List<PointClass>();
-        public override esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry1Dimension;
         public override bool IsEmpty => Points.Count == 0;
-        public override void SetEmpty() => Points.Clear();
         public override IEnvelope Envelope => EnvelopeOf(Points, SpatialReference);
         internal override IEnumerable<PointClass> AllPoints => Points;
         public int PointCount => Points.Count;
@@ -165,8 +152,6 @@ namespace ESRI.ArcGIS.Geometry
         internal IPoint PointOf(PointClass p) { PointClass c = (PointClass)p.Clone(); c.SpatialReference = SpatialReference; return c; }
         public void AddPoint(IPoint inPoint, ref object before, ref object after) => Points.Add(PointClass.Copy(inPoint));
         public double Length { get { double l = 0; for (int i = 1; i < Points.Count; i++) l += Dist(Points[i - 1], Points[i]); return l; } }
-        public IPoint FromPoint { get => Points.Count == 0 ? new PointClass() : PointOf(Points[0]); set { if (Points.Count == 0) Points.Add(PointClass.Copy(value)); else Points[0] = PointClass.Copy(value); } }
-        public IPoint ToPoint { get => Points.Count == 0 ? new PointClass() : PointOf(Points[Points.Count - 1]); set { if (Points.Count < 2) Points.Add(PointClass.Copy(value)); else Points[Points.Count - 1] = PointClass.Copy(value); } }
         public bool IsClosed => Points.Count > 2 && Same(Points[0], Points[Points.Count - 1]);
         public void ReverseOrientation() => Points.Reverse();
         internal static double Dist(IPoint a, IPoint b) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
@@ -209,7 +194,6 @@ namespace ESRI.ArcGIS.Geometry
     public class MultipointClass : PathBase, IGeometryCollection
     {
         public override esriGeometryType GeometryType => esriGeometryType.esriGeometryMultipoint;
-        public override esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry0Dimension;
         public override IClone Clone() => CopyTo(new MultipointClass());
         public int GeometryCount => Points.Count;
         public IGeometry get_Geometry(int index) => Points[index];
@@ -222,7 +206,6 @@ namespace ESRI.ArcGIS.Geometry
         private int _next;
         public override esriGeometryType GeometryType => esriGeometryType.esriGeometryBag;
         public override bool IsEmpty => Items.Count == 0;
-        public override void SetEmpty() => Items.Clear();
         public override IEnvelope Envelope => EnvelopeOf(AllPoints, SpatialReference);
         internal override IEnumerable<PointClass> AllPoints => Items.OfType<GeometryBase>().SelectMany(g => g.AllPoints);
         public override IClone Clone() => new GeometryBagClass { SpatialReference = SpatialReference, Items = Items.Select(g => (IGeometry)((IClone)g).Clone()).ToList() };

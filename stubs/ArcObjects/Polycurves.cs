@@ -24,7 +24,6 @@ namespace ESRI.ArcGIS.Geometry
         }
         internal abstract PathBase NewPart();
         public override bool IsEmpty => Parts.All(p => p.IsEmpty);
-        public override void SetEmpty() => Parts.Clear();
         public override IEnvelope Envelope => EnvelopeOf(AllPoints, SpatialReference);
         internal override IEnumerable<PointClass> AllPoints => Parts.SelectMany(p => p.Points);
         internal T CopyTo<T>(T g) where T : PolycurveBase { g.SpatialReference = SpatialReference; g.Parts = Parts.Select(p => (PathBase)p.Clone()).ToList(); return g; }
@@ -53,8 +52,6 @@ namespace ESRI.ArcGIS.Geometry
         }
 
         public double Length => Parts.Sum(p => p.Length);
-        public IPoint FromPoint { get => Parts.Count == 0 ? new PointClass() : Parts[0].FromPoint; set { if (Parts.Count == 0) Parts.Add(NewPart()); Parts[0].FromPoint = value; } }
-        public IPoint ToPoint { get => Parts.Count == 0 ? new PointClass() : Parts[Parts.Count - 1].ToPoint; set { if (Parts.Count == 0) Parts.Add(NewPart()); Parts[Parts.Count - 1].ToPoint = value; } }
         public bool IsClosed => Parts.Count > 0 && Parts.All(p => p.IsClosed);
         public void ReverseOrientation() { Parts.Reverse(); Parts.ForEach(p => p.ReverseOrientation()); }
 
@@ -141,7 +138,6 @@ namespace ESRI.ArcGIS.Geometry
     public class PolylineClass : PolycurveBase, IPolyline
     {
         public override esriGeometryType GeometryType => esriGeometryType.esriGeometryPolyline;
-        public override esriGeometryDimension Dimension => esriGeometryDimension.esriGeometry1Dimension;
         internal override PathBase NewPart() => new PathClass { SpatialReference = SpatialReference };
         public override IClone Clone() => CopyTo(new PolylineClass());
 
@@ -167,7 +163,7 @@ namespace ESRI.ArcGIS.Geometry
             }).ToList();
         }
 
-        public override void Cut(IPolyline cutter, out IGeometry leftGeom, out IGeometry rightGeom) => throw new NotImplementedException();
+        public override void Cut(IPolyline cutter, out IGeometry leftGeom, out IGeometry rightGeom) => throw new NotSupportedException("Only polygons are cut here.");
     }
 
     public class PolygonClass : PolycurveBase, IPolygon4, IArea
@@ -178,8 +174,6 @@ namespace ESRI.ArcGIS.Geometry
         private IEnumerable<RingClass> Rings => Parts.Cast<RingClass>();
 
         public double Area => Rings.Sum(r => r.SignedArea);
-        public IPoint Centroid { get { Nts.Point c = ToNts().Centroid; return new PointClass { X = c.X, Y = c.Y, SpatialReference = SpatialReference }; } }
-        public IPoint LabelPoint { get { Nts.Point c = ToNts().InteriorPoint; return new PointClass { X = c.X, Y = c.Y, SpatialReference = SpatialReference }; } }
         public int ExteriorRingCount => Rings.Count(r => r.IsExterior);
         public void Close() { foreach (RingClass r in Rings) r.Close(); }
 

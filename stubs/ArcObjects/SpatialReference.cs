@@ -31,7 +31,6 @@ namespace ESRI.ArcGIS.Geometry
     public interface IProjectedCoordinateSystem : ISpatialReference
     {
         IGeographicCoordinateSystem GeographicCoordinateSystem { get; }
-        ILinearUnit CoordinateUnit { get; }
     }
 
     [ComImport, Guid("5A1E4C0B-2F6B-4D57-9D4B-3E7C1C2A0010")]

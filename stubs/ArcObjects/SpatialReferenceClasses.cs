@@ -38,9 +38,6 @@ namespace ESRI.ArcGIS.Geometry
         }
 
         public IClone Clone() => (IClone)MemberwiseClone();
-        public void Assign(IClone src) => throw new NotImplementedException();
-        public bool IsEqual(IClone other) => other is SpatialReferenceBase o && IsSame(o);
-        public bool IsIdentical(IClone other) => ReferenceEquals(this, other);
     }
 
     /// <summary>A geographic system; coordinates are longitude/latitude in degrees (no datum shifts are made).</summary>

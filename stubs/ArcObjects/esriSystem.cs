@@ -7,9 +7,6 @@ namespace ESRI.ArcGIS.esriSystem
     public interface IClone
     {
         IClone Clone();
-        void Assign(IClone src);
-        bool IsEqual(IClone other);
-        bool IsIdentical(IClone other);
     }
 
     /// <summary>A class or interface id: a GUID string in braces or a ProgId, and a subtype.</summary>

@@ -36,6 +36,7 @@ namespace ESRI.ArcGIS.Framework
         public EditorClass Editor { get; }
         public SnappingEnvironmentClass Snapping { get; }
         public IDocument Document => MxDocument;
+        public string Caption { get; set; } = "ArcMap";
 
         /// <summary>The current tool; the previous one is deactivated first (as ITool.Deactivate).</summary>
         public ICommandItem CurrentTool

@@ -7,7 +7,8 @@ namespace VallaVio
 	{
 		public static string GetServiceRootURL()
 		{
-			return "http://services.example/tb/services/";
+			// MIRAVIA_SERVICES_ROOT, when set, points the services elsewhere (e.g. the stand-in on this machine).
+			return System.Environment.GetEnvironmentVariable("MIRAVIA_SERVICES_ROOT") ?? "http://services.example/tb/services/";
 		}
 	}
 }

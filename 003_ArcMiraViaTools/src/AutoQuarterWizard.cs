@@ -686,10 +686,9 @@ namespace ArcMiraViaTools
         {
             get {
                 string baseDir = txtOutputDir.Text;
-                if (!baseDir.EndsWith("\\"))
-                    baseDir += "\\";
-                string fName = baseDir + txtOutput.Text;
-                fName = fName.ToLower();
+                if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    baseDir += Path.DirectorySeparatorChar.ToString();
+                string fName = baseDir + txtOutput.Text.ToLower();
                 if (!fName.EndsWith(".shp"))
                     fName += ".shp";
                 return fName;

@@ -245,15 +245,14 @@ namespace ArcMiraViaTools
             get
             {
                 string outpath = this.txtOutputDir.Text;
-                if (!outpath.EndsWith("\\"))
+                if (!outpath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    outpath += "\\";
+                    outpath += Path.DirectorySeparatorChar.ToString();
                 }
 
-                string filename = outpath + this.txtOutput.Text;
-                // The whole path is lowercased before the extension test, so a typed "Grid.SHP"
+                string filename = outpath + this.txtOutput.Text.ToLower();
+                // The name is lowercased before the extension test, so a typed "Grid.SHP"
                 // becomes "grid.shp" and does not get a second ".shp".
-                filename = filename.ToLower();
                 if (!filename.EndsWith(".shp"))
                 {
                     filename += ".shp";

@@ -781,13 +781,12 @@ namespace ArcMiraViaTools
       {
         string folder = txtOutputDir.Text;
 
-        if (!folder.EndsWith("\\"))
+        if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
         {
-          folder += "\\";
+          folder += Path.DirectorySeparatorChar.ToString();
         }
 
-        string filename = folder + txtOutput.Text;
-        filename = filename.ToLower();
+        string filename = folder + txtOutput.Text.ToLower();
 
         if (!filename.EndsWith(".shp"))
         {
@@ -1795,6 +1794,9 @@ namespace ArcMiraViaTools
               IPointCollection polyline = new PolylineClass();
               polyline.AddPoint(pt1, ref missingType, ref missingType);
               polyline.AddPoint(pt2, ref missingType, ref missingType);
+              // A new polyline has no spatial reference of its own: it takes its points', so Store
+              // projects it into the output's system as it does the points.
+              ((IGeometry)polyline).SpatialReference = pt1.SpatialReference;
 
               fLine.Shape = polyline as IGeometry;
 
@@ -1824,6 +1826,7 @@ namespace ArcMiraViaTools
               // Same construction, so the line runs from point #2 to point #3.
               polyline.AddPoint(pt2, ref missingType, ref missingType);
               polyline.AddPoint(pt3, ref missingType, ref missingType);
+              ((IGeometry)polyline).SpatialReference = pt2.SpatialReference;
 
               fLine.Shape = polyline as IGeometry;
 

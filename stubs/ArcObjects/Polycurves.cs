@@ -14,6 +14,14 @@ namespace ESRI.ArcGIS.Geometry
     {
         internal static readonly Nts.GeometryFactory Factory = new Nts.GeometryFactory();
         internal List<PathBase> Parts = new List<PathBase>();
+        private ISpatialReference _sr;
+
+        /// <summary>The parts share the geometry's spatial reference.</summary>
+        public override ISpatialReference SpatialReference
+        {
+            get => _sr;
+            set { _sr = value; foreach (PathBase p in Parts) p.SpatialReference = value; }
+        }
         internal abstract PathBase NewPart();
         public override bool IsEmpty => Parts.All(p => p.IsEmpty);
         public override void SetEmpty() => Parts.Clear();
@@ -25,7 +33,7 @@ namespace ESRI.ArcGIS.Geometry
         public int PointCount => Parts.Sum(p => p.Points.Count);
         public IPoint get_Point(int i)
         {
-            foreach (PathBase p in Parts) { if (i < p.Points.Count) return (IPoint)p.Points[i].Clone(); i -= p.Points.Count; }
+            foreach (PathBase p in Parts) { if (i < p.Points.Count) return p.PointOf(p.Points[i]); i -= p.Points.Count; }
             throw new ArgumentOutOfRangeException(nameof(i));
         }
         public void AddPoint(IPoint inPoint, ref object before, ref object after)
@@ -68,11 +76,23 @@ namespace ESRI.ArcGIS.Geometry
         internal abstract Nts.Geometry ToNts();
         internal abstract void FromNts(Nts.Geometry g);
 
-        public IGeometry Union(IGeometry other) => Wrap(ToNts().Union(AsNts(other)));
-        public IGeometry Difference(IGeometry other) => Wrap(ToNts().Difference(AsNts(other)));
+        public IGeometry Union(IGeometry other) => Wrap(Overlay(other, (a, b) => a.Union(b)));
+        public IGeometry Difference(IGeometry other) => Wrap(Overlay(other, (a, b) => a.Difference(b)));
+
+        /// <summary>
+        /// Overlays within the spatial reference's XY tolerance, as ArcObjects does: vertices and edges of the two
+        /// operands closer than the tolerance are snapped together first, so no float-noise slivers are left.
+        /// </summary>
+        private Nts.Geometry Overlay(IGeometry other, Func<Nts.Geometry, Nts.Geometry, Nts.Geometry> op)
+        {
+            double tolerance = (SpatialReference as SpatialReferenceBase)?.XYTolerance ?? 0.001;
+            Nts.Geometry[] snapped = NetTopologySuite.Operation.Overlay.Snap.GeometrySnapper.Snap(ToNts(), AsNts(other), tolerance);
+            return op(snapped[0], snapped[1]);
+        }
+
         public IGeometry Intersect(IGeometry other, esriGeometryDimension resultDimension)
         {
-            Nts.Geometry r = ToNts().Intersection(AsNts(other));
+            Nts.Geometry r = Overlay(other, (a, b) => a.Intersection(b));
             switch (resultDimension)
             {
                 case esriGeometryDimension.esriGeometry2Dimension: return FromNtsAs(new PolygonClass(), r);

@@ -52,6 +52,18 @@ namespace MiraViaTools.Tests
             Assert.Equal(Y0 + ymax * Side, env.YMax, 0.5);
         }
 
+        [Fact]
+        public void AHalfOfTheEastHalfKeepsOnlyTheStrip()
+        {
+            QuarteringTool tool = new QuarteringTool();
+
+            Assert.True(tool.CreateFeatureFromDescription(Section(), "E2 LESS E1/4", out IPolygon result));
+
+            Assert.Equal(0.25, tool.ResultArea / tool.SelectedArea, 0.002);
+            Assert.Equal(X0 + Side / 2, result.Envelope.XMin, 0.5);
+            Assert.Equal(X0 + Side * 3 / 4, result.Envelope.XMax, 0.5);
+        }
+
         [Theory]
         [InlineData("XYZ")]
         [InlineData("N0Feet")]

@@ -185,7 +185,7 @@ namespace ArcMiraViaTools
                 if (Tangent.Forward) resultText += "forward ";
 
                 resultText += "tangent bearing ";
-                if (Tangent.Direction == BearingDirection.NorthBearing)
+                if (Tangent.Direction == DirectionBearingCall.DirectionType.North)
                     resultText += "North ";
                 else
                     resultText += "South ";
@@ -202,7 +202,7 @@ namespace ArcMiraViaTools
                     resultText += " ";
                     resultText += Tangent.Seconds.ToString() + " seconds";
                 }
-                if (Tangent.Bearing == BearingBearing.EastBearing)
+                if (Tangent.Bearing == DirectionBearingCall.BearingType.East)
                     resultText += " East";
                 else
                     resultText += " West";
@@ -229,7 +229,7 @@ namespace ArcMiraViaTools
                 if (Tangent.Forward) resultText += "forward ";
 
                 resultText += "tangent bearing ";
-                if (Tangent.Direction == BearingDirection.NorthBearing)
+                if (Tangent.Direction == DirectionBearingCall.DirectionType.North)
                     resultText += "North ";
                 else
                     resultText += "South ";
@@ -244,7 +244,7 @@ namespace ArcMiraViaTools
                     resultText += " ";
                     resultText += Tangent.Seconds.ToString() + " seconds";
                 }
-                if (Tangent.Bearing == BearingBearing.EastBearing)
+                if (Tangent.Bearing == DirectionBearingCall.BearingType.East)
                     resultText += " East";
                 else
                     resultText += " West";
@@ -268,7 +268,7 @@ namespace ArcMiraViaTools
             resultText += " and a chord bearing ";
             if (Chord != null)
             {
-                if (Chord.Direction == BearingDirection.NorthBearing)
+                if (Chord.Direction == DirectionBearingCall.DirectionType.North)
                     resultText += "North ";
                 else
                     resultText += "South ";
@@ -283,7 +283,7 @@ namespace ArcMiraViaTools
                     resultText += " ";
                     resultText += Chord.Seconds.ToString() + " seconds";
                 }
-                if (Chord.Bearing == BearingBearing.EastBearing)
+                if (Chord.Bearing == DirectionBearingCall.BearingType.East)
                     resultText += " East ";
                 else
                     resultText += " West ";
@@ -708,7 +708,7 @@ namespace ArcMiraViaTools
             TBCircle oCircle = new TBCircle(dRadius_Ft, ptCircleCenter);
             // The sweep direction is opposite to the turn label, matching how centres are placed
             // on the left or right above; the sign carries into fixDelta.
-            theApproxTangent = oCircle.SweepAngle(ptStart, ptChord, _direction == DirectionType.Right ? TBCircle.Direction.counterclockwise : TBCircle.Direction.clockwise);
+            theApproxTangent = oCircle.SweepAngle(ptStart, ptChord, _direction == DirectionType.Right ? TBCircle.Direction.CounterClockwise : TBCircle.Direction.Clockwise);
             Double startAngle = ptCircleCenter.Angle(ptStart);
 
 
@@ -788,7 +788,7 @@ namespace ArcMiraViaTools
 
             // A clockwise run of points maps to Left, following the same convention as
             // CallToPoints_Chord.
-            if (theDirection == TBCircle.Direction.clockwise)
+            if (theDirection == TBCircle.Direction.Clockwise)
                 result.Direction = DirectionType.Left;
             else
                 result.Direction = DirectionType.Right;

@@ -102,7 +102,7 @@ namespace ArcMiraViaTools
                 catch
                 {
                     NotifySave = true;
-                    Configuration.SetValue("QT_SaveNotify", true);
+                    Configuration.SetValue("MBT_SaveNotify", true);
                 }
                 m_bitmap = Resource.MetesBoundsTool;
                 // The colour of pixel (1,1) is made transparent across the whole icon, so that

@@ -344,7 +344,7 @@ namespace ArcMiraViaTools
 				// get the M&B tool
 				MetesBoundsTool tool = null;
 				UID myUID = new UIDClass();
-				myUID.Value = "ArcMiraViaMetesBoundsTool.MetesBoundsTool";
+				myUID.Value = "MiraViaArc.MetesBoundsTool";
 
 				// The tool is looked up by its ProgID among the command bars and made current
 				// before the calls are loaded, so the result is shown in the tool.
@@ -415,7 +415,7 @@ namespace ArcMiraViaTools
 				// get the M&B tool
 				MetesBoundsTool tool = null;
 				UID myUID = new UIDClass();
-				myUID.Value = "ArcMiraViaMetesBoundsTool.MetesBoundsTool";
+				myUID.Value = "MiraViaArc.MetesBoundsTool";
 
 				ICommandItem pItem = _app.Document.CommandBars.Find(myUID, false, false);
 				if (pItem != null)

@@ -1,7 +1,6 @@
 #region Imports
 
 using System;
-using Geometry;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.esriSystem;
 
@@ -68,7 +67,7 @@ namespace ArcMiraViaTools
             if (_forward)
                 s += "+";
 
-            s += (Direction == DirectionBearingCall.DirectionType.N ? "N " : "S ");
+            s += (Direction == DirectionBearingCall.DirectionType.North ? "N " : "S ");
             s += Degrees.ToString();
 
             // Minutes and seconds are written only when either is nonzero, so a whole-degree
@@ -90,7 +89,7 @@ namespace ArcMiraViaTools
                 }
             }
 
-            s += (Bearing == DirectionBearingCall.BearingType.E ? " E " : " W ");
+            s += (Bearing == DirectionBearingCall.BearingType.East ? " E " : " W ");
             return s;
         }
 

@@ -706,9 +706,9 @@ namespace ArcMiraViaTools
 
             double theApproxTangent = 0.0;
             TBCircle oCircle = new TBCircle(dRadius_Ft, ptCircleCenter);
-            // The sweep direction is opposite to the turn label, matching how centres are placed
-            // on the left or right above; the sign carries into fixDelta.
-            theApproxTangent = oCircle.SweepAngle(ptStart, ptChord, _direction == DirectionType.Right ? TBCircle.Direction.CounterClockwise : TBCircle.Direction.Clockwise);
+            // A right curve turns clockwise about its centre on the right, a left one counterclockwise,
+            // as in CallToPoints_Delta; the sign carries into fixDelta.
+            theApproxTangent = oCircle.SweepAngle(ptStart, ptChord, _direction == DirectionType.Right ? TBCircle.Direction.Clockwise : TBCircle.Direction.CounterClockwise);
             Double startAngle = ptCircleCenter.Angle(ptStart);
 
 
@@ -786,12 +786,12 @@ namespace ArcMiraViaTools
 
             TBCircle.Direction theDirection = theCircle.PointDirection(start, end);
 
-            // A clockwise run of points maps to Left, following the same convention as
+            // A clockwise run of points maps to Right, following the same convention as
             // CallToPoints_Chord.
             if (theDirection == TBCircle.Direction.Clockwise)
-                result.Direction = DirectionType.Left;
-            else
                 result.Direction = DirectionType.Right;
+            else
+                result.Direction = DirectionType.Left;
 
 
 

@@ -19,6 +19,7 @@ using ESRI.ArcGIS.CatalogUI;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.ADF;
+using CATIDs = ESRI.ArcGIS.ADF.CATIDs;
 using System.Runtime.InteropServices.ComTypes;
 using System.Collections.Specialized;
 using MiraViaCommon;

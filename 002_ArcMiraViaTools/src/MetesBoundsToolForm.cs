@@ -207,7 +207,9 @@ namespace ArcMiraViaTools
             btnCopy.Image = Resource.Copy;
             btnCopy.Width = 30;
             lblClosure = AddLabel("", 324, 296);
+            lblClosure.Name = "lblClosure";
             lblArea = AddLabel("", 324, 316);
+            lblArea.Name = "lblArea";
             lblPerimeter = AddLabel("", 324, 336);
 
             AddLabel("Output", 12, 331);

@@ -14,6 +14,14 @@ namespace ESRI.ArcGIS.Geometry
     {
         internal static readonly Nts.GeometryFactory Factory = new Nts.GeometryFactory();
         internal List<PathBase> Parts = new List<PathBase>();
+        private ISpatialReference _sr;
+
+        /// <summary>The parts share the geometry's spatial reference.</summary>
+        public override ISpatialReference SpatialReference
+        {
+            get => _sr;
+            set { _sr = value; foreach (PathBase p in Parts) p.SpatialReference = value; }
+        }
         internal abstract PathBase NewPart();
         public override bool IsEmpty => Parts.All(p => p.IsEmpty);
         public override void SetEmpty() => Parts.Clear();
@@ -25,7 +33,7 @@ namespace ESRI.ArcGIS.Geometry
         public int PointCount => Parts.Sum(p => p.Points.Count);
         public IPoint get_Point(int i)
         {
-            foreach (PathBase p in Parts) { if (i < p.Points.Count) return (IPoint)p.Points[i].Clone(); i -= p.Points.Count; }
+            foreach (PathBase p in Parts) { if (i < p.Points.Count) return p.PointOf(p.Points[i]); i -= p.Points.Count; }
             throw new ArgumentOutOfRangeException(nameof(i));
         }
         public void AddPoint(IPoint inPoint, ref object before, ref object after)
@@ -77,7 +85,15 @@ namespace ESRI.ArcGIS.Geometry
             {
                 case esriGeometryDimension.esriGeometry2Dimension: return FromNtsAs(new PolygonClass(), r);
                 case esriGeometryDimension.esriGeometry1Dimension: return FromNtsAs(new PolylineClass(), r.Dimension == Nts.Dimension.Surface ? r.Boundary : r);
-                default: return r.IsEmpty ? new PointClass { SpatialReference = SpatialReference } : new PointClass { X = r.Coordinate.X, Y = r.Coordinate.Y, SpatialReference = SpatialReference };
+                default:
+                    // The points where the boundaries (of polygons) and lines meet, as a multipoint.
+                    Nts.Geometry a = ToNts(), b = AsNts(other);
+                    Nts.Geometry meet = (a.Dimension == Nts.Dimension.Surface ? a.Boundary : a).Intersection(b.Dimension == Nts.Dimension.Surface ? b.Boundary : b);
+                    MultipointClass points = new MultipointClass { SpatialReference = SpatialReference };
+                    foreach (Nts.Geometry part in Flatten(meet))
+                        foreach (Nts.Coordinate c in part is Nts.LineString ls ? new[] { ls.StartPoint.Coordinate, ls.EndPoint.Coordinate } : part.Coordinates)
+                            if (!points.Points.Any(p => p.X == c.X && p.Y == c.Y)) points.Points.Add(new PointClass { X = c.X, Y = c.Y, SpatialReference = SpatialReference });
+                    return points;
             }
         }
 
@@ -92,6 +108,7 @@ namespace ESRI.ArcGIS.Geometry
             {
                 case PolycurveBase pc: return pc.ToNts();
                 case PointClass pt: return Factory.CreatePoint(pt.Coordinate);
+                case MultipointClass mp: return Factory.CreateMultiPointFromCoords(mp.Coordinates);
                 case EnvelopeClass e: return Factory.ToGeometry(new Nts.Envelope(e.XMin, e.XMax, e.YMin, e.YMax));
                 case GeometryBagClass bag: return Factory.BuildGeometry(bag.Items.Select(AsNts));
                 default: throw new ArgumentException("Unsupported geometry");

@@ -228,6 +228,7 @@ namespace ArcMiraViaTools
 
             LinkLabel lnkLearn = new LinkLabel();
             lnkLearn.Text = Resource.MetesBoundsLearnClickDrag;
+            lnkLearn.UseMnemonic = false;
             lnkLearn.AutoSize = true;
             lnkLearn.Location = new Point(12, 398);
             lnkLearn.LinkClicked += delegate { OpenMiraVia(null, null); };

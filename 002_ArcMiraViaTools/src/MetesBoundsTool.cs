@@ -19,6 +19,7 @@ using ESRI.ArcGIS.CatalogUI;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.ADF;
+using CATIDs = ESRI.ArcGIS.ADF.CATIDs;
 using System.Runtime.InteropServices.ComTypes;
 using System.Collections.Specialized;
 using MiraViaCommon;
@@ -102,7 +103,7 @@ namespace ArcMiraViaTools
                 catch
                 {
                     NotifySave = true;
-                    Configuration.SetValue("QT_SaveNotify", true);
+                    Configuration.SetValue("MBT_SaveNotify", true);
                 }
                 m_bitmap = Resource.MetesBoundsTool;
                 // The colour of pixel (1,1) is made transparent across the whole icon, so that

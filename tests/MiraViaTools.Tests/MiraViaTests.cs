@@ -105,5 +105,19 @@ namespace MiraViaTools.Tests
             Assert.False(dlg.Cancelled);
             dlg.Close();
         }
+
+        [Theory]
+        [InlineData(150, 60, TBCircle.Direction.CounterClockwise)]
+        [InlineData(60, 150, TBCircle.Direction.Clockwise)]
+        [InlineData(300, 50, TBCircle.Direction.Clockwise)]
+        [InlineData(50, 300, TBCircle.Direction.CounterClockwise)]
+        public void CircleRunDirectionFromBearings(double startBearing, double endBearing, TBCircle.Direction expected)
+        {
+            TBPoint center = new TBPoint(0, 0);
+            TBCircle circle = new TBCircle(100, center);
+            TBPoint start = center.NewPtPolar(100, TBAngle.FromBearing(startBearing));
+            TBPoint end = center.NewPtPolar(100, TBAngle.FromBearing(endBearing));
+            Assert.Equal(expected, circle.PointDirection(start, end));
+        }
     }
 }

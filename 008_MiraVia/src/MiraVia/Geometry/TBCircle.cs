@@ -115,6 +115,8 @@ namespace MiraVia.Geometry
                 return Direction.Clockwise;
             if (dThresholdAngle > 360)
                 dThresholdAngle -= 360;
+            else
+                return Direction.CounterClockwise;
             // Handles the half-turn that wraps past north: with start 300 the threshold becomes
             // 120, so an end of 50 is clockwise.
             if (dEndAngle < dBeginAngle && dEndAngle < dThresholdAngle)

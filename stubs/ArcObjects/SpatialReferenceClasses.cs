@@ -17,6 +17,8 @@ namespace ESRI.ArcGIS.Geometry
         public string Name { get; protected set; }
         public int FactoryCode { get; protected set; }
         public double XYTolerance { get; set; } = 0.001;
+        /// <summary>The coordinate grid: a tenth of a millimetre, or 1e-9 degrees.</summary>
+        internal virtual double XYResolution => 1e-9;
         public void ConstructFromHorizon() { }
         public void SetDefaultXYResolution() { }
 
@@ -36,9 +38,6 @@ namespace ESRI.ArcGIS.Geometry
         }
 
         public IClone Clone() => (IClone)MemberwiseClone();
-        public void Assign(IClone src) => throw new NotImplementedException();
-        public bool IsEqual(IClone other) => other is SpatialReferenceBase o && IsSame(o);
-        public bool IsIdentical(IClone other) => ReferenceEquals(this, other);
     }
 
     /// <summary>A geographic system; coordinates are longitude/latitude in degrees (no datum shifts are made).</summary>
@@ -65,6 +64,7 @@ namespace ESRI.ArcGIS.Geometry
         private bool _custom;
 
         public IGeographicCoordinateSystem GeographicCoordinateSystem { get; private set; }
+        internal override double XYResolution => 0.0001 / CoordinateUnit.MetersPerUnit;
         public ILinearUnit CoordinateUnit { get; private set; }
 
         public ProjectedCoordinateSystemClass() { }

@@ -14,10 +14,6 @@ using NetTopologySuite.IO.Esri.Dbf.Fields;
 using NetTopologySuite.IO.Esri.Shapefiles.Writers;
 using Xunit;
 
-// Forms opened on several test threads at once sometimes hang Mono's Windows Forms (about one run in ten, with or without
-// these tests): the test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace MiraViaTools.Tests
 {
     /// <summary>Jobs 2, 3 and 6 in the ArcMap window: the quartering toolbar, and the two edit tools' forms saving into the edit layer.</summary>
@@ -94,7 +90,8 @@ namespace MiraViaTools.Tests
         public void QuarteringFormCreatesNE4InTheEditLayer()
         {
             QuarteringToolForm form = PickTool<QuarteringToolForm>("parcels", "Quartering Tool");
-            Assert.Equal(new[] { "Quartering Tool", "Well Spotting Tool" }, _window.Items.Select(i => i.Caption));
+            // Unlicensed the quartering toolbar holds the two tools; the metes and bounds toolbar follows it.
+            Assert.Equal(new[] { "Quartering Tool", "Well Spotting Tool", "Metes & Bounds Tool" }, _window.Items.Take(3).Select(i => i.Caption));
 
             // Unlicensed, the tool refuses the map click: nothing is selected.
             _window.MapMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 300, 300, 0));

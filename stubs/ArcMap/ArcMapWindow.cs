@@ -113,7 +113,7 @@ namespace ArcMap
         /// <summary>One button per item, each command created by its ProgId (and subtype) and given OnCreate(application).</summary>
         private ToolStrip BuildToolbar(IToolBarDef toolbar)
         {
-            ToolStrip strip = new ToolStrip { Name = toolbar.Name, LayoutStyle = ToolStripLayoutStyle.Flow, Items = { new ToolStripLabel(toolbar.Caption) { ForeColor = SystemColors.GrayText } } };
+            ToolStrip strip = new ToolStrip { Name = toolbar.Name, LayoutStyle = ToolStripLayoutStyle.Flow, Items = { new ToolStripLabel(toolbar.Caption.Replace("&", "&&")) { ForeColor = SystemColors.GrayText } } };
             for (int pos = 0; pos < toolbar.ItemCount; pos++)
             {
                 ItemDef def = new ItemDef();
@@ -123,7 +123,7 @@ namespace ArcMap
                 catch (Exception ex) { Console.Error.WriteLine(def.ID + ": " + ex); continue; }
                 if (item == null) { Console.Error.WriteLine(def.ID + ": no such command"); continue; }
                 if (def.Group) strip.Items.Add(new ToolStripSeparator());
-                ToolStripButton button = new ToolStripButton(item.Caption) { ToolTipText = item.Command.Tooltip };
+                ToolStripButton button = new ToolStripButton(item.Caption.Replace("&", "&&")) { ToolTipText = item.Command.Tooltip };
                 button.Click += (s, e) => ClickItem(item);
                 _buttons[button] = item;
                 strip.Items.Add(button);

@@ -39,12 +39,23 @@ namespace ArcMiraViaTools
         }
 
         /// <summary>
-        /// Picking the tool opens its window. A floating licence, when the tool is licensed, is
-        /// held until editing stops.
+        /// Picking the tool opens its window. Unlicensed, registration is offered and the licence
+        /// checked again; the window opens only once licensed. A floating licence is held until
+        /// editing stops.
         /// </summary>
         public void OnClick()
         {
-            if (_activated && !_checkedout)
+            if (!_activated)
+            {
+                LorraVex.LicenseManager manager = new LorraVex.LicenseManager();
+                if (manager.ShowRegistrationDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    VerifyLicense();
+                }
+                if (!_activated)
+                    return;
+            }
+            if (!_checkedout)
             {
                 LorraVex.LicenseManager lic = new LorraVex.LicenseManager();
                 if (lic.IsFloatingLicense)

@@ -117,7 +117,7 @@ namespace ArcMiraViaTools
         /// </summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            int caretLine = txtCalls.GetLineFromCharIndex(txtCalls.SelectionStart);
+            int caretLine = txtCalls.Text.Substring(0, txtCalls.SelectionStart).Split('\n').Length - 1;
             string[] lines = txtCalls.Lines;
             int callLines = 0, index = -1;
             for (int i = 0; i < lines.Length; i++)

@@ -75,6 +75,8 @@ namespace MiraViaTools.Tests
         public void UnitConversions()
         {
             Assert.Equal(66, new LinearUnit("Chains", 20.1168, 1).ConvertTo("Feet").Value, 9);
+            Assert.Equal(100, new LinearUnit("Chains", 20.1168, 1).ConvertTo("Links").Value, 9);
+            Assert.Equal(100000, new AreaUnit("Acres", 4046.8564224, 1).ConvertTo("Sq. Links").Value, 6);
             Assert.Equal(2, new LinearUnit("Feet", 0.3048, 1).Add(new LinearUnit("Inches", 0.0254, 12)).Value, 9);
             Assert.Null(new LinearUnit("Feet", 0.3048, 1).ConvertTo("Parsecs"));
             AreaUnit sqFeet = new AreaUnit("Acres", 4046.85642, 1).ConvertTo("sq. feet");

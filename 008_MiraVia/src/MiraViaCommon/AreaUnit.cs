@@ -150,7 +150,7 @@ namespace MiraViaCommon
             defaultUnits.Add(new AreaUnit("Sq. Feet", "Sq. Foot", 0.09290304, 0.0));
             defaultUnits.Add(new AreaUnit("Sq. Miles", "Sq. Mile", 2589988.110336, 0.0));
             defaultUnits.Add(new AreaUnit("Sq. Yards", "Sq. Yard", 0.83612736, 0.0));
-            defaultUnits.Add(new AreaUnit("Sq. Links", "Sq. Link", 0.04068289, 0.0));
+            defaultUnits.Add(new AreaUnit("Sq. Links", "Sq. Link", 0.040468564224, 0.0));
             defaultUnits.Add(new AreaUnit("Sq. Rods", "Sq. Rod", 25.292852640000003, 0.0));
             defaultUnits.Add(new AreaUnit("Sq. Poles", "Sq. Pole", 25.292852640000003, 0.0));
             defaultUnits.Add(new AreaUnit("Sq. Chains", "Sq. Chain", 404.68564224000005, 0.0));

@@ -142,7 +142,7 @@ namespace MiraViaCommon {
 			defaultUnits.Add(new LinearUnit("Feet", "Foot", 0.3048, 0.0));
 			defaultUnits.Add(new LinearUnit("Miles", "Mile", 1609.344, 0.0));
 			defaultUnits.Add(new LinearUnit("Yards", "Yard", 0.9144, 0.0));
-			defaultUnits.Add(new LinearUnit("Links", "Link", 0.2017, 0.0));
+			defaultUnits.Add(new LinearUnit("Links", "Link", 0.201168, 0.0));
 			defaultUnits.Add(new LinearUnit("Rods", "Rod", 5.0292, 0.0));
 			defaultUnits.Add(new LinearUnit("Poles", "Pole", 5.0292, 0.0));
 			defaultUnits.Add(new LinearUnit("Chains", "Chain", 20.1168, 0.0));

@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using System.Threading;
 using MiraVia.ToolServiceClient.ToolServiceReference;
 
 namespace MiraVia.ToolServiceClient
@@ -53,11 +54,29 @@ namespace MiraVia.ToolServiceClient
 
         public CountiesResult LG_GetCounties(String apiKey, String state)
         {
-            return _client.LG_GetCounties(apiKey, state);
+            return WithoutContext(() => _client.LG_GetCounties(apiKey, state));
         }
         public SectionsResult QT_QuerySections(String apiKey, SectionsQuery query)
         {
-            return _client.QT_QuerySections(apiKey, query);
+            return WithoutContext(() => _client.QT_QuerySections(apiKey, query));
+        }
+        /// <summary>
+        /// Runs a blocking call with no SynchronizationContext on the calling thread: Mono's HttpWebRequest
+        /// posts the reply's continuation to that context, which on a WinForms UI thread blocked in the call
+        /// never runs, so the call would wait out its timeout.
+        /// </summary>
+        private static T WithoutContext<T>(Func<T> call)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
     }
 }

@@ -1,9 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading;
+using System.Windows.Forms;
 using MiraVia.ToolServiceClient;
 using MiraVia.ToolServiceClient.ToolServiceReference;
 using NetTopologySuite.Features;
@@ -73,6 +76,29 @@ namespace MiraViaTools.Tests
 
             Assert.True(res.Success, res.Message);
             Assert.Empty(res.Sections);
+        }
+
+        [Fact]
+        public void CallsFromAWindowsFormsThreadAllAnswerWithinTheirTimeout()
+        {
+            // The wizard calls the client on its UI thread, whose context runs posted work only when that thread is free.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                ToolServiceClient client = new ToolServiceClient();
+                for (int i = 0; i < 10; i++)
+                {
+                    Stopwatch watch = Stopwatch.StartNew();
+                    Assert.True(client.LG_GetCounties("machine-1", "NN").Success);
+                    Assert.Single(client.QT_QuerySections("machine-1", Query("W", "6")).Sections);
+                    Assert.True(watch.ElapsedMilliseconds < 10000, "call " + i + " took " + watch.ElapsedMilliseconds + " ms");
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         public void Dispose()

@@ -678,9 +678,9 @@ namespace ArcMiraViaTools
         }
 
         /// <summary>
-        /// The whole path is lowercased and given a .shp extension. Directory "C:\Out" with name
-        /// "Tracts" gives "c:\out\tracts.shp". The log and report names replace the last four
-        /// characters: "c:\out\tracts.log" and "c:\out\tracts.xlsx".
+        /// The name is lowercased and given a .shp extension; the directory stays as typed.
+        /// Directory "C:\Out" with name "Tracts" gives "C:\Out\tracts.shp". The log and report
+        /// names replace the last four characters: "C:\Out\tracts.log" and "C:\Out\tracts.xlsx".
         /// </summary>
         string OutputFilename
         {

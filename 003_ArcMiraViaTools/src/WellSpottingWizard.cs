@@ -771,9 +771,9 @@ namespace ArcMiraViaTools
       }
     }
     /// <summary>
-    /// Full path of the base output, lower-cased and always ending in ".shp". For directory
-    /// "C:\Out" and name "Wells" this is "c:\out\wells.shp". A typed "Wells.SHP" gives the same
-    /// result, because lower-casing happens before the suffix test.
+    /// Full path of the base output: the directory as typed, the name lower-cased and always
+    /// ending in ".shp". For directory "C:\Out" and name "Wells" this is "C:\Out\wells.shp". A
+    /// typed "Wells.SHP" gives the same result, because lower-casing happens before the suffix test.
     /// </summary>
     private string OutputFilename
     {

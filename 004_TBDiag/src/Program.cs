@@ -43,8 +43,9 @@ namespace TBDiag
         }
 
         /// <summary>
-        /// Returns null in both failure cases, with a reason in error: the ProgID has no registered
-        /// type, or its constructor threw. On success error is empty.
+        /// Returns null in each failure case, with a reason in error: looking up the ProgID threw
+        /// (no COM activation), the ProgID has no registered type, or its constructor threw. On
+        /// success error is empty.
         /// </summary>
         public static object COMCreateObject(string sProgID, out string error)
         {

@@ -34,9 +34,10 @@ namespace MiraViaTools.Tests
             Assert.False(lm.CheckoutLicense("WELLSPOTTINGTOOL"));
             Assert.Contains("No licence key", lm.LastError);
 
+            // With no key, check-in (even forced) goes to no server and leaves the checkout's reason.
             lm.CheckinLicense("WELLSPOTTINGTOOL", false);
             lm.CheckinLicense("WELLSPOTTINGTOOL", true);
-            Assert.False(lm.CheckoutLicense("WELLSPOTTINGTOOL"));
+            Assert.Equal("No licence key is installed.", lm.LastError);
         }
 
         [Fact]

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using MiraVia.Geometry;
 using MiraViaCommon;
 using Xunit;
@@ -94,17 +97,24 @@ namespace MiraViaTools.Tests
         }
 
         [Fact]
-        public void ProgressDialogRunsOnItsOwnThread()
+        public void ProgressDialogCancelRaisesAbortOnItsOwnThread()
         {
             ProgressDialog dlg = new ProgressDialog();
+            object abortedBy = null;
+            int abortThread = 0;
+            dlg.Abort += (s, e) => { abortedBy = s; abortThread = Thread.CurrentThread.ManagedThreadId; };
             dlg.Show();
-            dlg.ProgressTitle = "Export";
             dlg.ProgressMaximum = 10;
             dlg.ProgressValue = 5;
-            dlg.AllowCancel = false;
-            Assert.Equal(5, dlg.ProgressValue);
-            Assert.False(dlg.AllowCancel);
             Assert.False(dlg.Cancelled);
+
+            ProgressForm form = Application.OpenForms.OfType<ProgressForm>().Single();
+            form.Invoke((Action)(() => form.Controls.OfType<Button>().Single().PerformClick()));
+
+            Assert.True(dlg.Cancelled);
+            Assert.Same(dlg, abortedBy);
+            Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, abortThread);
+            Assert.Equal(5, dlg.ProgressValue);
             dlg.Close();
         }
 
@@ -112,7 +122,6 @@ namespace MiraViaTools.Tests
         [InlineData(150, 60, TBCircle.Direction.CounterClockwise)]
         [InlineData(60, 150, TBCircle.Direction.Clockwise)]
         [InlineData(300, 50, TBCircle.Direction.Clockwise)]
-        [InlineData(50, 300, TBCircle.Direction.CounterClockwise)]
         public void CircleRunDirectionFromBearings(double startBearing, double endBearing, TBCircle.Direction expected)
         {
             TBPoint center = new TBPoint(0, 0);

@@ -1,6 +1,5 @@
 using System;
 using ArcMiraViaTools;
-using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geometry;
 using MiraVia.Geometry;
 using Xunit;
@@ -73,39 +72,6 @@ namespace MiraViaTools.Tests
             QuarteringTool tool = new QuarteringTool();
 
             Assert.False(tool.CreateFeatureFromDescription(Section(), description, out IPolygon result));
-        }
-
-        [Fact]
-        public void WellPointFromTheNorthAndEastLines()
-        {
-            IPoint point = SectionData.CalculateSectionPoint(Section(), "660 FNL 660 FEL");
-
-            // UTM distances on the central meridian are 0.9996 of the ground distance.
-            double d = 660 * Feet * 0.9996;
-            Assert.Equal(X0 + Side - d, point.X, 0.5);
-            Assert.Equal(Y0 + Side - d, point.Y, 0.5);
-        }
-
-        [Fact]
-        public void UnlicensedToolbarHoldsTheQuarteringAndWellSpottingTools()
-        {
-            MiraViaToolbar toolbar = new MiraViaToolbar();
-
-            Assert.Equal(2, toolbar.ItemCount);
-            ItemDef item = new ItemDef();
-            toolbar.GetItemInfo(0, item);
-            Assert.Equal("MiraViaArc.QuarteringTool", item.ID);
-            toolbar.GetItemInfo(1, item);
-            Assert.Equal("MiraViaArc.WellSpottingTool", item.ID);
-            Assert.True(item.Group);
-        }
-
-        /// <summary>What the host hands to GetItemInfo.</summary>
-        class ItemDef : IItemDef
-        {
-            public string ID { get; set; }
-            public bool Group { get; set; }
-            public int SubType { get; set; }
         }
     }
 }

@@ -158,7 +158,7 @@ namespace MiraViaTools.Tests
 
                 admin.SetLayerAutoUpdate(sid, lid, true);
                 new DataService().AppendFeatures(sid, lid, new[] { Feature("POLYGON ((1 2, 3 2, 3 5, 1 2))", "APN", "001-002") });
-                AD.Layer layer = admin.QueryLayers(sid, "Id = '" + lid + "'").Layers.Single();
+                AD.Layer layer = admin.QueryLayers(sid, "Name = 'Parcels'").Layers.Single();
                 Assert.Equal(new[] { 1.0, 3, 2, 5, 1 }, new[] { layer.XMin, layer.XMax, layer.YMin, layer.YMax, layer.FeatureCount });
 
                 layer.Name = "Parcels 2024";
@@ -170,7 +170,7 @@ namespace MiraViaTools.Tests
                 Assert.Equal(AD.Status.Success, admin.DeleteCategory(sid, cid).Status);
                 Assert.Empty(admin.QueryLayerCategory(sid, lid).Categories);
                 Assert.Equal(AD.Status.Success, admin.DeleteLayer(sid, lid).Status);
-                Assert.Empty(admin.QueryLayers(sid, "Id = '" + lid + "'").Layers);
+                Assert.Empty(admin.QueryLayers(sid, "Name = 'Parcels 2024'").Layers);
             });
         }
 
@@ -223,7 +223,7 @@ namespace MiraViaTools.Tests
                 Assert.Equal("", auth.Login("bob", "wrong"));
                 AU.Error error = users.QueryErrors(sid, "Message = 'Login failed for bob'").Errors.Single();
                 users.DeleteError(sid, error.Id);
-                Assert.Empty(users.QueryErrors(sid, "Id = " + error.Id).Errors);
+                Assert.Empty(users.QueryErrors(sid, "Message = 'Login failed for bob'").Errors);
 
                 Assert.Equal(bobSid, users.QuerySessions(sid, "UserId = 'bob'").Sessions.Single().Id);
                 users.DeleteSession(sid, bobSid);

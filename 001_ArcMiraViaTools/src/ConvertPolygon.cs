@@ -144,8 +144,9 @@ namespace ArcMiraViaTools
             // caller's geometry.
             IPolygon arcPoly = (IPolygon)((IClone)arcPolyOriginal).Clone();
             MiraVia.Geometry.TBComplexPolygon complexPoly = new MiraVia.Geometry.TBComplexPolygon();
-            //add the SpatialReferenceFactoryCode to the TB polygon object
-            complexPoly.EPSG = arcPoly.SpatialReference.FactoryCode;
+            //add the SpatialReferenceFactoryCode to the TB polygon object; with none, the TB default stays
+            if (arcPoly.SpatialReference != null)
+                complexPoly.EPSG = arcPoly.SpatialReference.FactoryCode;
 
             //MiraVia is limited to simple polygons, that may
             //have multiple exterior rings and simple interior rings

@@ -375,9 +375,8 @@ namespace TBDiag
                     return false;
                 }
 
+                using (Process p = new Process())
                 {
-                    Process p = new Process();
-
                     p.StartInfo.FileName = esriPath + "esriRegasm.exe";
                     // The file path is quoted so spaces in Program Files survive; /p:Desktop
                     // targets ArcGIS Desktop and /s runs silently.
@@ -410,8 +409,9 @@ namespace TBDiag
 
                 return true;
             }
-            catch
+            catch (Exception excep)
             {
+                Console.WriteLine("Unable to register with ArcGIS: " + file + " - " + excep.Message);
             }
 
             return false;

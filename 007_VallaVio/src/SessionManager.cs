@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.ServiceModel;
@@ -32,12 +34,14 @@ namespace VallaVio
             {
                 if (_pwd == "")
                 {
-                    RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account");
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account"))
                     if (key != null)
                     {
                         object o = key.GetValue("pwd");
+                        // Kept encrypted for this Windows user (DPAPI); one saved in plain text before is read as it is.
                         if (o != null)
-                            _pwd = o.ToString();
+                            try { _pwd = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(o.ToString()), null, DataProtectionScope.CurrentUser)); }
+                            catch (Exception) { _pwd = o.ToString(); }
                     }
                     if (_pwd == null)
                         _pwd = "";
@@ -48,8 +52,8 @@ namespace VallaVio
             set
             {
                 _pwd = value;
-                RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MiraVia\\Account");
-                key.SetValue("pwd", _pwd);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MiraVia\\Account"))
+                    key.SetValue("pwd", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(_pwd), null, DataProtectionScope.CurrentUser)));
             }
         }
 
@@ -59,7 +63,7 @@ namespace VallaVio
             {
                 if (_uid == "")
                 {
-                    RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account");
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account"))
                     if (key != null)
                     {
                         object o = key.GetValue("userid");
@@ -82,8 +86,8 @@ namespace VallaVio
             set
             {
                 _uid = value;
-                RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MiraVia\\Account");
-                key.SetValue("userid", _uid);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MiraVia\\Account"))
+                    key.SetValue("userid", _uid);
             }
         }
 
@@ -141,9 +145,9 @@ namespace VallaVio
 						return true;
 
 					//If no uid or pwd then appears an authorized summary did not exist, so we simply pop up the dialog box.
-					if (_uid.Length > 0 && _pwd.Length > 0)
+					if (UserId.Length > 0 && Password.Length > 0)
 					{
-						string sid = _service.Login(_uid, _pwd);
+						string sid = _service.Login(UserId, Password);
 						if (sid.Length > 0)
 						{
 							_sid = sid;

@@ -242,16 +242,14 @@ namespace VallaVio {
     /// </summary>
     public class BlinkServerSessionManager {
         /// <summary>
-        /// This field is static, so every instance shares it and each new constructor call replaces
-        /// the service for all existing managers. The last service passed in is the one that Logout
-        /// and VerifySession call.
+        /// The service this manager was made with, which its Logout and VerifySession call.
         /// </summary>
-        private static BlinkTileDataService _service;
+        private BlinkTileDataService _service;
         private string _sid = "";
         private string _uid = "";
         private string _pwd = "";
         public BlinkServerSessionManager(BlinkTileDataService service) {
-            BlinkServerSessionManager._service = service;
+            this._service = service;
         }
         public string SessionId {
             get {
@@ -290,7 +288,7 @@ namespace VallaVio {
         /// </summary>
         public bool Logout() {
             try {
-                BlinkServerSessionManager._service.Logout(this._uid, this._sid);
+                this._service.Logout(this._uid, this._sid);
             }
             catch {
                 return false;
@@ -333,7 +331,7 @@ namespace VallaVio {
             try {
                 // A status of 0 is treated as success here and in the login result below. Any
                 // other value falls through to the next step.
-                if (((int)(BlinkServerSessionManager._service.IsSessionValid(this._uid, this._sid).Status) == 0)) {
+                if (((int)(this._service.IsSessionValid(this._uid, this._sid).Status) == 0)) {
                     return true;
                 }
                 // A silent login is tried only when both the user id and the password are
@@ -342,7 +340,7 @@ namespace VallaVio {
                 if ((this._uid.Length != 0) 
                             && (this._pwd.Length != 0)) {
                     VallaVio.BlinkTileData.Result result;
-                    result = BlinkServerSessionManager._service.Login(this._uid, this._pwd);
+                    result = this._service.Login(this._uid, this._pwd);
                     if (((int)(result.Status) == 0)) {
                         // On success, the new session id is carried in the result's Message. It
                         // replaces the stored id so later calls use the fresh session.
@@ -353,12 +351,13 @@ namespace VallaVio {
                 // With askForCredentials false, this method never shows UI on the normal path, but
                 // an exception still raises a message box.
                 if (askForCredentials) {
-                    BlinkServerLoginForm loginForm = new BlinkServerLoginForm(this);
-                    loginForm.User = this.UserId;
-                    loginForm.Password = this.Password;
-                    // An OK result counts as success without checking the session again here.
-                    if ((loginForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
-                        return true;
+                    using (BlinkServerLoginForm loginForm = new BlinkServerLoginForm(this)) {
+                        loginForm.User = this.UserId;
+                        loginForm.Password = this.Password;
+                        // An OK result counts as success without checking the session again here.
+                        if ((loginForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
+                            return true;
+                        }
                     }
                 }
             }

@@ -50,6 +50,11 @@ namespace MiraViaTools.Tests
             Assert.Equal(10000, -Shoelace(ring.Points), 6);
             Assert.Equal(400, Shoelace(hole.Points), 6);
             Assert.Contains(hole.Points, p => p.X == 40 && p.Y == 60);
+
+            // The single-part conversion sets no spatial reference; such a polygon converts all the same.
+            TBPolygon square = new TBPolygon();
+            square.AddRange(Ring(0, 0, 0, 10, 10, 10, 10, 0, 0, 0));
+            Assert.Equal(100, -Shoelace(Assert.Single(ConvertPolygon.TB2ArcPolygon(square).ToTBPolygon().ExteriorRings).Points), 6);
         }
 
         static IFeatureLayer ShapefileLayer(string folder, string name, esriGeometryType type)

@@ -96,6 +96,9 @@ namespace MiraViaTools.Tests
                 SessionManager.UserId = "demo";
                 Assert.Equal(1, Dialogs(() => ok = SessionManager.ShowLogonDialog()));
                 Assert.True(ok);
+                // The saved password is encrypted, not the typed text.
+                using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\MiraVia\\Account"))
+                    Assert.NotEqual("demo", key.GetValue("pwd"));
                 var auth = new AuthenticationService();
                 string first = SessionManager.SessionId;
                 Assert.True(auth.IsSessionValid(first));

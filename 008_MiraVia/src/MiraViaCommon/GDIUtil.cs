@@ -90,6 +90,7 @@ namespace MiraViaCommon
                     }
                 }
 
+                graph.Dispose();
                 bitmap.Dispose();
                 return bounds;
             }

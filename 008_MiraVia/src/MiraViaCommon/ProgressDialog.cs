@@ -19,6 +19,8 @@ namespace MiraViaCommon
         {
             _form = null;
             _thread = new Thread(ThreadMain);
+            _thread.SetApartmentState(ApartmentState.STA);
+            _thread.IsBackground = true;
             _thread.Start();
             while (_form == null) System.Threading.Thread.Sleep(100);
             while (!_form.IsLoaded) System.Threading.Thread.Sleep(100);

@@ -88,7 +88,7 @@ namespace MiraVia.Geometry
             env.YMin = double.NaN;
             env.XMax = double.NaN;
             env.XMin = double.NaN;
-            if (ExteriorRings.Count == 0)
+            if (ExteriorRings == null || ExteriorRings.Count == 0)
             {
                 _envelope = env;
                 return;

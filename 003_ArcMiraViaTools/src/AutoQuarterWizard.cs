@@ -563,6 +563,8 @@ namespace ArcMiraViaTools
             }
             catch (Exception ex)
             {
+                errorMessage = "Unable to read section file: " + ex.Message;
+                return false;
             }
             finally
             {
@@ -620,6 +622,8 @@ namespace ArcMiraViaTools
             }
             catch (Exception ex)
             {
+                errorMessage = "Unable to read section file: " + ex.Message;
+                return false;
             }
             finally
             {
@@ -755,7 +759,7 @@ namespace ArcMiraViaTools
                     safeName = safeName.Replace(")", "_");
 
                     // Mapping stops once 255 names are held. Any later spreadsheet columns get no
-                    // entry in the map.
+                    // entry in the map and are left out of the output.
                     if (output.Keys.Count > 254)
                         break;
 
@@ -1041,6 +1045,8 @@ namespace ArcMiraViaTools
                 for (int n = 0; n < outputFieldNames.Length && !dlg.Cancelled; n++)
                 {
                     string name = outputFieldNames[n];
+                    if (!map.ContainsKey(name))
+                        continue;
                     string xlsFieldName = map[name];
 
                     // Each text field is sized to the longest value in its column, so changing the
@@ -1479,6 +1485,8 @@ namespace ArcMiraViaTools
                                 // Copy field attributes
                                 foreach (string name in outputFieldNames)
                                 {
+                                    if (!map.ContainsKey(name))
+                                        continue;
                                     string xlsFieldName = map[name];
                                     string wellvalue = row[name].ToString();
 

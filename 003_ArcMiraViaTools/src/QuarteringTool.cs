@@ -404,6 +404,8 @@ namespace ArcMiraViaTools
 						IFeatureClass pFeatureClass = selFLayer.FeatureClass;
 						IFeatureCursor pFeatureCursor = pFeatureClass.Search(pSpatialFilter, false);
 						selFeature = pFeatureCursor.NextFeature();
+						if (Marshal.IsComObject(pFeatureCursor))
+							Marshal.ReleaseComObject(pFeatureCursor);
 						if (selFeature != null)
 							break;
 					}
@@ -1086,6 +1088,7 @@ namespace ArcMiraViaTools
 								}
 								catch (Exception)
 								{
+									throw;	// the handler below reports the failure
 								}
 							}
 						}
@@ -1167,9 +1170,9 @@ namespace ArcMiraViaTools
 					pLineSym.ROP2 = esriRasterOpCode.esriROPNotXOrPen;
 					pSimpleMarkerSym.Color = pColor;
 					psd.SetSymbol(pLineSym);
-					psd.DrawPolygon(pGeo);
+					psd.DrawPoint(pGeo);
 					System.Threading.Thread.Sleep(nSleepTime);	// Wait time
-					psd.DrawPolygon(pGeo);
+					psd.DrawPoint(pGeo);
 					System.Threading.Thread.Sleep(nSleepTime);
 					break;
 			}
@@ -2142,7 +2145,7 @@ namespace ArcMiraViaTools
 		{
 			try
 			{
-				if (sCommand.Length >= 4 && sCommand.Contains("/"))
+				if (sCommand.Length >= 3 && sCommand.Contains("/"))
 				{
 					sDir = sCommand.Substring(0, 1);
 					if (sDir != "N" && sDir != "S" && sDir != "E" && sDir != "W")

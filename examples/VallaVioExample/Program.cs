@@ -24,7 +24,7 @@ namespace VallaVioExample
             // Under Mono a WCF call made on a thread that holds the WinForms synchronization context can wait for ever,
             // so the login form must not install one.
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            // Shows the login form (user demo, password demo on the stand-in) unless a session is already open.
+            // Logs in with the saved user and password (user demo, password demo by default); shows the login form when those fail.
             if (!SessionManager.VerifySession())
             {
                 Console.WriteLine("Not logged in.");

@@ -24,11 +24,10 @@ namespace ArcMiraViaTools
                         return intV;
                     else
                         return null;
-                // Small integer fields are parsed as a full int, so a value outside the small
-                // integer range still parses here.
                 case esriFieldType.esriFieldTypeSmallInteger:
-                    if (int.TryParse(value, out intV))
-                        return intV;
+                    short shortV;
+                    if (short.TryParse(value, out shortV))
+                        return shortV;
                     else
                         return null;
                 case esriFieldType.esriFieldTypeDouble:
@@ -70,7 +69,8 @@ namespace ArcMiraViaTools
                     else
                         return false;
                 case esriFieldType.esriFieldTypeSmallInteger:
-                    if (int.TryParse(value, out intV))
+                    short shortV;
+                    if (short.TryParse(value, out shortV))
                         return true;
                     else
                         return false;

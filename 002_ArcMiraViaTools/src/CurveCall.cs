@@ -749,7 +749,7 @@ namespace ArcMiraViaTools
 
         public DialogResult ShowUI()
         {
-            CurveCallForm theForm = new CurveCallForm(this);
+            using CurveCallForm theForm = new CurveCallForm(this);
             return theForm.ShowDialog();
 
         }

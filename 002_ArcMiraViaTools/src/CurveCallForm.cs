@@ -175,9 +175,9 @@ namespace ArcMiraViaTools
         /// This runs only after ValidateData passes in btnOK_Click, so the fallbacks of 0 below
         /// apply only to input that validation let through but the parse here rejects.
         /// </summary>
-        private void SaveValues()
+        private bool SaveValues()
         {
-            // Any exception is shown to the user and not passed on to the caller.
+            // Any exception is shown to the user, and false keeps the dialog open.
             try
             {
                 _call.Hidden = this.chkHidden.Checked;
@@ -201,7 +201,9 @@ namespace ArcMiraViaTools
             catch (Exception ex)
             {
                 MessageBox.Show("Error: " + ex.Message);
+                return false;
             }
+            return true;
         }
 
         private void SaveValues_ArcLength() 
@@ -443,15 +445,13 @@ namespace ArcMiraViaTools
         }
 
         /// <summary>
-        /// btnOK has no DialogResult set, so the dialog closes only when validation passes. Cancel
-        /// closes through its own DialogResult without validating.
+        /// btnOK has no DialogResult set, so the dialog closes only when validation and saving
+        /// pass. Cancel closes through its own DialogResult without validating.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (this.ValidateData())
+            if (this.ValidateData() && this.SaveValues())
             {
-                this.SaveValues();
-
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -511,7 +511,7 @@ namespace ArcMiraViaTools
             // edits t in place, and the text changes only on OK.
             Tangent t = new Tangent();
             t.FromString(this.txtTangentDelta.Text);
-            TangentForm form = new TangentForm(t);
+            using TangentForm form = new TangentForm(t);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 this.txtTangentDelta.Text = t.ToString();
@@ -522,7 +522,7 @@ namespace ArcMiraViaTools
         {
             Tangent t = new Tangent();
             t.FromString(this.txtTangentArc.Text);
-            TangentForm form = new TangentForm(t);
+            using TangentForm form = new TangentForm(t);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 this.txtTangentArc.Text = t.ToString();
@@ -539,7 +539,7 @@ namespace ArcMiraViaTools
             {
                 c = new DirectionBearingCall();
             }
-            DirectionBearingCallForm form = new DirectionBearingCallForm(c);
+            using DirectionBearingCallForm form = new DirectionBearingCallForm(c);
             // DirectionBearingCallForm edits c in place. txtChord is read-only and is updated only
             // on OK, and only if c converts back to text.
             if (form.ShowDialog() == DialogResult.OK)

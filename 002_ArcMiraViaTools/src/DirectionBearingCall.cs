@@ -163,7 +163,7 @@ namespace ArcMiraViaTools
         {
           // Seconds of 100 or more, or a negative value, would not round-trip, because the parser
           // takes only the first two digits as whole seconds.
-          String sSeconds = _seconds.ToString();
+          String sSeconds = _seconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
           if (_seconds < 10)
           {
             sSeconds = "0" + sSeconds;
@@ -390,10 +390,10 @@ namespace ArcMiraViaTools
 
         if (iDot < sNumber.Length)
         {
-          sNumber = sNumber.Substring(iDot + 1);
+          // A single digit after the dot is padded as a decimal, so "45.3" reads 45 degrees 30
+          // minutes, the way "45.30" is written.
+          sNumber = sNumber.Substring(iDot + 1).PadRight(2, '0');
 
-          // The text after the dot must start with two minute digits; a single digit such as
-          // "45.3" makes Substring throw, and the catch returns false.
           if (!int.TryParse(sNumber.Substring(0, 2), out _minutes))
           {
             return false;
@@ -409,7 +409,7 @@ namespace ArcMiraViaTools
               // 15.25.
               sNumber = sNumber.Substring(0, 2) + "." + sNumber.Substring(2);
             }
-            if (!double.TryParse(sNumber, out _seconds))
+            if (!double.TryParse(sNumber, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _seconds))
             {
               return false;
             }
@@ -522,7 +522,7 @@ namespace ArcMiraViaTools
 
     public System.Windows.Forms.DialogResult ShowUI()
     {
-      DirectionBearingCallForm form = new DirectionBearingCallForm(this);
+      using DirectionBearingCallForm form = new DirectionBearingCallForm(this);
 
       return form.ShowDialog();
     }

@@ -118,7 +118,7 @@ namespace ArcMiraViaTools
                 }
                 else if (this[i].CallToFullLegalString(ref call))
                 {
-                    if (legal.Length > 0)
+                    if (legal.Length > 0 && !(i == 1 && this[0] is XYCall))
                         legal += "\r\n";
                     legal += call;
                 }

@@ -86,7 +86,8 @@ namespace ArcMiraViaTools
         }
 
         /// <summary>
-        /// Returns the IPoint of the centroid of the poly in its native spatial reference.
+        /// Returns the IPoint where the calls end: the start point in WGS84 for a single call, else
+        /// the last boundary point in the calls' projected spatial reference.
         /// </summary>
         public IPoint Point
         {
@@ -139,13 +140,12 @@ namespace ArcMiraViaTools
         {
             get
             {
-                IPoint ipTmp = (IPoint)((IClone)_ptStart).Clone();
-
                 IPolygon poly = this.Polygon;
                 if (poly == null)
                 {
                     return null;
                 }
+                IPoint ipTmp = (IPoint)((IClone)_ptStart).Clone();
 
                 IEnvelope extent = new EnvelopeClass();
                 extent.XMin = poly.Envelope.XMin;
@@ -171,13 +171,12 @@ namespace ArcMiraViaTools
         {
             get
             {
-                IPoint ipTmp = (IPoint)((IClone)_ptEnd).Clone();
-
                 IPolygon poly = this.Polygon;
                 if (poly == null)
                 {
                     return null;
                 }
+                IPoint ipTmp = (IPoint)((IClone)_ptEnd).Clone();
 
                 IEnvelope extent = new EnvelopeClass();
                 extent.XMin = poly.Envelope.XMin;
@@ -639,7 +638,7 @@ namespace ArcMiraViaTools
             MetesBoundsFeature mbf = MetesBoundsFeature.FromPoly((IPointCollection)poly, nStartIndex, bForward, bCheckForCurves, out markers, rotation);
 
             // the last point/call should be eliminated since it closes the polyline
-            if (mbf.Calls.Count > 1)
+            if (mbf != null && mbf.Calls.Count > 1)
             {
                 mbf.Calls.RemoveAt(mbf.Calls.Count - 1);
                 mbf.GeneratePolygon();
@@ -760,15 +759,15 @@ namespace ArcMiraViaTools
                     {
                         // we have a curve
                         CurveCall curveCall = CurveCall.FromPoints(points, i, nIndex);
-                        // If no curve call can be built, no call is added for those points, and
-                        // the loop still skips past them.
+                        // If no curve call can be built, the points are taken as straight line
+                        // calls below.
                         if (curveCall != null)
                         {
                             markers.Add(i);
                             calls.Add(curveCall);
+                            i += nIndex - 2; // loop will increment for us
+                            continue;
                         }
-                        i += nIndex - 2; // loop will increment for us
-                        continue;
                     }
                 }
 

@@ -143,20 +143,20 @@ namespace ArcMiraViaTools
             // paint the polygon
             var boundsColor = Color.FromArgb(255, 151, 84);
             var polylineColor = Color.FromArgb(9, 91, 167);
-            Brush brush = new SolidBrush(boundsColor);
+            using Brush brush = new SolidBrush(boundsColor);
             // Widths are divided by scale so lines keep a fixed pixel width after the world
             // transform.
-            Pen pen = new Pen(polylineColor, 2.0f / scale);
+            using Pen pen = new Pen(polylineColor, 2.0f / scale);
             if (OutputMode == MetesBoundsTool.OutputType.Polygon)
             {
                 g.FillPolygon(brush, _featurePoints.ToArray());
                 g.DrawPolygon(pen, _featurePoints.ToArray());
 
-                Pen ptPen = new Pen(Color.White, 4.0f / scale);
+                using Pen ptPen = new Pen(Color.White, 4.0f / scale);
                 // A wide white line is drawn first, then a red dotted line over it, to mark the
                 // closing segment from start to end point.
                 g.DrawLine(ptPen, _ptStart, _ptEnd);
-                Pen ptPenStart = new Pen(Color.Red, 2.0f / scale);
+                using Pen ptPenStart = new Pen(Color.Red, 2.0f / scale);
                 ptPenStart.DashStyle = DashStyle.Dot;
                 g.DrawLine(ptPenStart, _ptStart, _ptEnd);
             }
@@ -174,7 +174,7 @@ namespace ArcMiraViaTools
             // and hit-tested by its circle. At or above it, hits use the nearest start point.
             if (_feature.CallDetails.Count < 30)
             {
-                Font font = new Font("Courier", 6.0f);
+                using Font font = new Font("Courier", 6.0f);
                 Point ptWindow = new Point();
                 PointF[] ptMap = new PointF[1];
 
@@ -210,7 +210,7 @@ namespace ArcMiraViaTools
             }
             else
             {
-                Font font = new Font("Courier", 6.0f);
+                using Font font = new Font("Courier", 6.0f);
                 Point ptWindow = new Point();
                 PointF[] ptMap = new PointF[1];
 
@@ -534,8 +534,7 @@ namespace ArcMiraViaTools
 
         /// <summary>
         /// Copies vertices, envelope, and start and end points into float lists for GDI+. Any
-        /// exception is swallowed, which can leave _featurePoints partly filled or the start and
-        /// end points left from the previous feature.
+        /// exception leaves _featurePoints null, so nothing is drawn or hit-tested.
         /// </summary>
         private void GetFeaturePoints()
         {
@@ -598,7 +597,7 @@ namespace ArcMiraViaTools
                 _ptStart.X = (float)pts.X;
                 _ptStart.Y = (float)pts.Y;
             }
-            catch { }
+            catch { _featurePoints = null; }
         }
 
         private void FireMouseUpLabel(int call)

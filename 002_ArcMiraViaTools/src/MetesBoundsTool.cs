@@ -948,7 +948,7 @@ namespace ArcMiraViaTools
 
         /// <summary>
         /// This only checks that the text parses for numeric and date fields. SmallInteger is
-        /// parsed as int, so range is left to field.CheckValue. Other field types accept any text.
+        /// parsed as short, so a value outside its range fails. Other field types accept any text.
         /// </summary>
         private bool VerifyFieldValue(IField field, string value)
         {
@@ -969,7 +969,8 @@ namespace ArcMiraViaTools
                     }
                 case esriFieldType.esriFieldTypeSmallInteger:
                     {
-                        if (int.TryParse(value, out intValue))
+                        short shortValue;
+                        if (short.TryParse(value, out shortValue))
                         {
                             return true;
                         }
@@ -1202,7 +1203,7 @@ namespace ArcMiraViaTools
                         {
                             try
                             {
-                                feat.set_Value(id, fieldValue);
+                                feat.set_Value(id, value);
                             }
                             catch (Exception e)
                             {

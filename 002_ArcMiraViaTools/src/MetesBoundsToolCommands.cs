@@ -513,9 +513,10 @@ namespace ArcMiraViaTools
 			}
 			catch(Exception ex)
 			{
-				// Registration failures are shown rather than thrown so the installer gets the
-				// full exception text.
+				// Registration failures are shown with the full exception text, then thrown so
+				// the installer sees the failure.
 				MessageBox.Show(ex.ToString());
+				throw;
 			}
 		}
 

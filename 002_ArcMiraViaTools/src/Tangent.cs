@@ -80,7 +80,7 @@ namespace ArcMiraViaTools
                     // Seconds are appended with the decimal point removed, so 5.5 seconds becomes
                     // "055" and 12.25 becomes "1225"; a leading zero is added below 10 to keep two
                     // digits.
-                    string tmp = Seconds.ToString();
+                    string tmp = Seconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (Seconds < 10)
                         tmp = "0" + tmp;
                     if (tmp.IndexOf('.') != -1)

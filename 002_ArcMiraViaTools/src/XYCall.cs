@@ -324,7 +324,7 @@ namespace ArcMiraViaTools
         public DialogResult ShowUI()
         {
             // Blocks until the modal form closes. The form gets this call to edit.
-            XYCallForm form = new XYCallForm(this);
+            using XYCallForm form = new XYCallForm(this);
             return form.ShowDialog();
         }
         #endregion

@@ -1318,6 +1318,7 @@ namespace ArcMiraViaTools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                throw;
             }
         }
 

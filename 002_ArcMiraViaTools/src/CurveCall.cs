@@ -608,7 +608,7 @@ namespace ArcMiraViaTools
                 else
                 {
                     double dDelta = (Double)delta;
-                    initialCompassBearing = dDelta - tangentDegrees;
+                    initialCompassBearing = tangentDegrees - dDelta;
                 }
             }
 

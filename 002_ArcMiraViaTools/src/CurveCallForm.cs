@@ -243,6 +243,8 @@ namespace ArcMiraViaTools
                 call.Tangent = tangent;
 
             }
+            else
+                call.Tangent = null;
         }
 
         private void SaveValues_Delta()
@@ -285,6 +287,8 @@ namespace ArcMiraViaTools
                 tangent.FromString(this.txtTangentDelta.Text);
                 call.Tangent = tangent;
             }
+            else
+                call.Tangent = null;
         }
 
         private void SaveValues_Chord() 

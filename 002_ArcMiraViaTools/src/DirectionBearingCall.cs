@@ -131,6 +131,8 @@ namespace ArcMiraViaTools
       get
       {
         LinearUnit lu = LinearUnit.GetLinearUnitByName(_units);
+        if (lu == null)
+          return double.NaN;
         lu.Value = _distance;
         LinearUnit luFeet = lu.ConvertTo("Feet");
         return luFeet.Value;
@@ -499,7 +501,7 @@ namespace ArcMiraViaTools
       }
 
       LinearUnit lu = LinearUnit.GetLinearUnitByName(_units);
-      // An unknown units name makes the call fail here; Distance_Ft has no such check.
+      // An unknown units name makes the call fail here; Distance_Ft gives NaN for it.
       if (lu == null)
       {
         return false;

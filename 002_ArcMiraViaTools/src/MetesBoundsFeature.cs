@@ -381,9 +381,8 @@ namespace ArcMiraViaTools
 
             ISpatialReferenceFactory2 srFactory = new SpatialReferenceEnvironmentClass();
             IEnvelope extent = new EnvelopeClass();
-            // The start call carries its own EPSG code, so its Lon/Lat are read in that system and
-            // projected to WGS84 before anything else uses them.
-            ISpatialReference origCS = srFactory.CreateSpatialReference(calls.Start.EPSG);
+            // The start call's Lon/Lat are already in WGS84, whatever system its own code names.
+            ISpatialReference origCS = csWGS84;
             IPoint pt4326 = new PointClass();
             pt4326.X = (double)calls.Start.Lon;
             pt4326.Y = (double)calls.Start.Lat;
@@ -842,9 +841,8 @@ namespace ArcMiraViaTools
 
         public bool AutoClose()
         {
-            // A NaN closure also fails the less-than-1 test, so it does not cause an early return
-            // here.
-            if (this.ClosureErrorMeter < 1) { return false; }
+            // A NaN closure (no geometry built) returns early too.
+            if (!(this.ClosureErrorMeter >= 1)) { return false; }
 
             IPoint ptStart = this.StartingPointFt;
             IPoint ptEnd = this.EndingPointFt;

@@ -509,9 +509,9 @@ namespace ArcMiraViaTools
             }
             MetesBoundsFeature feat = new MetesBoundsFeature();
             feat.Calls = _calls;
-            // A closure error below one meter is left as is, and false is returned without
-            // changing the calls.
-            if (feat.ClosureErrorMeter < 1.0)
+            // A closure error below one meter, or none (NaN), is left as is, and false is
+            // returned without changing the calls.
+            if (!(feat.ClosureErrorMeter >= 1.0))
             {
                 //The closure error is too small to close
                 return false;
@@ -1111,6 +1111,7 @@ namespace ArcMiraViaTools
             }
             catch (Exception e)
             {
+                _editor.AbortOperation();
                 System.Windows.Forms.MessageBox.Show("ArcGIS returned an error trying to create a new feature for the target layer: " + e.Message);
                 return false;
             }
@@ -1156,6 +1157,7 @@ namespace ArcMiraViaTools
             }
             catch(Exception e)
             {
+                _editor.AbortOperation();
                 System.Windows.Forms.MessageBox.Show("Unable to obtain spatial reference for target layer. Please verify the layer has an assigned coordinate system: " + e.Message);
                 return false;
             }
@@ -1176,10 +1178,11 @@ namespace ArcMiraViaTools
             }
             catch (Exception e)
             {
+                _editor.AbortOperation();
                 System.Windows.Forms.MessageBox.Show("Unable to project feature to target layer projection. Please verify the projection is valid for the area: " + e.Message);
                 return false;
             }
-            feat.Shape = geom;
+            feat.Shape = isPoly ? myPolyGeom : isLine ? (IGeometry)myPolyLineGeom : myPointGeom;
             if (attrs != null)
             {
 
@@ -1264,9 +1267,9 @@ namespace ArcMiraViaTools
                 srcDetails += "SourceType=" + eLayer.CurrentLayer.DataSourceType + "\r\n";
                 srcDetails += "FeatureType=" + eLayer.CurrentLayer.FeatureClass.FeatureType.ToString() + "\r\n";
                 srcDetails += "ShapeType=" + eLayer.CurrentLayer.FeatureClass.ShapeType.ToString() + "\r\n";
-                // The operation is closed before the error is shown. The details list the layer's
+                // The operation is aborted before the error is shown. The details list the layer's
                 // source so the data source problem can be traced.
-                _editor.StopOperation("Create Metes & Bounds");
+                _editor.AbortOperation();
                 System.Windows.Forms.MessageBox.Show("There was a problem saving the feature.\r\nError from data source: " + e.Message + "\r\nSource Information:\r\n" + srcDetails, "Error");
                 return false;
             }

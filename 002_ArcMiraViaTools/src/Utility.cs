@@ -89,7 +89,8 @@ namespace ArcMiraViaTools
 
         /// <summary>
         /// Splits decimal degrees into whole degrees, whole minutes and floored seconds. For
-        /// example, 10.25 gives 10 degrees, 15 minutes (0.25 * 60) and 0 seconds.
+        /// example, 10.25 gives 10 degrees, 15 minutes (0.25 * 60) and 0 seconds; the sign stays on
+        /// the degrees, so -106.5 gives -106 degrees, 30 minutes.
         /// </summary>
         public static void Decimal2DMS(double decimal_degrees, out int degrees,
         out int minutes, out double seconds)
@@ -99,9 +100,9 @@ namespace ArcMiraViaTools
             degrees = 0;
             minutes = 0;
             seconds = 0;
-            double part_minutes = (decimal_degrees - Math.Floor(decimal_degrees)) * 60;
+            double part_minutes = Math.Abs(decimal_degrees - Math.Truncate(decimal_degrees)) * 60;
             double part_seconds = (part_minutes - Math.Floor(part_minutes)) * 60;
-            degrees = (int)Math.Floor(decimal_degrees);
+            degrees = (int)Math.Truncate(decimal_degrees);
             minutes = (int)Math.Floor(part_minutes);
             seconds = Math.Floor(part_seconds);
         }

@@ -3,6 +3,7 @@ using MiraVia.Geometry;
 using ESRI.ArcGIS.Geometry;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace ArcMiraViaTools
 {
@@ -76,9 +77,9 @@ namespace ArcMiraViaTools
             resultText = "";
             if (Hidden)
                 resultText += "-";
-            // Numbers are written with the current culture's ToString, so reading them back
-            // depends on the same culture.
-            resultText += "(" + _x.ToString() + "," + _y.ToString() + ")";
+            // Numbers are written in the invariant culture, with a point as decimal separator,
+            // as CallFromString reads them back.
+            resultText += "(" + _x.ToString(CultureInfo.InvariantCulture) + "," + _y.ToString(CultureInfo.InvariantCulture) + ")";
             if (_epsg != 4326 && _epsg != 0)
             {
                 resultText += " {" + _epsg.ToString() + "}";
@@ -130,8 +131,8 @@ namespace ArcMiraViaTools
                 // expression is changed.
                 if (m.Groups.Count != 5) // should contain 5 items
                     return false;
-                _x = Double.Parse(m.Groups[1].Value);
-                _y = Double.Parse(m.Groups[2].Value);
+                _x = Double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
+                _y = Double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture);
                 string epsg_string = m.Groups[3].Value;
                 // Removes the braces from group 3. A lone "}" becomes empty.
                 if (epsg_string.StartsWith("{"))
@@ -242,9 +243,11 @@ namespace ArcMiraViaTools
                     ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 fact = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
 
                     ESRI.ArcGIS.Geometry.ISpatialReference call_srs = null;
-                    // PRJString is passed to the spatial reference factory as a full definition
-                    // string, not as an EPSG code.
-                    if (projText != "")
+                    // PRJString holding the EPSG code (as "{code}" gives it) is read as that code;
+                    // other text is passed to the spatial reference factory as a full definition.
+                    if (projText == EPSG.ToString())
+                        call_srs = Utility.CreateCSEPSG(EPSG);
+                    else if (projText != "")
                     {
                         int success = 0;
                         fact.CreateESRISpatialReference(projText, out call_srs, out success);
@@ -283,7 +286,9 @@ namespace ArcMiraViaTools
                     ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 fact = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
 
                     ESRI.ArcGIS.Geometry.ISpatialReference call_srs = null;
-                    if (projText != "")
+                    if (projText == EPSG.ToString())
+                        call_srs = Utility.CreateCSEPSG(EPSG);
+                    else if (projText != "")
                     {
                         int success = 0;
                         fact.CreateESRISpatialReference(projText, out call_srs, out success);

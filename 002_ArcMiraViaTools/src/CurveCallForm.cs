@@ -245,6 +245,8 @@ namespace ArcMiraViaTools
                 call.Tangent = tangent;
 
             }
+            else
+                call.Tangent = null;
         }
 
         private void SaveValues_Delta()
@@ -287,6 +289,8 @@ namespace ArcMiraViaTools
                 tangent.FromString(this.txtTangentDelta.Text);
                 call.Tangent = tangent;
             }
+            else
+                call.Tangent = null;
         }
 
         private void SaveValues_Chord() 

@@ -187,7 +187,7 @@ namespace ArcMiraViaTools
             }
             catch (Exception ex)
             {
-                // this is used when the wizard form gets closed, need to ignore that
+                MessageBox.Show("Error: " + ex.Message);
             }
 
             // Check the floating licence back in once the wizard has closed, whether it finished

@@ -499,7 +499,7 @@ namespace ArcMiraViaTools
                     errorMessage = "Section file is not in a recognized file format.";
                     return false;
                 }
-                if (fileType == SectionData.SectionDataTypeEnum.Unknown)
+                if (fileType == SectionData.SectionDataTypeEnum.Texas)
                 {
                     errorMessage = "Section file is Texas format, but input file is PLSS format.";
                     return false;
@@ -507,6 +507,8 @@ namespace ArcMiraViaTools
             }
             catch (Exception ex)
             {
+                errorMessage = ex.Message;
+                return false;
             }
             finally
             {
@@ -760,7 +762,7 @@ namespace ArcMiraViaTools
                         break;
 
                     // Ensure no duplicates
-                    if (safeName.Length <= MAXLENGTH && !output.ContainsKey(fieldName))
+                    if (safeName.Length <= MAXLENGTH && !output.Values.Contains(safeName))
                     {
                         // FID is reserved for the object id of the output class, so a spreadsheet
                         // column of that name is renamed XLS_FID. The check only runs for names
@@ -772,11 +774,11 @@ namespace ArcMiraViaTools
                         continue;
                     }
 
-                    // Long or unplaceable names are cut to MAXLENGTH - 3 characters and given a
-                    // counter with no separator. For a shapefile, "Well Name (API)" becomes
+                    // Long names, and names an earlier column took, are cut to at most MAXLENGTH - 3
+                    // characters and given a counter with no separator. For a shapefile, "Well Name (API)" becomes
                     // "Well_Name__API_" (15 chars), is cut to "Well_Na" and stored as "Well_Na0".
                     // A second long name with the same first seven characters gets "Well_Na1".
-                    string nameBase = safeName.Substring(0, MAXLENGTH - 3); // _nn
+                    string nameBase = safeName.Substring(0, Math.Min(safeName.Length, MAXLENGTH - 3)); // _nn
                     string finalName = "";
                     int i = 0;
                     do
@@ -1223,16 +1225,18 @@ namespace ArcMiraViaTools
                                 if (strSec == null)
                                     throw new Exception("Missing Sec value");
 
-                                // Normalize town and section numbers
-                                double d = double.Parse(strSec);
-                                strSec = d.ToString();
-                                d = double.Parse(strTwn);
-                                strTwn = d.ToString();
-                                strTDir = strTDir.ToUpper();
-                                strRDir = strRDir.ToUpper();
-
                                 if (strMer == "" && strTwn == "" && strTDir == "" && strRng == "" && strRDir == "" && strSec == "")
                                     blankRecord = true;
+                                else
+                                {
+                                    // Normalize town and section numbers
+                                    double d = double.Parse(strSec);
+                                    strSec = d.ToString();
+                                    d = double.Parse(strTwn);
+                                    strTwn = d.ToString();
+                                    strTDir = strTDir.ToUpper();
+                                    strRDir = strRDir.ToUpper();
+                                }
 
                                 descr = "MER = " + strMer + ", TWN = " + strTwn + strTDir + ", RNG = " + strRng + strRDir + ", SEC = " + strSec;
                             }
@@ -1348,7 +1352,7 @@ namespace ArcMiraViaTools
                                                         points.Add(pt);
                                                     }
                                                     TBComplexPolygon tbCp = new TBComplexPolygon();
-                                                    tbCp.EPSG = 4236;
+                                                    tbCp.EPSG = 4326;
                                                     tbCp.ExteriorRings = new List<TBExteriorRing>();
                                                     TBExteriorRing ring = new TBExteriorRing();
                                                     ring.Points = points;

@@ -580,6 +580,7 @@ namespace ArcMiraViaTools
 
             IFeatureClass sectionsFC = null;
             IFeatureClass outputFC = null;
+            IFeatureCursor cursor = null;
 
             TextWriter tw = null;
 
@@ -712,7 +713,7 @@ namespace ArcMiraViaTools
                 // A recycling cursor reuses one feature object for every NextFeature call. Each
                 // feature's values are copied into the new output feature before the cursor moves
                 // on, and nothing keeps the old feature.
-                IFeatureCursor cursor = sectionsFC.Search(null, true);
+                cursor = sectionsFC.Search(null, true);
 
                 //Go through each section and extract
                 for (int cnt = 0; cnt < totalSections && !pd.Cancelled; cnt++)
@@ -834,6 +835,9 @@ namespace ArcMiraViaTools
 
                 // pd is created first inside the try, so it is already set when this finally runs.
                 pd.Close();
+
+                if (cursor != null && Marshal.IsComObject(cursor))
+                    Marshal.ReleaseComObject(cursor);
 
                 // As in validation, the map layer's feature class is left open because the layer
                 // owns it.

@@ -819,6 +819,7 @@ namespace ArcMiraViaTools
 				}
 				catch (Exception ex)
 				{
+					_editor.AbortOperation();
 					MessageBox.Show("Unable to obtain spatial reference for target layer. Please verify the layer has an assigned coordinate system: " + ex.Message);
 					return false;
 				}
@@ -829,6 +830,7 @@ namespace ArcMiraViaTools
 				}
 				catch (Exception ex)
 				{
+					_editor.AbortOperation();
 					MessageBox.Show("Unable to project feature to target layer projection. Please verify the projection is valid for the area: " + ex.Message);
 					return false;
 				}
@@ -898,8 +900,8 @@ namespace ArcMiraViaTools
 					sInfo += "FeatureType=" + pEditLayers.CurrentLayer.FeatureClass.FeatureType + "\r\n";
 					sInfo += "ShapeType=" + pEditLayers.CurrentLayer.FeatureClass.ShapeType + "\r\n";
 					
-					// The operation is stopped, not aborted, before the error is reported.
-					_editor.StopOperation("Create QPolygon");
+					// The operation is aborted before the error is reported.
+					_editor.AbortOperation();
 
 					MessageBox.Show("There was a problem saving the feature.\r\nError from data source: " + ex.Message + "\r\nSource Information:\r\n" + sInfo, "Error");
 					return false;
@@ -1600,6 +1602,7 @@ namespace ArcMiraViaTools
 			}
 			catch (Exception)
 			{
+				return false;
 			}
 
 			// The first piece from Split is kept for a north cut and the second for a south cut.
@@ -1828,6 +1831,7 @@ namespace ArcMiraViaTools
 			}
 			catch (Exception)
 			{
+				return false;
 			}
 
 			if (bEast)
@@ -1958,6 +1962,7 @@ namespace ArcMiraViaTools
 			}
 			catch (Exception)
 			{
+				return false;
 			}
 
 			if (!bNorth)

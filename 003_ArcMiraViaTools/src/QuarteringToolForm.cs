@@ -556,6 +556,10 @@ namespace ArcMiraViaTools
                 }
                 catch { }
 
+                // With no edit layer there are no fields to list: the rows and typed values stay.
+                if (((IEditLayers)_tool.Editor)?.CurrentLayer == null)
+                    return;
+
                 dataGrid.RowCount = 0;
 
                 IEditLayers ed = (IEditLayers)_tool.Editor;

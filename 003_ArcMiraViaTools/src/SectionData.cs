@@ -286,6 +286,8 @@ namespace ArcMiraViaTools
                 ESRI.ArcGIS.Geodatabase.IFeatureCursor featureCursor = shpLayer.Search(queryFilter, false);
                 ESRI.ArcGIS.Geodatabase.IFeature ifeature = null;
                 ifeature = featureCursor.NextFeature();
+                if (System.Runtime.InteropServices.Marshal.IsComObject(featureCursor))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(featureCursor);
                 if (ifeature != null) 
                 { return ifeature; }
 
@@ -299,6 +301,8 @@ namespace ArcMiraViaTools
                 ESRI.ArcGIS.Geodatabase.IFeatureCursor featureCursor2 = shpLayer.Search(queryFilter2, false);
                 ESRI.ArcGIS.Geodatabase.IFeature ifeature2 = null;
                 ifeature2 = featureCursor2.NextFeature();
+                if (System.Runtime.InteropServices.Marshal.IsComObject(featureCursor2))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(featureCursor2);
                 if (ifeature2 != null) 
                 { return ifeature2; }
 
@@ -338,10 +342,10 @@ namespace ArcMiraViaTools
                 if (ifeature != null) { return ifeature; }
 
 
-                // Retry with * as the leading wildcard, for sources whose LIKE uses *.
+                // Retry with * as the wildcard, for sources whose LIKE uses *.
                 ESRI.ArcGIS.Geodatabase.IQueryFilter queryFilter2 = new ESRI.ArcGIS.Geodatabase.QueryFilterClass();
                 double dSec2 = double.Parse(ssec);
-                queryFilter2.WhereClause = "PLSSID LIKE '*" + PadWithLeadingZero(smeridian, 2) + PadWithLeadingZero(stwn, 3) + "0" + stwndir + PadWithLeadingZero(srng, 3) + "0" + srngdir + "0%'";
+                queryFilter2.WhereClause = "PLSSID LIKE '*" + PadWithLeadingZero(smeridian, 2) + PadWithLeadingZero(stwn, 3) + "0" + stwndir + PadWithLeadingZero(srng, 3) + "0" + srngdir + "0*'";
                 queryFilter2.WhereClause += " AND FRSTDIVNO = '" + PadWithLeadingZero(dSec2.ToString(), 2) + "'";
 
                 ESRI.ArcGIS.Geodatabase.IFeatureCursor featureCursor2 = shpLayer.Search(queryFilter2, false);
@@ -671,10 +675,10 @@ namespace ArcMiraViaTools
             string sVert = "";
             try
             {
-                d1 = double.Parse(mWord.Groups[1].Value);
+                d1 = double.Parse(mWord.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
                 // Only the first letter of the line word is kept, giving N or S and E or W.
                 sHoriz = mWord.Groups[3].Value.Substring(0, 1).ToUpper();
-                d2 = double.Parse(mWord.Groups[4].Value);
+                d2 = double.Parse(mWord.Groups[4].Value, System.Globalization.CultureInfo.InvariantCulture);
                 sVert = mWord.Groups[6].Value.Substring(0, 1).ToUpper();
 
                 // A zero distance becomes 0.001, so the description never carries a distance of 0.

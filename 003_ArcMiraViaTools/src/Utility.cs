@@ -195,7 +195,7 @@ namespace ArcMiraViaTools
 
 				return newFeatureClass;
 			}
-			catch (System.Exception ignoreEx) { ; }
+			catch (System.Exception ex) { fieldErrors = ex.Message; }
 
 			return null;
 		}

@@ -171,16 +171,16 @@ namespace ArcMiraViaTools
         }
       }
 
-      // Exceptions from the wizard are swallowed so the check-in below still runs.
+      // Exceptions from the wizard are shown, and the check-in below still runs.
       try
       {
         WellSpottingWizard wzd = new WellSpottingWizard();
         wzd.Application = _app;
         wzd.ShowDialog();
       }
-      catch
+      catch (System.Exception eX)
       {
-        ;
+        MessageBox.Show("Unable to complete: " + eX.Message);
       }
 
       if (lm.IsFloatingLicense)

@@ -367,6 +367,8 @@ namespace ArcMiraViaTools
                         IFeatureClass fc = featLayer.FeatureClass;
                         IFeatureCursor featCursor = fc.Search(spatialFilter, false);
                         feat = featCursor.NextFeature();
+                        if (Marshal.IsComObject(featCursor))
+                            Marshal.ReleaseComObject(featCursor);
                         if (feat != null)
                             break;
                     }

@@ -127,6 +127,7 @@ namespace ArcMiraViaTools
             this.txtEWAmount.Size = new System.Drawing.Size(88, 20);
             this.txtEWAmount.TabIndex = 53;
             this.txtEWAmount.TextChanged += new System.EventHandler(this.txtEWAmount_TextChanged);
+            this.txtEWAmount.Validating += new System.ComponentModel.CancelEventHandler(this.txtAmount_Validating);
             // 
             // btnZoomSelection
             // 

@@ -42,15 +42,14 @@ namespace ArcMiraViaTools
                 this.Text = this.Text + " - Trial (" + license.DaysLeft + " days left)";
             }
 
+            // Both labels start blank; the first preview below fills them.
+            this.lblDescription.Text = "";
+            this.lblCoords.Text = "";
+
             // Setting these texts raises TextChanged, so the first preview is drawn here with the
             // tool already attached.
             this.txtNSAmount.Text = "2640";
             this.txtEWAmount.Text = "2640";
-
-            // This runs after the preview above, so the dialog opens with both labels blank until
-            // the next input change.
-            this.lblDescription.Text = "";
-            this.lblCoords.Text = "";
         }
 
         void _tool_SourceLayerChanged(object sender, EventArgs e)
@@ -127,7 +126,7 @@ namespace ArcMiraViaTools
             {
                 IPoint centroid = null;
 
-                if (_tool.CreateFeatureFromSelection(GetDescription(), out centroid))
+                if (_tool.CreateFeatureFromSelection(GetDescription(), out centroid) && centroid != null)
                 {
                     // The "###.#####" format rounds to five decimals and drops a leading zero, so
                     // 0.5 shows as ".5" and -101.123456 as "-101.12346".
@@ -192,16 +191,16 @@ namespace ArcMiraViaTools
         }
 
         /// <summary>
-        /// Only txtNSAmount is checked, and empty text passes. Cancelling keeps focus in the box
-        /// until the value parses.
+        /// Checks the amount box being left (north-south or east-west); empty text passes.
+        /// Cancelling keeps focus in the box until the value parses.
         /// </summary>
         private void txtAmount_Validating(object sender, System.ComponentModel.CancelEventArgs ce)
         {
             try
             {
-                if (this.txtNSAmount.Text != "")
+                if (((TextBox)sender).Text != "")
                 {
-                    double.Parse(this.txtNSAmount.Text);
+                    double.Parse(((TextBox)sender).Text);
                 }
             }
             catch (Exception)

@@ -612,7 +612,8 @@ namespace ArcMiraViaTools
       }
       catch (Exception ex)
       {
-        ;
+        errorMessage = ex.Message;
+        return false;
       }
       finally
       {
@@ -731,7 +732,8 @@ namespace ArcMiraViaTools
       }
       catch (Exception ex)
       {
-        ;
+        errorMessage = ex.Message;
+        return false;
       }
       finally
       {

@@ -112,6 +112,21 @@ namespace MiraViaTools.Tests
         }
 
         [Fact]
+        public void QuarteringFormLeavesNoEditOperationOpenWhenTheEditLayerHasNoCoordinateSystem()
+        {
+            File.Delete(Path.ChangeExtension(Shp("parcels"), ".prj"));
+            QuarteringToolForm form = PickTool<QuarteringToolForm>("parcels", "Quartering Tool");
+
+            SelectSectionAsTheClickWould();
+            Control<TextBox>(form, "txtDescription").Text = "NE4";
+            Control<Button>(form, "btnCreate").PerformClick();
+
+            Assert.Contains("Unable to obtain spatial reference for target layer", _messages.Single());
+            Assert.Null(typeof(ESRI.ArcGIS.Editor.EditorClass).GetField("_operationStart", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_window.App.Editor));
+            Assert.Empty(Shapefile.ReadAllFeatures(Shp("parcels")));
+        }
+
+        [Fact]
         public void WellSpottingFormCreatesThePointInTheEditLayer()
         {
             WellSpottingToolForm form = PickTool<WellSpottingToolForm>("wells", "Well Spotting Tool");

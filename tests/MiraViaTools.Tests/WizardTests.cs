@@ -105,7 +105,9 @@ namespace MiraViaTools.Tests
             string xlsx = Sheet(new[] { "MER", "TWN", "T_DIR", "RNG", "R_DIR", "SEC", "Description", "ACRES" },
                 new object[] { 6, 12, "N", 3, "W", 1, "NE4", 160 },
                 new object[] { 6, 12, "N", 3, "W", 1, "N2", 320 },
-                new object[] { 6, 12, "N", 3, "W", 1, "XYZ", 40 });
+                new object[] { 6, 12, "N", 3, "W", 1, "XYZ", 40 },
+                new object[0],
+                new object[] { 6, 12, "N", 3, "W", 1, "SW4", 160 });
             MiraViaCommon.Configuration.SetValue("AQEPSG", "32613");
 
             Create(new AutoQuarterWizard { Application = new ApplicationClass() }, xlsx, "Tracts", w =>
@@ -120,7 +122,10 @@ namespace MiraViaTools.Tests
             Near(X0 + 0.75 * Side, Y0 + 0.75 * Side, tracts[0].Geometry.EnvelopeInternal.Centre);
             Assert.Equal(new[] { "N", "N", "Y" }, tracts.Select(t => (string)t.Attributes["TBERROR"]));
             Assert.Equal(new[] { 1, 1, 3 }, tracts.Select(t => Convert.ToInt32(t.Attributes["TBCONF"])));
-            Assert.Contains("Unable to calculate polygon for XYZ", File.ReadAllText(Path.Combine(_dir, "tracts.log")));
+            string log = File.ReadAllText(Path.Combine(_dir, "tracts.log"));
+            Assert.Contains("Unable to calculate polygon for XYZ", log);
+            // The empty row after the data ends the run: it is no error, and the row after it is not read.
+            Assert.Contains("Empty row encountered. Stopping processing.", log);
             using (XLWorkbook report = new XLWorkbook(Path.Combine(_dir, "tracts.xlsx")))
             {
                 Assert.Equal("Y", report.Worksheet("Data").Cell(4, 9).GetString());

@@ -507,7 +507,7 @@ namespace ArcMiraViaTools
             }
             catch (Exception ex)
             {
-                errorMessage = ex.Message;
+                errorMessage = "Unable to read section file: " + ex.Message;
                 return false;
             }
             finally

@@ -378,15 +378,12 @@ namespace ArcMiraViaTools
                 calls.Insert(0, callStart);
             }
 
-            ISpatialReferenceFactory2 srFactory = new SpatialReferenceEnvironmentClass();
             IEnvelope extent = new EnvelopeClass();
             // The start call's Lon/Lat are already in WGS84, whatever system its own code names.
-            ISpatialReference origCS = csWGS84;
             IPoint pt4326 = new PointClass();
             pt4326.X = (double)calls.Start.Lon;
             pt4326.Y = (double)calls.Start.Lat;
-            pt4326.SpatialReference = origCS;
-            pt4326.Project(csWGS84);
+            pt4326.SpatialReference = csWGS84;
             // A box of one degree each way around the start point is enough for
             // CreateProjectedCoordinateSystem to choose a projection. For a start at -106.48,
             // 38.55 the box runs from -107.48 to -105.48 and from 37.55 to 39.55.
@@ -432,8 +429,7 @@ namespace ArcMiraViaTools
                 _point = new PointClass();
                 _point.X = calls.Start.Lon;
                 _point.Y = calls.Start.Lat;
-                _point.SpatialReference = origCS;
-                _point.Project(csWGS84);
+                _point.SpatialReference = csWGS84;
                 return;
             }
 

@@ -556,16 +556,16 @@ namespace ArcMiraViaTools
                 }
                 catch { }
 
-                // With no edit layer there are no fields to list: the rows and typed values stay.
-                if (((IEditLayers)_tool.Editor)?.CurrentLayer == null)
-                    return;
-
-                dataGrid.RowCount = 0;
-
                 IEditLayers ed = (IEditLayers)_tool.Editor;
 
                 if (ed == null)
                     LogError("Editor return null for edit layers");
+
+                // With no edit layer there are no fields to list: the rows and typed values stay.
+                if (ed?.CurrentLayer == null)
+                    return;
+
+                dataGrid.RowCount = 0;
 
                 // This feature is created only to read the edit layer's field list. It is deleted
                 // after the loop.

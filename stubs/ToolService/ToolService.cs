@@ -15,7 +15,7 @@ namespace ToolServiceStandIn
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
     public class ToolService : ToolService1Soap
     {
-        // The plain-field PLSS layouts of 003 SectionData (WhiteStar, Tobin): meridian, township, its direction,
+        // The plain-field PLSS layouts of ArcMiraViaQuarteringTool SectionData (WhiteStar, Tobin): meridian, township, its direction,
         // range, its direction, section.
         static readonly string[][] PlainFields = {
             new[] { "MERIDIAN", "TOWNSHIP", "TOWNS_DIR", "RANGE", "RANGE_DIR", "SECTION" },
@@ -96,7 +96,7 @@ namespace ToolServiceStandIn
             string[] f = _layout;
             string mer = Pad(q.MeridianId, 2), twn = Pad(q.Township, 3), rng = Pad(q.Range, 3);
             string tdir = Char.ToUpperInvariant(q.TownshipDirection).ToString(), rdir = Char.ToUpperInvariant(q.RangeDirection).ToString();
-            // BLM and FGDC keys are built the way 003 SectionData queries them.
+            // BLM and FGDC keys are built the way ArcMiraViaQuarteringTool SectionData queries them.
             if (f[0] == "LNDKEY")
                 return Text(a[f[0]]).EndsWith(mer + "T" + twn + "0" + tdir + rng + "0" + rdir) && Same(a[f[1]], q.SectionNumber);
             if (f[0] == "PLSSID")

@@ -20,7 +20,7 @@ namespace MiraViaTools.Tests
             Assert.False(lm.IsFloatingLicense);
             foreach (string module in new[] { "MetesBoundsTool", "QuarteringTool", "WELLSPOTTINGTOOL", "AUTOQUARTERINGTOOL", "GRIDMAKERTOOL" })
                 Assert.False(lm.IsModuleActivate(module));
-            // 002 logs the licence type with ToUpper(), so it must be a string, not null.
+            // ArcMiraViaMetesBoundsTool logs the licence type with ToUpper(), so it must be a string, not null.
             Assert.Equal("", lm.GetEnvironment("TYPE"));
             Assert.Equal("", lm.GetEnvironment("USERKEY"));
             Assert.NotEqual("", lm.GetMachineId());

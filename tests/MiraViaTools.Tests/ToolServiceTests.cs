@@ -16,7 +16,7 @@ using Xunit;
 
 namespace MiraViaTools.Tests
 {
-    // Job 14: the wrapper as 003 AutoQuarterWizard uses it, against the tool-service stand-in serving a section shapefile.
+    // Job 14: the wrapper as AutoQuarterWizard uses it, against the tool-service stand-in serving a section shapefile.
     public class ToolServiceTests : IDisposable
     {
         const string Wgs84 = "GEOGCS[\"GCS_WGS_1984\",DATUM[\"D_WGS_1984\",SPHEROID[\"WGS_1984\",6378137.0,298.257223563]],PRIMEM[\"Greenwich\",0.0],UNIT[\"Degree\",0.0174532925199433]]";

@@ -87,11 +87,11 @@ namespace ArcMiraViaTools
                 ptsColex = new RingClass();
                 for (int f = 0; f < poly.ExteriorRings[e].Points.Count; f++)
                 {
-                    IPoint ipRownOriginal = new PointClass();
-                    ipRownOriginal.X = poly.ExteriorRings[e].Points[f].X;
-                    ipRownOriginal.Y = poly.ExteriorRings[e].Points[f].Y;
+                    IPoint ipOuterOriginal = new PointClass();
+                    ipOuterOriginal.X = poly.ExteriorRings[e].Points[f].X;
+                    ipOuterOriginal.Y = poly.ExteriorRings[e].Points[f].Y;
 
-                    ptsColex.AddPoint(ipRownOriginal, ref missing, ref missing);
+                    ptsColex.AddPoint(ipOuterOriginal, ref missing, ref missing);
                 }
 
                 (oPolygon as IGeometryCollection).AddGeometry(ptsColex as IGeometry, ref missing, ref missing);

@@ -24,7 +24,7 @@ namespace VallaVio {
             builder.Uri = new System.Uri(this._urlService);
             // Every call in this class goes through this client. It is rebuilt whenever the URL
             // changes.
-            this._client = new VallaVio.AdminData.AdminDataServiceSoapClient(((System.ServiceModel.Channels.Binding)(new DefaultBinding())), builder.ToEndpointAddress());
+            this._client = new VallaVio.AdminData.AdminDataServiceSoapClient(new DefaultBinding(), builder.ToEndpointAddress());
         }
         public string ServiceURL {
             get {
@@ -100,7 +100,7 @@ namespace VallaVio {
         private void CreateSoapClient() {
             System.ServiceModel.EndpointAddressBuilder builder = new System.ServiceModel.EndpointAddressBuilder();
             builder.Uri = new System.Uri(this._urlService);
-            this._client = new VallaVio.AdminEntitlement.AdminEntitlementServiceSoapClient(((System.ServiceModel.Channels.Binding)(new DefaultBinding())), builder.ToEndpointAddress());
+            this._client = new VallaVio.AdminEntitlement.AdminEntitlementServiceSoapClient(new DefaultBinding(), builder.ToEndpointAddress());
         }
         public string ServiceURL {
             get {
@@ -153,7 +153,7 @@ namespace VallaVio {
         private void CreateSoapClient() {
             System.ServiceModel.EndpointAddressBuilder builder = new System.ServiceModel.EndpointAddressBuilder();
             builder.Uri = new System.Uri(this._urlService);
-            this._client = new VallaVio.AdminUser.AdminUserServiceSoapClient(((System.ServiceModel.Channels.Binding)(new DefaultBinding())), builder.ToEndpointAddress());
+            this._client = new VallaVio.AdminUser.AdminUserServiceSoapClient(new DefaultBinding(), builder.ToEndpointAddress());
         }
         public string ServiceURL {
             get {
@@ -211,7 +211,7 @@ namespace VallaVio {
         private void CreateSoapClient() {
             System.ServiceModel.EndpointAddressBuilder builder = new System.ServiceModel.EndpointAddressBuilder();
             builder.Uri = new System.Uri(this._urlService);
-            this._client = new VallaVio.Authentication.AuthenticationServiceSoapClient(((System.ServiceModel.Channels.Binding)(new DefaultBinding())), builder.ToEndpointAddress());
+            this._client = new VallaVio.Authentication.AuthenticationServiceSoapClient(new DefaultBinding(), builder.ToEndpointAddress());
         }
         public string ServiceURL {
             get {
@@ -384,7 +384,7 @@ namespace VallaVio {
         private void CreateSoapClient() {
             System.ServiceModel.EndpointAddressBuilder builder = new System.ServiceModel.EndpointAddressBuilder();
             builder.Uri = new System.Uri(this._urlService);
-            this._client = new VallaVio.BlinkTileAdmin.TileAdminServiceSoapClient(((System.ServiceModel.Channels.Binding)(new DefaultBinding())), builder.ToEndpointAddress());
+            this._client = new VallaVio.BlinkTileAdmin.TileAdminServiceSoapClient(new DefaultBinding(), builder.ToEndpointAddress());
         }
         public string ServiceURL {
             get {
@@ -461,7 +461,7 @@ namespace VallaVio {
         private void CreateSoapClient() {
             System.ServiceModel.EndpointAddressBuilder builder = new System.ServiceModel.EndpointAddressBuilder();
             builder.Uri = new System.Uri(this._urlService);
-            this._client = new VallaVio.BlinkTileData.TileDataServiceSoapClient(((System.ServiceModel.Channels.Binding)(new DefaultBinding())), builder.ToEndpointAddress());
+            this._client = new VallaVio.BlinkTileData.TileDataServiceSoapClient(new DefaultBinding(), builder.ToEndpointAddress());
         }
         public string ServiceURL {
             get {

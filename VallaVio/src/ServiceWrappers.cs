@@ -331,7 +331,7 @@ namespace VallaVio {
             try {
                 // A status of 0 is treated as success here and in the login result below. Any
                 // other value falls through to the next step.
-                if (((int)(this._service.IsSessionValid(this._uid, this._sid).Status) == 0)) {
+                if ((this._service.IsSessionValid(this._uid, this._sid).Status == VallaVio.BlinkTileData.Status.Success)) {
                     return true;
                 }
                 // A silent login is tried only when both the user id and the password are
@@ -341,7 +341,7 @@ namespace VallaVio {
                             && (this._pwd.Length != 0)) {
                     VallaVio.BlinkTileData.Result result;
                     result = this._service.Login(this._uid, this._pwd);
-                    if (((int)(result.Status) == 0)) {
+                    if ((result.Status == VallaVio.BlinkTileData.Status.Success)) {
                         // On success, the new session id is carried in the result's Message. It
                         // replaces the stored id so later calls use the fresh session.
                         this._sid = result.Message;

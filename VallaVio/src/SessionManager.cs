@@ -113,15 +113,15 @@ namespace VallaVio
 		{
 			try
 			{
-				LoginForm l = new LoginForm(_service);
-				l.UserId = UserId;
-				l.Password = Password;
+				LoginForm loginForm = new LoginForm(_service);
+				loginForm.UserId = UserId;
+				loginForm.Password = Password;
 
-				if (l.ShowDialog () == DialogResult.OK)
+				if (loginForm.ShowDialog () == DialogResult.OK)
 				{
-					UserId = l.UserId;
-					_sid = l.SessionId;
-					Password = l.Password;
+					UserId = loginForm.UserId;
+					_sid = loginForm.SessionId;
+					Password = loginForm.Password;
 					return true;
 				}
 			}
@@ -156,15 +156,15 @@ namespace VallaVio
 					}
 
 					//Get logon parms from user (session validator will store for next time).
-					LoginForm l = new LoginForm(_service);
-					l.UserId = UserId;
-					l.Password = Password;
+					LoginForm loginForm = new LoginForm(_service);
+					loginForm.UserId = UserId;
+					loginForm.Password = Password;
 
-					if (l.ShowDialog () == DialogResult.OK)
+					if (loginForm.ShowDialog () == DialogResult.OK)
 					{
-						UserId = l.UserId;
-						_sid = l.SessionId;
-						Password = l.Password;
+						UserId = loginForm.UserId;
+						_sid = loginForm.SessionId;
+						Password = loginForm.Password;
 						return true;
 					}
 				}

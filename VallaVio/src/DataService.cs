@@ -13,7 +13,7 @@ namespace VallaVio
         /// One proxy instance serves every call made through this object; only its Url changes when
         /// the target service changes.
         /// </summary>
-        private Data2.DataService _client2 = new Data2.DataService();
+        private Data2.DataService _client = new Data2.DataService();
         /// <summary>
         /// Field initializers run before the constructor body, so this default URL is set even when
         /// the other constructor replaces it.
@@ -50,7 +50,7 @@ namespace VallaVio
         {
             // Repoints the existing proxy rather than building a new one, so state held by the
             // proxy instance carries over.
-            _client2.Url = _urlService;
+            _client.Url = _urlService;
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace VallaVio
         {
             // Results come back as returned by the proxy; errors surface from the proxy call to
             // the caller unchanged.
-            return _client2.GetLayerAttributes(sid, lid);
+            return _client.GetLayerAttributes(sid, lid);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace VallaVio
         ///     contain a set of Layer metadata.</returns>
         public Data2.GetLayerResult GetLayer(string sid, string lid)
         {
-            return _client2.GetLayer(sid, lid);
+            return _client.GetLayer(sid, lid);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace VallaVio
         {
             // Uses the same result type as GetLayer, with no layer id, so one call covers every
             // layer in the model.
-            return _client2.GetLayers(sid);
+            return _client.GetLayers(sid);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace VallaVio
         {
             // The implementation parameter is startId while the documentation names startID;
             // arguments pass through in the same order as received.
-            return _client2.QueryLayer(sid, lid, query, startId, maxResults);
+            return _client.QueryLayer(sid, lid, query, startId, maxResults);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace VallaVio
         {
             // The feature ids are sent as given, so their order and any duplicates are left for
             // the service to handle.
-            return _client2.ReadLayer(sid, lid, fid_list);
+            return _client.ReadLayer(sid, lid, fid_list);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace VallaVio
         {
             // Same arguments as QueryLayer, but the result holds the full features rather than
             // only their ids.
-            return _client2.ReadQueryLayer(sid, lid, query, startId, maxResults);
+            return _client.ReadQueryLayer(sid, lid, query, startId, maxResults);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace VallaVio
         public Data2.OperationResult DeleteFeatures(string sid, string lid, int[] fid_list)
         {
             // Deletion is done by the service in one request for the whole id list.
-            return _client2.DeleteFeatures(sid, lid, fid_list);
+            return _client.DeleteFeatures(sid, lid, fid_list);
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace VallaVio
         {
             // Each feature identifies its own target record, so the list order does not choose
             // which records change.
-            return _client2.UpdateFeatures(sid, lid, feature_list);
+            return _client.UpdateFeatures(sid, lid, feature_list);
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace VallaVio
         public Data2.OperationResult AppendFeatures(string sid, string lid, Data2.Feature[] feature_list)
         {
             // New features go to the end of the layer; they are sent in the order given.
-            return _client2.AppendFeatures(sid, lid, feature_list);
+            return _client.AppendFeatures(sid, lid, feature_list);
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace VallaVio
         public Data2.ReadLayerResult ReadTile(string sid, string lid, string quadkey)
         {
             // Raster tiles are returned in the same result type used for feature reads.
-            return _client2.ReadTile(sid, lid, quadkey);
+            return _client.ReadTile(sid, lid, quadkey);
         }
     }
 }

@@ -148,14 +148,14 @@ namespace MiraVia.Geometry
                 TBPoint pt3 = points[i + 2];
                 TBPoint pt4 = points[i + 3];
                 double dPt12 = pt1.Distance(pt2);
-                double dPt13 = pt2.Distance(pt3);
-                double dPt23 = pt3.Distance(pt4);
-                double dPt24 = pt4.Distance(pt1);
-                double dPt14 = pt1.Distance(pt3);
-                double dPt34 = pt2.Distance(pt4);
+                double dPt23 = pt2.Distance(pt3);
+                double dPt34 = pt3.Distance(pt4);
+                double dPt41 = pt4.Distance(pt1);
+                double dPt13 = pt1.Distance(pt3);
+                double dPt24 = pt2.Distance(pt4);
 
-                double dSide1 = dPt12 * dPt23 + dPt13 * dPt24;
-                double dSide2 = dPt14 * dPt34;
+                double dSide1 = dPt12 * dPt34 + dPt23 * dPt41;
+                double dSide2 = dPt13 * dPt24;
 
                 // Ptolemy's equality holds for four points on a circle in that order; an absolute
                 // tolerance of 0.0001 is used whatever the scale of the coordinates.
@@ -176,12 +176,12 @@ namespace MiraVia.Geometry
             // point 0
             // point 0 + 1/2
             // point 0 + n-1
-            TBPoint pt0 = points[nStartIndex];
+            TBPoint ptFirst = points[nStartIndex];
             // Takes the first, middle and last of the run; with 6 points from index 2 these are
             // indices 2, 5 and 7.
-            TBPoint pt2 = points[nStartIndex + (pointCount / 2)];
-            TBPoint pt1 = points[nStartIndex + pointCount - 1];
-            return FromPoints(pt0, pt2, pt1);
+            TBPoint ptMiddle = points[nStartIndex + (pointCount / 2)];
+            TBPoint ptLast = points[nStartIndex + pointCount - 1];
+            return FromPoints(ptFirst, ptMiddle, ptLast);
         }
 
         /// <summary>

@@ -268,7 +268,7 @@ namespace MiraVia.Geometry
                 List<TBPolygon> rightPolysEn = new List<TBPolygon>();
                 // Rotating by the negative line angle lays the line along +X, so a positive Y
                 // means the centre is left of the direction from ptStart to ptEnd.
-                double a = ptStart.Angle(ptEnd);
+                double lineAngle = ptStart.Angle(ptEnd);
 
                 for (int ii = 0; ii < leftOverPolys.Count; ii++)
                 {
@@ -277,7 +277,7 @@ namespace MiraVia.Geometry
                     TBPoint ptcenter = poly.Center();
                     ptcenter.X -= ptStart.X;
                     ptcenter.Y -= ptStart.Y;
-                    ptcenter = ptcenter.Rotate2DAround(-a, new TBPoint(0, 0, 0));
+                    ptcenter = ptcenter.Rotate2DAround(-lineAngle, new TBPoint(0, 0, 0));
 
                     int ret = (ptcenter.Y > 0) ? 1 : 0;
 
@@ -313,7 +313,7 @@ namespace MiraVia.Geometry
                         TBPoint ptcenter = poly.CenterAlt();
                         ptcenter.X -= ptStart.X;
                         ptcenter.Y -= ptStart.Y;
-                        ptcenter = ptcenter.Rotate2DAround(-a, new TBPoint(0, 0, 0));
+                        ptcenter = ptcenter.Rotate2DAround(-lineAngle, new TBPoint(0, 0, 0));
 
                         int ret = (ptcenter.Y > 0) ? 1 : 0;
 

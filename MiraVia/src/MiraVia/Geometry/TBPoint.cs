@@ -124,12 +124,12 @@ namespace MiraVia.Geometry
         //Angle of "this"
         public double Angle(TBPoint pt1, TBPoint pt2)
         {
-            double a = Bearing(pt1);
-            double b = Bearing(pt2);
-            double c = Math.Abs(a - b);
-            if (c > 180)
-                c = 360 - c;
-            return c;
+            double bearing1 = Bearing(pt1);
+            double bearing2 = Bearing(pt2);
+            double difference = Math.Abs(bearing1 - bearing2);
+            if (difference > 180)
+                difference = 360 - difference;
+            return difference;
         }
 
         public double 
@@ -174,32 +174,32 @@ namespace MiraVia.Geometry
             while (dTrueAngle > 360.0)
                 dTrueAngle -= 360;
 
-            double a, b;
+            double dx, dy;
             double ToRads = Math.PI / 180.0;
 
             // Uses the sizes of the components and picks the signs by quadrant.
-            a = Math.Abs(distance * Math.Cos(dTrueAngle * ToRads));
-            b = Math.Abs(distance * Math.Sin(dTrueAngle * ToRads));
+            dx = Math.Abs(distance * Math.Cos(dTrueAngle * ToRads));
+            dy = Math.Abs(distance * Math.Sin(dTrueAngle * ToRads));
 
             if (dTrueAngle <= 90)
             {
-                pt.X += a;
-                pt.Y += b;
+                pt.X += dx;
+                pt.Y += dy;
             }
             else if (dTrueAngle < 180 || MathUtil.Equal(dTrueAngle, 180))
             {
-                pt.X -= a;
-                pt.Y += b;
+                pt.X -= dx;
+                pt.Y += dy;
             }
             else if (dTrueAngle < 270 || MathUtil.Equal(dTrueAngle, 270))
             {
-                pt.X -= a;
-                pt.Y -= b;
+                pt.X -= dx;
+                pt.Y -= dy;
             }
             else
             {
-                pt.X += a;
-                pt.Y -= b;
+                pt.X += dx;
+                pt.Y -= dy;
             }
             return pt;
         }
@@ -291,7 +291,7 @@ namespace MiraVia.Geometry
         Center()
         {
             TBPoint ptCenter = new TBPoint(0,0);
-            double a = 0;
+            double area = 0;
             double x0 = 0;
             double y0 = 0;
             double x1 = 0;
@@ -305,16 +305,16 @@ namespace MiraVia.Geometry
                 x1 = this[i + 1].X;
                 y1 = this[i + 1].Y;
                 k = x0 * y1 - x1 * y0;
-                a += k;
+                area += k;
                 ptCenter.X += ((x0 + x1)) * k;
                 ptCenter.Y += (y0 + y1) * k;
             }
 
-            // a becomes the signed area; the sign cancels in the division, so either winding gives
+            // area becomes the signed area; the sign cancels in the division, so either winding gives
             // the same centre.
-            a *= 0.5;  
-            ptCenter.X /= (6.0*a);
-            ptCenter.Y /= (6.0*a); 
+            area *= 0.5;  
+            ptCenter.X /= (6.0*area);
+            ptCenter.Y /= (6.0*area); 
 
             return ptCenter;
         }

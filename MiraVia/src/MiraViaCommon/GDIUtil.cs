@@ -18,10 +18,10 @@ namespace MiraViaCommon
             //
             SizeF size = graphics.MeasureString(text, font);
             // Rounded up so the bitmap holds every partly covered pixel.
-            Size size2 = new Size((int)Math.Ceiling(size.Width), (int)Math.Ceiling(size.Height));
+            Size bitmapSize = new Size((int)Math.Ceiling(size.Width), (int)Math.Ceiling(size.Height));
             // The bitmap takes the resolution of the source graphics, so the text renders at the
             // same pixel size it was measured at.
-            Bitmap bitmap = new Bitmap(size2.Width, size2.Height, graphics);
+            Bitmap bitmap = new Bitmap(bitmapSize.Width, bitmapSize.Height, graphics);
             Graphics graph = Graphics.FromImage(bitmap);
             if (graph != null)
             {
@@ -32,60 +32,60 @@ namespace MiraViaCommon
 
                 // If the text draws no pixels, such as whitespace only, all four bounds stay zero.
                 Rectangle bounds = new Rectangle();
-                bool bunDone = false;
+                bool bFound = false;
 
                 // Four scans find the first inked column from the left, then the first row from
                 // the top, the right column and the bottom row. Width and Height are measured from
                 // the left and top edges, so those scans must run first.
-                for (int x = 0; x < size2.Width && !bunDone; ++x)
+                for (int x = 0; x < bitmapSize.Width && !bFound; ++x)
                 {
-                    for (int y = 0; y < size2.Height && !bunDone; ++y)
+                    for (int y = 0; y < bitmapSize.Height && !bFound; ++y)
                     {
                         Color c = bitmap.GetPixel(x, y);
                         if (c.R != 255)
                         {
                             bounds.X = x;
-                            bunDone = true;
+                            bFound = true;
                         }
                     }
                 }
 
-                bunDone = false;
-                for (int y = 0; y < size2.Height && !bunDone; ++y)
+                bFound = false;
+                for (int y = 0; y < bitmapSize.Height && !bFound; ++y)
                 {
-                    for (int x = 0; x < size2.Width && !bunDone; ++x)
+                    for (int x = 0; x < bitmapSize.Width && !bFound; ++x)
                     {
                         Color c = bitmap.GetPixel(x, y);
                         if (c.R != 255)
                         {
                             bounds.Y = y;
-                            bunDone = true;
+                            bFound = true;
                         }
                     }
                 }
 
-                bunDone = false;
-                for (int x = size2.Width - 1; x >= 0 && !bunDone; --x)
+                bFound = false;
+                for (int x = bitmapSize.Width - 1; x >= 0 && !bFound; --x)
                 {
-                    for (int y = 0; y < size2.Height && !bunDone; ++y)
+                    for (int y = 0; y < bitmapSize.Height && !bFound; ++y)
                     {
                         if (bitmap.GetPixel(x, y).R != 255)
                         {
                             bounds.Width = x + 1 - bounds.X;
-                            bunDone = true;
+                            bFound = true;
                         }
                     }
                 }
 
-                bunDone = false;
-                for (int y = (int)size2.Height - 1; y >= 0 && !bunDone; --y)
+                bFound = false;
+                for (int y = bitmapSize.Height - 1; y >= 0 && !bFound; --y)
                 {
-                    for (int x = 0; x < size2.Width && !bunDone; ++x)
+                    for (int x = 0; x < bitmapSize.Width && !bFound; ++x)
                     {
                         if (bitmap.GetPixel(x, y).R != 255)
                         {
                             bounds.Height = y + 1 - bounds.Y;
-                            bunDone = true;
+                            bFound = true;
                         }
                     }
                 }
@@ -94,7 +94,7 @@ namespace MiraViaCommon
                 bitmap.Dispose();
                 return bounds;
             }
-            return new Rectangle(0, 0, size2.Width, size2.Height);
+            return new Rectangle(0, 0, bitmapSize.Width, bitmapSize.Height);
         }
     }
 }

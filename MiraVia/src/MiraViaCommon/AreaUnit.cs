@@ -96,10 +96,10 @@ namespace MiraViaCommon
 
         public AreaUnit ConvertTo(string newUnitName)
         {
-            AreaUnit t = GetAreaUnitByName(newUnitName);
-            if (t == null)
+            AreaUnit newUnit = GetAreaUnitByName(newUnitName);
+            if (newUnit == null)
                 return null;
-            return ConvertTo(t);
+            return ConvertTo(newUnit);
         }
 
         /// <summary>
@@ -178,8 +178,6 @@ namespace MiraViaCommon
         /// Null if not found.</returns>
         static public AreaUnit GetAreaUnitByName(string name)
         {
-            AreaUnit lu = null;
-
             // Matches either the plural or the singular name, ignoring case, so "acre" finds
             // Acres. A null name throws.
             name = name.ToUpper();
@@ -195,7 +193,7 @@ namespace MiraViaCommon
                 }
             }
 
-            return lu;
+            return null;
         }
 
         /// <summary>
@@ -210,8 +208,8 @@ namespace MiraViaCommon
             ComboBox combo, string defaultUnit)
         {
             combo.Items.Clear();
-            foreach (AreaUnit lu in AreaUnit.units)
-                combo.Items.Add(lu.Name);
+            foreach (AreaUnit unit in AreaUnit.units)
+                combo.Items.Add(unit.Name);
 
             // If defaultUnit is not an exact, case-sensitive item name, the first unit is selected
             // instead.

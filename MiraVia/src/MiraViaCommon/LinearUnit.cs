@@ -74,11 +74,11 @@ namespace MiraViaCommon {
 		/// Foot plus 12 Inches is 1 + 12 * 0.0254 / 0.3048, which is 2 Feet up to rounding.
 		/// </summary>
 		public LinearUnit Add(LinearUnit b) {
-			LinearUnit a = Clone();
-			LinearUnit c = b.Clone();
-			c = c.ConvertTo(a);
-			a.Value += c.Value;
-			return a;
+			LinearUnit sum = Clone();
+			LinearUnit converted = b.Clone();
+			converted = converted.ConvertTo(sum);
+			sum.Value += converted.Value;
+			return sum;
 		}
 
 		/// <summary>
@@ -94,10 +94,10 @@ namespace MiraViaCommon {
 		}
 
 		public LinearUnit ConvertTo(string newUnitName) {
-			LinearUnit t = GetLinearUnitByName(newUnitName);
-			if (t == null)
+			LinearUnit newUnit = GetLinearUnitByName(newUnitName);
+			if (newUnit == null)
 				return null;
-			return ConvertTo(t);
+			return ConvertTo(newUnit);
 		}
 
 		/// <summary>
@@ -165,8 +165,6 @@ namespace MiraViaCommon {
 		/// <returns>Returns the converter for the named unit.
 		/// Null if not found.</returns>
 		static public LinearUnit GetLinearUnitByName(string name) {
-			LinearUnit lu = null;
-
 			// Matches plural or singular names, ignoring case. A null name throws. Each call
 			// builds a fresh list, so the unit returned is not shared.
 			name = name.ToUpper();
@@ -178,7 +176,7 @@ namespace MiraViaCommon {
 				}
 			}
 
-			return lu;
+			return null;
 		}
 
 		/// <summary>

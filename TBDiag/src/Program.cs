@@ -118,7 +118,7 @@ namespace TBDiag
         {
 
             string error;
-            string strTempPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\MiraVia\\Tools\\";
+            string installPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\MiraVia\\Tools\\";
 
             /* Smart Layer Test */
 
@@ -131,8 +131,8 @@ namespace TBDiag
             if (temp == null)
             {
                 Console.WriteLine("Unable to create Smart Layer Toolbar: " + error);
-                Regasm(true, strTempPath + "Developer\\MiraVia.ArcMap.dll");
-                ESRIRegasm(true, strTempPath + "Developer\\MiraVia.ArcMap.dll");
+                Regasm(true, installPath + "Developer\\MiraVia.ArcMap.dll");
+                ESRIRegasm(true, installPath + "Developer\\MiraVia.ArcMap.dll");
                 
             }
             else
@@ -143,8 +143,8 @@ namespace TBDiag
             {
                 Console.WriteLine("Unable to create Smart Layer: " + error);
                 // A failure of both objects runs the same registration twice for the same file.
-                Regasm(true, strTempPath + "Developer\\MiraVia.ArcMap.dll");
-                ESRIRegasm(true, strTempPath + "Developer\\MiraVia.ArcMap.dll");
+                Regasm(true, installPath + "Developer\\MiraVia.ArcMap.dll");
+                ESRIRegasm(true, installPath + "Developer\\MiraVia.ArcMap.dll");
                 
             }
             else
@@ -267,24 +267,24 @@ namespace TBDiag
         private static void FixAssemblies()
         {
 
-            string strTempPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\MiraVia\\Tools\\";
+            string installPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\MiraVia\\Tools\\";
 
             // .NET registration runs before ArcGIS registration; the return values are not
             // checked, so a failed step does not stop the next.
             Console.WriteLine("Registering w/ .NET: MiraVia.ToolServiceClient.dll");
-            Regasm(true, strTempPath + "Developer\\MiraVia.ToolServiceClient.dll");
+            Regasm(true, installPath + "Developer\\MiraVia.ToolServiceClient.dll");
 
             Console.WriteLine("Registering w/ .NET: ArcMiraViaMetesBoundsTool.dll");
-            Regasm(true, strTempPath + "Developer\\ArcMiraViaMetesBoundsTool.dll");
+            Regasm(true, installPath + "Developer\\ArcMiraViaMetesBoundsTool.dll");
 
             Console.WriteLine("Registering w/ .NET: ArcMiraViaQuarteringTool.dll");
-            Regasm(true, strTempPath + "Developer\\ArcMiraViaQuarteringTool.dll");
+            Regasm(true, installPath + "Developer\\ArcMiraViaQuarteringTool.dll");
 
             Console.WriteLine("Registering w/ ArcGIS: ArcMiraViaMetesBoundsTool.dll");
-            ESRIRegasm(true, strTempPath + "Developer\\ArcMiraViaMetesBoundsTool.dll");
+            ESRIRegasm(true, installPath + "Developer\\ArcMiraViaMetesBoundsTool.dll");
 
             Console.WriteLine("Registering w/ ArcGIS: ArcMiraViaQuarteringTool.dll");
-            ESRIRegasm(true, strTempPath + "Developer\\ArcMiraViaQuarteringTool.dll");
+            ESRIRegasm(true, installPath + "Developer\\ArcMiraViaQuarteringTool.dll");
 
 
 

@@ -208,7 +208,7 @@ namespace TBDiag
                     // a parameterless constructor, are listed but do not fail the assembly test.
                     try
                     {
-                        Object myObject = Activator.CreateInstance(class_types[i]);
+                        Activator.CreateInstance(class_types[i]);
                     }
                     catch (Exception ex)
                     {

@@ -572,14 +572,13 @@ namespace ArcMiraViaTools
         /// </summary>
         private bool CallToPoints_Arc(TBPoint ptStart, ref double initialCompassBearing, ref TBPointCollection ptResultCallPoints)
         {
-            // Despite the name, r is the circumference, not the radius.
-            double r = TBAngle.PI_TIMES_2 * Radius_Ft;
+            double circumference = TBAngle.PI_TIMES_2 * Radius_Ft;
 
-            if (Arc_Ft > r)
+            if (Arc_Ft > circumference)
                 return false;
 
 
-            Double dDeltaAngle = (Arc_Ft / r) * 360.0;
+            Double dDeltaAngle = (Arc_Ft / circumference) * 360.0;
 
 
             return CallToPoints_Delta(ptStart, ref initialCompassBearing, ref ptResultCallPoints, dDeltaAngle);
@@ -602,13 +601,11 @@ namespace ArcMiraViaTools
                     initialCompassBearing = tangentDegrees;
                 else if (_direction == DirectionType.Left)
                 {
-                    double dDelta = (Double)delta;
-                    initialCompassBearing = tangentDegrees + dDelta;
+                    initialCompassBearing = tangentDegrees + delta;
                 }
                 else
                 {
-                    double dDelta = (Double)delta;
-                    initialCompassBearing = tangentDegrees - dDelta;
+                    initialCompassBearing = tangentDegrees - delta;
                 }
             }
 
@@ -704,11 +701,11 @@ namespace ArcMiraViaTools
             else
                 ptCircleCenter = ptH.NewPtPolar(theH, a - 90);
 
-            double theApproxTangent = 0.0;
+            double theApproxDelta = 0.0;
             TBCircle oCircle = new TBCircle(dRadius_Ft, ptCircleCenter);
             // A right curve turns clockwise about its centre on the right, a left one counterclockwise,
             // as in CallToPoints_Delta; the sign carries into fixDelta.
-            theApproxTangent = oCircle.SweepAngle(ptStart, ptChord, _direction == DirectionType.Right ? TBCircle.Direction.Clockwise : TBCircle.Direction.CounterClockwise);
+            theApproxDelta = oCircle.SweepAngle(ptStart, ptChord, _direction == DirectionType.Right ? TBCircle.Direction.Clockwise : TBCircle.Direction.CounterClockwise);
             Double startAngle = ptCircleCenter.Angle(ptStart);
 
 
@@ -721,10 +718,10 @@ namespace ArcMiraViaTools
                 initialCompassBearing -= 360.0;
 
 
-            Int64 numFixes = (Int64)(( c*(Math.Abs(theApproxTangent)/360) ) / _curveFitLengthFt + 0.5);
+            Int64 numFixes = (Int64)(( c*(Math.Abs(theApproxDelta)/360) ) / _curveFitLengthFt + 0.5);
             numFixes++; // numfixes is right now the number of fixes that are going to be the curve fit length or less
 
-            Double fixDelta = theApproxTangent / numFixes;
+            Double fixDelta = theApproxDelta / numFixes;
 
 
             for (Int64 i = 0; i <= numFixes; ++i) //we start capturing points right on the start point.

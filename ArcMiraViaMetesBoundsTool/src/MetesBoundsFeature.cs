@@ -349,17 +349,15 @@ namespace ArcMiraViaTools
             _details.Clear();
             _pointsFt.Clear();
 
-            MetesBoundsCallCollection calls = null;
-            MetesBoundsCallCollection calls2 = new MetesBoundsCallCollection();
+            MetesBoundsCallCollection calls = new MetesBoundsCallCollection();
             // Calls whose CallTypeName is "Error" are dropped from the copy used for geometry, but
             // _calls is left untouched so FindCallIndex still reports positions in the caller's
             // list.
             for (int i = 0; i < _calls.Count; i++)
             {
                 if (_calls[i].CallTypeName == "Error") { continue; }
-                calls2.Add(_calls[i]);
+                calls.Add(_calls[i]);
             }
-            calls = calls2;
 
             ISpatialReference csWGS84 = Utility.CreateCSWGS84();
 
@@ -373,16 +371,16 @@ namespace ArcMiraViaTools
                 pt = (IPoint)Utility.ArcClone(DefaultStart);
                 pt.Project(csWGS84);
                 callStart = new XYCall();
-                callStart.X = (double) pt.X;
-                callStart.Y = (double) pt.Y;
+                callStart.X = pt.X;
+                callStart.Y = pt.Y;
                 calls.Insert(0, callStart);
             }
 
             IEnvelope extent = new EnvelopeClass();
             // The start call's Lon/Lat are already in WGS84, whatever system its own code names.
             IPoint pt4326 = new PointClass();
-            pt4326.X = (double)calls.Start.Lon;
-            pt4326.Y = (double)calls.Start.Lat;
+            pt4326.X = calls.Start.Lon;
+            pt4326.Y = calls.Start.Lat;
             pt4326.SpatialReference = csWGS84;
             // A box of one degree each way around the start point is enough for
             // CreateProjectedCoordinateSystem to choose a projection. For a start at -106.48,
@@ -436,7 +434,7 @@ namespace ArcMiraViaTools
             TBPointCollection ptsUTM = new TBPointCollection();
             TBPointCollection ptsCommenceUTM = null;
             TBPoint last = null;
-            double closurePosDistance = 0;
+            double compassBearing = 0;
             bool bFirstCallTypeGood = true;
             // CallToPoints appends each call's points to ptsUTM in the units of sr. Each call
             // begins at the last point of the previous call, so the points are shared between
@@ -482,7 +480,7 @@ namespace ArcMiraViaTools
                 }
 
                 // this call might not return enough points - such as when defining a curve
-                if (call.CallToPoints(last, ref closurePosDistance, ref ptsUTM, sr) == false) { return; }
+                if (call.CallToPoints(last, ref compassBearing, ref ptsUTM, sr) == false) { return; }
 
                 detail.EndPointIndex = ptsUTM.Count - 1;
                 // These detail points are in sr units. The Ft name assumes sr is in feet, and the
@@ -523,14 +521,14 @@ namespace ArcMiraViaTools
 
             // make the poly
             IPointCollection collPoints = (IPointCollection)_poly;
-            IPointCollection collPoints2 = (IPointCollection)_polyline;
+            IPointCollection polylinePoints = (IPointCollection)_polyline;
             foreach (TBPoint ipt in ptsUTM)
             {
                 IPoint p = new PointClass();
                 p.X = ipt.X;
                 p.Y = ipt.Y;
                 collPoints.AddPoint(p, ref missing, ref missing);
-                collPoints2.AddPoint(p, ref missing, ref missing);
+                polylinePoints.AddPoint(p, ref missing, ref missing);
                 // _point simply ends up at the last boundary point, with sr units. It is not
                 // projected to WGS84 the way the start and end points are.
                 _point.X = ipt.X;

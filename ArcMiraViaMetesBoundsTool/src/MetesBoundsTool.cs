@@ -119,8 +119,6 @@ namespace ArcMiraViaTools
 
                 try
                 {
-                    Assembly ass = Assembly.GetExecutingAssembly();
-
                     _curSelectFeature = new System.Windows.Forms.Cursor(new MemoryStream(Resource.SelectFeature));
                 }
                 catch (Exception ex)
@@ -806,14 +804,14 @@ namespace ArcMiraViaTools
                     }
                 }
 
-                IRgbColor red = new RgbColorClass()
+                IRgbColor startColor = new RgbColorClass()
                 {
                     Green = 150
                 };
                 // No colour is set on this one, so every channel is 0.
-                IRgbColor green1 = new RgbColorClass();
-                red.Blue = 150;
-                IRgbColor blue1 = new RgbColorClass()
+                IRgbColor commencingColor = new RgbColorClass();
+                startColor.Blue = 150;
+                IRgbColor endColor = new RgbColorClass()
                 {
                     Red = 150
                 };
@@ -824,18 +822,18 @@ namespace ArcMiraViaTools
                 // (size 5). Each is drawn after the shape so it sits on top.
                 if (feat.CommencingPoint != null)
                 {
-                    ISimpleMarkerSymbol mytriangle = new SimpleMarkerSymbolClass
+                    ISimpleMarkerSymbol commencingMarker = new SimpleMarkerSymbolClass
                         {
                             Size = 4.0,
                             OutlineSize = 1.0, //if set to 0 it will default to a standard 1.0
                             Style = esriSimpleMarkerStyle.esriSMSCircle,
                             OutlineColor = black1,
-                            Color = green1,
+                            Color = commencingColor,
                             Angle = 0.0,
                             Outline = true
                         };
 
-                    Display.SetSymbol(mytriangle as ISymbol);
+                    Display.SetSymbol(commencingMarker as ISymbol);
                     // Points are cloned before projecting, so the feature's own points stay in
                     // their original system.
                     IPoint invisiblepoint = ((IClone)feat.CommencingPoint).Clone() as IPoint;
@@ -843,34 +841,34 @@ namespace ArcMiraViaTools
                     Display.DrawPoint(invisiblepoint);
                 }
 
-                ISimpleMarkerSymbol mycircle = new SimpleMarkerSymbolClass
+                ISimpleMarkerSymbol startMarker = new SimpleMarkerSymbolClass
                     {
                         Size = 10.0,
                         OutlineSize = 1.0, //if set to 0 it will default to a standard 1.0
                         Style = esriSimpleMarkerStyle.esriSMSCircle,
                         OutlineColor = black1,
-                        Color = red,
+                        Color = startColor,
                         Angle = 0.0,
                         Outline = true
                     };
 
-                Display.SetSymbol(mycircle as ISymbol);
+                Display.SetSymbol(startMarker as ISymbol);
                 IPoint startpoint = ((IClone)feat.StartingPoint).Clone() as IPoint;
                 startpoint.Project(_editor.Map.SpatialReference);
                 Display.DrawPoint(startpoint);
 
-                ISimpleMarkerSymbol myxcircle = new SimpleMarkerSymbolClass
+                ISimpleMarkerSymbol endMarker = new SimpleMarkerSymbolClass
                 {
                     Size = 5.0,
                     OutlineSize = 1.0, //if set to 0 it will default to a standard 1.0
                     Style = esriSimpleMarkerStyle.esriSMSCircle,
                     OutlineColor = black1,
-                    Color = blue1,
+                    Color = endColor,
                     Angle = 0.0,
                     Outline = true
                 };
 
-                Display.SetSymbol(myxcircle as ISymbol);
+                Display.SetSymbol(endMarker as ISymbol);
                 IPoint endpoint = ((IClone)feat.EndingPoint).Clone() as IPoint;
                 endpoint.Project(_editor.Map.SpatialReference);
                 Display.DrawPoint(endpoint);

@@ -189,17 +189,17 @@ namespace ArcMiraViaTools
                     ptWindow.X = (int)ptMap[0].X;
                     ptWindow.Y = (int)ptMap[0].Y;
 
-                    Brush bbrush = Brushes.Black;
-                    Brush fbrush = Brushes.White;
-                    Pen pbrush = Pens.Black;
+                    Brush textBrush = Brushes.Black;
+                    Brush fillBrush = Brushes.White;
+                    Pen outlinePen = Pens.Black;
                     bool cancel = false;
                     if (BeforeDrawLabel != null)
                     {
-                        BeforeDrawLabel(ref cancel, callDetail.CallIndex, ref bbrush, ref fbrush, ref pbrush);
+                        BeforeDrawLabel(ref cancel, callDetail.CallIndex, ref textBrush, ref fillBrush, ref outlinePen);
                     }
                     if (!cancel)
                     {
-                        Rectangle rect = DrawCircleLabel(g, callDetail.CallIndex.ToString(), ptWindow, font, bbrush, fbrush, pbrush);
+                        Rectangle rect = DrawCircleLabel(g, callDetail.CallIndex.ToString(), ptWindow, font, textBrush, fillBrush, outlinePen);
                         var labelDetail = new MetesBoundsLabelDetail();
                         labelDetail.CallIndex = callDetail.CallIndex;
                         labelDetail.LabelRectangle = rect;
@@ -229,17 +229,17 @@ namespace ArcMiraViaTools
                     hide.LabelRectangle = new Rectangle(ptWindow.X, ptWindow.Y, 1, 1);
                     _labelsHidden.Add(hide);
 
-                    Brush bbrush = Brushes.Black;
-                    Brush fbrush = Brushes.White;
-                    Pen pbrush = Pens.Black;
+                    Brush textBrush = Brushes.Black;
+                    Brush fillBrush = Brushes.White;
+                    Pen outlinePen = Pens.Black;
                     bool cancel = false;
                     if (BeforeDrawLabel != null)
                     {
-                        BeforeDrawLabel(ref cancel, callDetail.CallIndex, ref bbrush, ref fbrush, ref pbrush);
+                        BeforeDrawLabel(ref cancel, callDetail.CallIndex, ref textBrush, ref fillBrush, ref outlinePen);
                     }
-                    if (fbrush != Brushes.White && !cancel)
+                    if (fillBrush != Brushes.White && !cancel)
                     {
-                        var rect = DrawCircleLabel(g, callDetail.CallIndex.ToString(), ptWindow, font, bbrush, fbrush, pbrush);
+                        var rect = DrawCircleLabel(g, callDetail.CallIndex.ToString(), ptWindow, font, textBrush, fillBrush, outlinePen);
                         var labelDetail = new MetesBoundsLabelDetail();
                         labelDetail.CallIndex = callDetail.CallIndex;
                         labelDetail.LabelRectangle = rect;

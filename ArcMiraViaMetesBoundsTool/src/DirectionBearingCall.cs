@@ -155,12 +155,12 @@ namespace ArcMiraViaTools
       }
 
       resultText += (_direction == DirectionType.North ? "N " : "S ");
-      resultText += ((int)_degrees).ToString();
+      resultText += _degrees.ToString();
       // Minutes are always padded to two digits, so 45 degrees 5 minutes is written "45.05" and
       // not "45.5".
       if ((_minutes != 0) || (_seconds != 0))
       {
-        resultText += "." + ((int)_minutes).ToString("00");
+        resultText += "." + _minutes.ToString("00");
         if (_seconds != 0)
         {
           // Seconds of 100 or more, or a negative value, would not round-trip, because the parser
@@ -170,8 +170,8 @@ namespace ArcMiraViaTools
           {
             sSeconds = "0" + sSeconds;
           }
-          // The seconds text is written with its decimal point taken out so CallFromString1 can
-          // read it back, e.g. seconds 5.5 becomes "05.5" and then "055".
+          // The seconds text is written with its decimal point taken out so
+          // CallFromString_Quadrant can read it back, e.g. seconds 5.5 becomes "05.5" and then "055".
           if (sSeconds.IndexOf('.') != -1)
           {
             sSeconds = sSeconds.Remove(sSeconds.IndexOf('.'), 1);
@@ -236,7 +236,7 @@ namespace ArcMiraViaTools
 
     public bool CallFromString(String callText)
     {
-      if (CallFromString1(callText))
+      if (CallFromString_Quadrant(callText))
       {
         // The suffix parsers run after a successful body parse, so a call that fails both patterns
         // leaves AngleOffset, DistanceScale and Hidden as they were.
@@ -247,7 +247,7 @@ namespace ArcMiraViaTools
 
       // The single-letter form is tried only after the full quadrant form fails, so "N 45 E 100
       // Feet" is never read as due north.
-      if (CallFromString2(callText))
+      if (CallFromString_Cardinal(callText))
       {
         CallFromString_SurveyAngleOffset(callText);
         CallFromString_SurveyDistanceScale(callText);
@@ -345,7 +345,7 @@ namespace ArcMiraViaTools
       }
     }
 
-    private bool CallFromString1(String callText)
+    private bool CallFromString_Quadrant(String callText)
     {
       try
       {
@@ -426,7 +426,7 @@ namespace ArcMiraViaTools
       }
     }
 
-    private bool CallFromString2(String callText)
+    private bool CallFromString_Cardinal(String callText)
     {
       try
       {

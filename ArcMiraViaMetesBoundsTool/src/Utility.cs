@@ -186,8 +186,7 @@ namespace ArcMiraViaTools
             ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 srFact2 = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
             // Assumes the environment object supports ISpatialReferenceFactory2. An unknown code
             // makes the factory throw, and the exception reaches the caller.
-            ESRI.ArcGIS.Geometry.ISpatialReference sr = sr = srFact2.CreateSpatialReference(epsg);
-            return sr;
+            return srFact2.CreateSpatialReference(epsg);
         }
 
         /// <summary>
@@ -197,7 +196,7 @@ namespace ArcMiraViaTools
         public static ESRI.ArcGIS.Geometry.IProjectedCoordinateSystem CreateCSFromEPSG(int epsg)
         {
             ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 srFact2 = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
-            ESRI.ArcGIS.Geometry.ISpatialReference sr = sr = srFact2.CreateSpatialReference(epsg);
+            ESRI.ArcGIS.Geometry.ISpatialReference sr = srFact2.CreateSpatialReference(epsg);
 
             // Returns null when the code describes a geographic system rather than a projected
             // one.
@@ -265,10 +264,10 @@ namespace ArcMiraViaTools
 
             ESRI.ArcGIS.Geometry.IProjectionGEN projection = srFact2.CreateProjection(43032) as ESRI.ArcGIS.Geometry.IProjectionGEN;
             ESRI.ArcGIS.Geometry.IGeographicCoordinateSystem gcs = srFact2.CreateGeographicCoordinateSystem(4326);
-            ESRI.ArcGIS.Geometry.ILinearUnit m_Unit = srFact2.CreateUnit(9002) as ESRI.ArcGIS.Geometry.ILinearUnit;
+            ESRI.ArcGIS.Geometry.ILinearUnit m_Unit = srFact2.CreateUnit((int)ESRI.ArcGIS.Geometry.esriSRUnitType.esriSRUnit_Foot) as ESRI.ArcGIS.Geometry.ILinearUnit;
             ESRI.ArcGIS.Geometry.IParameter[] m_Parameters = new ESRI.ArcGIS.Geometry.IParameter[2];
 
-            m_Parameters[0] = srFact2.CreateParameter(100010);
+            m_Parameters[0] = srFact2.CreateParameter((int)ESRI.ArcGIS.Geometry.esriSRParameterType.esriSRParameter_CentralMeridian);
             // The centre longitude and latitude come from the envelope midpoint. For example, X
             // from -100 to -98 gives -99.
             m_Parameters[0].Value = (envelopeWGS84.XMin + envelopeWGS84.XMax) / 2;
@@ -354,7 +353,7 @@ namespace ArcMiraViaTools
                 if (collection.GeometryCount < 2)
                     return poly;
 
-                // Builds a chain in list2 starting from the first part. Each pass attaches one
+                // Builds a chain starting from the first part. Each pass attaches one
                 // remaining part to either the chain's start or its end.
                 ESRI.ArcGIS.Geometry.IPolyline path = new ESRI.ArcGIS.Geometry.PolylineClass();
                 List<ESRI.ArcGIS.Geometry.IPointCollection> list = new List<ESRI.ArcGIS.Geometry.IPointCollection>();
@@ -365,19 +364,19 @@ namespace ArcMiraViaTools
                     if (path1 != null)
                         list.Add(path1);
                 }
-                List<ESRI.ArcGIS.Geometry.IPointCollection> list2 = new List<ESRI.ArcGIS.Geometry.IPointCollection>();
+                List<ESRI.ArcGIS.Geometry.IPointCollection> chain = new List<ESRI.ArcGIS.Geometry.IPointCollection>();
                 object missing = Type.Missing;
                 bool found = false;
                 while (list.Count > 0)
                 {
-                    if (list2.Count == 0)
+                    if (chain.Count == 0)
                     {
-                        list2.Add(list[0]);
+                        chain.Add(list[0]);
                         list.RemoveAt(0);
                         continue;
                     }
-                    ESRI.ArcGIS.Geometry.IPoint start = list2[0].get_Point(0);
-                    ESRI.ArcGIS.Geometry.IPoint end = list2[list2.Count - 1].get_Point(list2[list2.Count - 1].PointCount - 1);
+                    ESRI.ArcGIS.Geometry.IPoint start = chain[0].get_Point(0);
+                    ESRI.ArcGIS.Geometry.IPoint end = chain[chain.Count - 1].get_Point(chain[chain.Count - 1].PointCount - 1);
                     found = false;
                     for (int i = 0; i < list.Count; ++i)
                     {
@@ -388,14 +387,14 @@ namespace ArcMiraViaTools
                         // by rounding will not join.
                         if (start.X == end2.X && start.Y == end2.Y) // add at beginning
                         {
-                            list2.Insert(0, list[i]);
+                            chain.Insert(0, list[i]);
                             list.RemoveAt(i);
                             found = true;
                             break;
                         }
                         if (end.X == start2.X && end.Y == start2.Y) // add at end
                         {
-                            list2.Add(list[i]);
+                            chain.Add(list[i]);
                             list.RemoveAt(i);
                             found = true;
                             break;
@@ -415,7 +414,7 @@ namespace ArcMiraViaTools
                                 ESRI.ArcGIS.Geometry.IPointCollection rev_path = new ESRI.ArcGIS.Geometry.PolylineClass();
                                 for (int j = list[i].PointCount - 1; j >= 0; --j)
                                     rev_path.AddPoint(list[i].get_Point(j), ref missing, ref missing);
-                                list2.Insert(0, rev_path);
+                                chain.Insert(0, rev_path);
                                 list.RemoveAt(i);
                                 found = true;
                                 break;
@@ -426,7 +425,7 @@ namespace ArcMiraViaTools
                                 for (int j = list[i].PointCount - 1; j >= 0; --j)
                                     rev_path.AddPoint(list[i].get_Point(j), ref missing, ref missing);
 
-                                list2.Add(rev_path);
+                                chain.Add(rev_path);
                                 list.RemoveAt(i);
                                 found = true;
                                 break;
@@ -444,7 +443,7 @@ namespace ArcMiraViaTools
                 // same system as the input.
                 path.SpatialReference = poly.SpatialReference;
                 ESRI.ArcGIS.Geometry.IPointCollection pathPoints = path as ESRI.ArcGIS.Geometry.IPointCollection;
-                foreach (ESRI.ArcGIS.Geometry.IPointCollection part in list2)
+                foreach (ESRI.ArcGIS.Geometry.IPointCollection part in chain)
                 {
                     for (int j = 0; j < part.PointCount; ++j)
                     {

@@ -53,10 +53,10 @@ namespace ArcMiraViaTools
 		private IEditor _editor;
 		private IEditEvents_Event _editEvents;
 		private IMap _map;
-		private IntPtr _hBitmap2;
-		private Bitmap _bitmap2;
-		private IntPtr _hBitmap3;
-		private Bitmap _bitmap3;
+		private IntPtr _hConvertBitmap;
+		private Bitmap _convertBitmap;
+		private IntPtr _hConvertLegalBitmap;
+		private Bitmap _convertLegalBitmap;
 		private bool _activated;
 		private bool _initHandlers;
 		/// <summary>
@@ -71,16 +71,16 @@ namespace ArcMiraViaTools
 		{
 			VerifyLicense();
 			// bitmap for set starting position
-			_bitmap2 = Resource.MetesBoundsToolConvert;
+			_convertBitmap = Resource.MetesBoundsToolConvert;
 			// The pixel at (1,1) is taken as the background colour and made transparent before the
 			// handle is created, so the handle carries the transparency.
-			_bitmap2.MakeTransparent(_bitmap2.GetPixel(1, 1));
-			_hBitmap2 = _bitmap2.GetHbitmap();
+			_convertBitmap.MakeTransparent(_convertBitmap.GetPixel(1, 1));
+			_hConvertBitmap = _convertBitmap.GetHbitmap();
 
 			// bitmap for convert legal description to calls
-			_bitmap3 = Resource.MetesBoundsToolConvertLegal;
-			_bitmap3.MakeTransparent(_bitmap3.GetPixel(1, 1));
-			_hBitmap3 = _bitmap3.GetHbitmap();
+			_convertLegalBitmap = Resource.MetesBoundsToolConvertLegal;
+			_convertLegalBitmap.MakeTransparent(_convertLegalBitmap.GetPixel(1, 1));
+			_hConvertLegalBitmap = _convertLegalBitmap.GetHbitmap();
 		}
 
 		~MetesBoundsToolCommands()
@@ -90,12 +90,12 @@ namespace ArcMiraViaTools
 			{
 				// Handles from GetHbitmap are GDI objects the garbage collector does not free, so
 				// they are deleted explicitly; a zero handle means none was created.
-				if (_hBitmap2.ToInt32() != 0)
-					Utility.DeleteObject(_hBitmap2);
-				_bitmap2.Dispose();
-				if (_hBitmap3.ToInt32() != 0)
-					Utility.DeleteObject(_hBitmap3);
-				_bitmap3.Dispose();
+				if (_hConvertBitmap.ToInt32() != 0)
+					Utility.DeleteObject(_hConvertBitmap);
+				_convertBitmap.Dispose();
+				if (_hConvertLegalBitmap.ToInt32() != 0)
+					Utility.DeleteObject(_hConvertLegalBitmap);
+				_convertLegalBitmap.Dispose();
 			}
 			catch (Exception)
 			{
@@ -123,13 +123,13 @@ namespace ArcMiraViaTools
 					case 0:
 						// Subtypes 0 to 2 share the convert bitmap; only the legal-description
 						// command has its own.
-						return _hBitmap2.ToInt32();
+						return _hConvertBitmap.ToInt32();
 					case 1:
-						return _hBitmap2.ToInt32();
+						return _hConvertBitmap.ToInt32();
 					case 2:
-						return _hBitmap2.ToInt32();
+						return _hConvertBitmap.ToInt32();
 					case 3:
-						return _hBitmap3.ToInt32();
+						return _hConvertLegalBitmap.ToInt32();
 					default:
 						return 0;
 				}

@@ -1310,15 +1310,15 @@ namespace ArcMiraViaTools
 
 				MiraVia.Geometry.TBPoint tbp3 = new MiraVia.Geometry.TBPoint(ci.LowerLeft.X, ci.LowerLeft.Y);
 				MiraVia.Geometry.TBPoint tbp4 = new MiraVia.Geometry.TBPoint(ci.LowerRight.X, ci.LowerRight.Y);
-				MiraVia.Geometry.TBPoint tbpx2 = tbp3.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
-				p1.X = tbpx2.X;
-				p1.Y = tbpx2.Y;
+				MiraVia.Geometry.TBPoint tbpP1 = tbp3.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
+				p1.X = tbpP1.X;
+				p1.Y = tbpP1.Y;
 
 				MiraVia.Geometry.TBPoint tbp5 = new MiraVia.Geometry.TBPoint(ci.UpperLeft.X, ci.UpperLeft.Y);
 				MiraVia.Geometry.TBPoint tbp6 = new MiraVia.Geometry.TBPoint(ci.UpperRight.X, ci.UpperRight.Y);
-				MiraVia.Geometry.TBPoint tbpx3 = tbp5.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp5.Bearing(tbp6)));
-				p2.X = tbpx3.X;
-				p2.Y = tbpx3.Y;
+				MiraVia.Geometry.TBPoint tbpP2 = tbp5.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp5.Bearing(tbp6)));
+				p2.X = tbpP2.X;
+				p2.Y = tbpP2.Y;
 			}
 			else
 			{
@@ -1326,16 +1326,16 @@ namespace ArcMiraViaTools
 				MiraVia.Geometry.TBPoint tbp1 = new MiraVia.Geometry.TBPoint(ci.LowerLeft.X, ci.LowerLeft.Y);
 				MiraVia.Geometry.TBPoint tbp2 = new MiraVia.Geometry.TBPoint(ci.LowerRight.X, ci.LowerRight.Y);
 				double d = tbp1.Distance(tbp2) * dAmount;
-				MiraVia.Geometry.TBPoint tbpx4 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
-				p1.X = tbpx4.X;
-				p1.Y = tbpx4.Y;
+				MiraVia.Geometry.TBPoint tbpP1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
+				p1.X = tbpP1.X;
+				p1.Y = tbpP1.Y;
 
 				MiraVia.Geometry.TBPoint tbp3 = new MiraVia.Geometry.TBPoint(ci.UpperLeft.X, ci.UpperLeft.Y);
 				MiraVia.Geometry.TBPoint tbp4 = new MiraVia.Geometry.TBPoint(ci.UpperRight.X, ci.UpperRight.Y);
 				double d1 = tbp3.Distance(tbp4) * dAmount;
-				MiraVia.Geometry.TBPoint tbpx5 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
-				p2.X = tbpx5.X;
-				p2.Y = tbpx5.Y;
+				MiraVia.Geometry.TBPoint tbpP2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
+				p2.X = tbpP2.X;
+				p2.Y = tbpP2.Y;
 			}
 			
 			//cut poly
@@ -1345,12 +1345,12 @@ namespace ArcMiraViaTools
 			MiraVia.Geometry.TBPoint tbp11 = new MiraVia.Geometry.TBPoint(p2.X, p2.Y);
 			// The cut line is extended 500 units past both edge points along its own bearing, so
 			// that it crosses the whole polygon even where the sides are not straight.
-			MiraVia.Geometry.TBPoint tbpx6 = tbp.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
-			p3.X = tbpx6.X;
-			p3.Y = tbpx6.Y;
-			MiraVia.Geometry.TBPoint tbpx7 = tbp11.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
-			p4.X = tbpx7.X;
-			p4.Y = tbpx7.Y;
+			MiraVia.Geometry.TBPoint tbpP3 = tbp.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
+			p3.X = tbpP3.X;
+			p3.Y = tbpP3.Y;
+			MiraVia.Geometry.TBPoint tbpP4 = tbp11.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
+			p4.X = tbpP4.X;
+			p4.Y = tbpP4.Y;
 
 			IPolyline polyline = new PolylineClass();
 			polyline.SpatialReference = poly.SpatialReference;
@@ -1388,19 +1388,19 @@ namespace ArcMiraViaTools
 			IPoint np2 = null;
 			try
 			{
-				MiraVia.Geometry.TBPolygon tbpx1 = ConvertPolygon.Arc2TBPolygon(poly);
+				MiraVia.Geometry.TBPolygon tbPoly = ConvertPolygon.Arc2TBPolygon(poly);
                 MiraVia.Geometry.TBPoint[] tbpoints = null;
 				// Split returns the two sides and the crossing points. Fewer than two crossings
 				// means the line missed the polygon, and that is reported as a failure.
-				tbpx1.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var temp1, out var temp2, out tbpoints);
+				tbPoly.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var leftPolys, out var rightPolys, out tbpoints);
 
 				if (tbpoints == null || tbpoints.Length < 2)
                 {
 					throw new Exception("Unable to split polygon");
                 }
 				
-				resultPoly1 = ConvertPolygon.TB2ArcPolygon(temp1[0]);
-				resultPoly2 = ConvertPolygon.TB2ArcPolygon(temp2[0]);
+				resultPoly1 = ConvertPolygon.TB2ArcPolygon(leftPolys[0]);
+				resultPoly2 = ConvertPolygon.TB2ArcPolygon(rightPolys[0]);
 
 				resultPoly1.SpatialReference = poly.SpatialReference;
 				resultPoly2.SpatialReference = poly.SpatialReference;
@@ -1495,15 +1495,15 @@ namespace ArcMiraViaTools
 
 				MiraVia.Geometry.TBPoint tbp3 = new MiraVia.Geometry.TBPoint(ci.LowerLeft.X, ci.LowerLeft.Y);
 				MiraVia.Geometry.TBPoint tbp4 = new MiraVia.Geometry.TBPoint(ci.UpperLeft.X, ci.UpperLeft.Y);
-				MiraVia.Geometry.TBPoint tbpx1 = tbp3.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
-				p1.X = tbpx1.X;
-				p1.Y = tbpx1.Y;
+				MiraVia.Geometry.TBPoint tbpP1 = tbp3.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
+				p1.X = tbpP1.X;
+				p1.Y = tbpP1.Y;
 
 				MiraVia.Geometry.TBPoint tbp5 = new MiraVia.Geometry.TBPoint(ci.LowerRight.X, ci.LowerRight.Y);
 				MiraVia.Geometry.TBPoint tbp6 = new MiraVia.Geometry.TBPoint(ci.UpperRight.X, ci.UpperRight.Y);
-				MiraVia.Geometry.TBPoint tbpx2 = tbp5.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp5.Bearing(tbp6)));
-				p2.X = tbpx2.X;
-				p2.Y = tbpx2.Y;
+				MiraVia.Geometry.TBPoint tbpP2 = tbp5.NewPtPolar(dDimAmount, MiraVia.Geometry.TBAngle.FromBearing(tbp5.Bearing(tbp6)));
+				p2.X = tbpP2.X;
+				p2.Y = tbpP2.Y;
 			}
 			else
 			{
@@ -1511,16 +1511,16 @@ namespace ArcMiraViaTools
 				MiraVia.Geometry.TBPoint tbp1 = new MiraVia.Geometry.TBPoint(ci.LowerLeft.X, ci.LowerLeft.Y);
 				MiraVia.Geometry.TBPoint tbp2 = new MiraVia.Geometry.TBPoint(ci.UpperLeft.X, ci.UpperLeft.Y);
 				double d = tbp1.Distance(tbp2) * dAmount;
-				MiraVia.Geometry.TBPoint tbpx1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
-				p1.X = tbpx1.X;
-				p1.Y = tbpx1.Y;
+				MiraVia.Geometry.TBPoint tbpP1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
+				p1.X = tbpP1.X;
+				p1.Y = tbpP1.Y;
 
 				MiraVia.Geometry.TBPoint tbp3 = new MiraVia.Geometry.TBPoint(ci.LowerRight.X, ci.LowerRight.Y);
 				MiraVia.Geometry.TBPoint tbp4 = new MiraVia.Geometry.TBPoint(ci.UpperRight.X, ci.UpperRight.Y);
 				double d1 = tbp3.Distance(tbp4) * dAmount;
-				MiraVia.Geometry.TBPoint tbpx2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
-				p2.X = tbpx2.X;
-				p2.Y = tbpx2.Y;
+				MiraVia.Geometry.TBPoint tbpP2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
+				p2.X = tbpP2.X;
+				p2.Y = tbpP2.Y;
 			}
 
 			//cut poly
@@ -1528,12 +1528,12 @@ namespace ArcMiraViaTools
 			IPoint p4 = new PointClass();
 			MiraVia.Geometry.TBPoint tbp = new MiraVia.Geometry.TBPoint(p1.X, p1.Y);
 			MiraVia.Geometry.TBPoint tbp11 = new MiraVia.Geometry.TBPoint(p2.X, p2.Y);
-			MiraVia.Geometry.TBPoint tbpx3 = tbp.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
-			p3.X = tbpx3.X;
-			p3.Y = tbpx3.Y;
-			MiraVia.Geometry.TBPoint tbpx4 = tbp11.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
-			p4.X = tbpx4.X;
-			p4.Y = tbpx4.Y;
+			MiraVia.Geometry.TBPoint tbpP3 = tbp.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
+			p3.X = tbpP3.X;
+			p3.Y = tbpP3.Y;
+			MiraVia.Geometry.TBPoint tbpP4 = tbp11.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
+			p4.X = tbpP4.X;
+			p4.Y = tbpP4.Y;
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
@@ -1578,17 +1578,17 @@ namespace ArcMiraViaTools
 			IPoint np2 = null;
 			try
 			{
-				MiraVia.Geometry.TBPolygon temp3 = ConvertPolygon.Arc2TBPolygon(poly);
+				MiraVia.Geometry.TBPolygon tbPoly = ConvertPolygon.Arc2TBPolygon(poly);
                 MiraVia.Geometry.TBPoint[] tbpoints = null;
-				temp3.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var temp1, out var temp2, out tbpoints);
+				tbPoly.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var leftPolys, out var rightPolys, out tbpoints);
 
 				if (tbpoints == null || tbpoints.Length < 2)
 				{
 					throw new Exception("Unable to split polygon");
 				}
 
-				resultPoly1 = ConvertPolygon.TB2ArcPolygon(temp1[0]);
-				resultPoly2 = ConvertPolygon.TB2ArcPolygon(temp2[0]);
+				resultPoly1 = ConvertPolygon.TB2ArcPolygon(leftPolys[0]);
+				resultPoly2 = ConvertPolygon.TB2ArcPolygon(rightPolys[0]);
 
 				resultPoly1.SpatialReference = poly.SpatialReference;
 				resultPoly2.SpatialReference = poly.SpatialReference;
@@ -1676,12 +1676,12 @@ namespace ArcMiraViaTools
 			IPoint p4 = new PointClass();
 			MiraVia.Geometry.TBPoint tbp1 = new MiraVia.Geometry.TBPoint(p1.X, p1.Y);
 			MiraVia.Geometry.TBPoint tbp2 = new MiraVia.Geometry.TBPoint(p2.X, p2.Y);
-			MiraVia.Geometry.TBPoint tbpx1 = tbp1.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)) + 180);
-			p3.X = tbpx1.X;
-			p3.Y = tbpx1.Y;
-			MiraVia.Geometry.TBPoint tbpx2 = tbp2.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
-			p4.X = tbpx2.X;
-			p4.Y = tbpx2.Y;
+			MiraVia.Geometry.TBPoint tbpP3 = tbp1.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)) + 180);
+			p3.X = tbpP3.X;
+			p3.Y = tbpP3.Y;
+			MiraVia.Geometry.TBPoint tbpP4 = tbp2.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
+			p4.X = tbpP4.X;
+			p4.Y = tbpP4.Y;
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
@@ -1751,9 +1751,9 @@ namespace ArcMiraViaTools
 				// cutting from the west then.
 				d = dAmount;
 
-			MiraVia.Geometry.TBPoint tbpx1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
-			p1.X = tbpx1.X;
-			p1.Y = tbpx1.Y;
+			MiraVia.Geometry.TBPoint tbpP1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
+			p1.X = tbpP1.X;
+			p1.Y = tbpP1.Y;
 
 			MiraVia.Geometry.TBPoint tbp3 = new MiraVia.Geometry.TBPoint(ci.UpperLeft.X, ci.UpperLeft.Y);
 			MiraVia.Geometry.TBPoint tbp4 = new MiraVia.Geometry.TBPoint(ci.UpperRight.X, ci.UpperRight.Y);
@@ -1766,9 +1766,9 @@ namespace ArcMiraViaTools
 				// cutting from the west then.
 				d1 = dAmount;
 
-			MiraVia.Geometry.TBPoint tbpx2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
-			p2.X = tbpx2.X;
-			p2.Y = tbpx2.Y;
+			MiraVia.Geometry.TBPoint tbpP2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
+			p2.X = tbpP2.X;
+			p2.Y = tbpP2.Y;
 
 			//cut poly
 			IPoint p3 = new PointClass();
@@ -1777,12 +1777,12 @@ namespace ArcMiraViaTools
 			MiraVia.Geometry.TBPoint tbp11 = new MiraVia.Geometry.TBPoint(p2.X, p2.Y);
 			// This cut line is extended 1000 units past each edge point, where the fraction and
 			// north-south feet cuts use 500.
-			MiraVia.Geometry.TBPoint tbpx3 = tbp.NewPtPolar(1000, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
-			p3.X = tbpx3.X;
-			p3.Y = tbpx3.Y;
-			MiraVia.Geometry.TBPoint tbpx4 = tbp11.NewPtPolar(1000, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
-			p4.X = tbpx4.X;
-			p4.Y = tbpx4.Y;
+			MiraVia.Geometry.TBPoint tbpP3 = tbp.NewPtPolar(1000, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
+			p3.X = tbpP3.X;
+			p3.Y = tbpP3.Y;
+			MiraVia.Geometry.TBPoint tbpP4 = tbp11.NewPtPolar(1000, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
+			p4.X = tbpP4.X;
+			p4.Y = tbpP4.Y;
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
@@ -1807,17 +1807,17 @@ namespace ArcMiraViaTools
 			IPoint np2 = null;
 			try
 			{
-				MiraVia.Geometry.TBPolygon tbpx5 = ConvertPolygon.Arc2TBPolygon(poly);
+				MiraVia.Geometry.TBPolygon tbPoly = ConvertPolygon.Arc2TBPolygon(poly);
                 MiraVia.Geometry.TBPoint[] tbpoints = null;
-				tbpx5.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var temp1, out var temp2, out tbpoints);
+				tbPoly.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var leftPolys, out var rightPolys, out tbpoints);
 
 				if (tbpoints == null || tbpoints.Length < 2)
 				{
 					throw new Exception("Unable to split polygon");
 				}
 
-				resultPoly1 = ConvertPolygon.TB2ArcPolygon(temp1[0]);
-				resultPoly2 = ConvertPolygon.TB2ArcPolygon(temp2[0]);
+				resultPoly1 = ConvertPolygon.TB2ArcPolygon(leftPolys[0]);
+				resultPoly2 = ConvertPolygon.TB2ArcPolygon(rightPolys[0]);
 
 				resultPoly1.SpatialReference = poly.SpatialReference;
 				resultPoly2.SpatialReference = poly.SpatialReference;
@@ -1886,9 +1886,9 @@ namespace ArcMiraViaTools
 			else // cutting from the south then.
 				d = dAmount;
 
-			MiraVia.Geometry.TBPoint tbpx1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
-			p1.X = tbpx1.X;
-			p1.Y = tbpx1.Y;
+			MiraVia.Geometry.TBPoint tbpP1 = tbp1.NewPtPolar(d, MiraVia.Geometry.TBAngle.FromBearing(tbp1.Bearing(tbp2)));
+			p1.X = tbpP1.X;
+			p1.Y = tbpP1.Y;
 
 			MiraVia.Geometry.TBPoint tbp3 = new MiraVia.Geometry.TBPoint(ci.LowerRight.X, ci.LowerRight.Y);
 			MiraVia.Geometry.TBPoint tbp4 = new MiraVia.Geometry.TBPoint(ci.UpperRight.X, ci.UpperRight.Y);
@@ -1900,21 +1900,21 @@ namespace ArcMiraViaTools
 			else // cutting from the south then.
 				d1 = dAmount;
 
-			MiraVia.Geometry.TBPoint tbpx2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
-			p2.X = tbpx2.X;
-			p2.Y = tbpx2.Y;
+			MiraVia.Geometry.TBPoint tbpP2 = tbp3.NewPtPolar(d1, MiraVia.Geometry.TBAngle.FromBearing(tbp3.Bearing(tbp4)));
+			p2.X = tbpP2.X;
+			p2.Y = tbpP2.Y;
 
 			//cut poly
 			IPoint p3 = new PointClass();
 			IPoint p4 = new PointClass();
 			MiraVia.Geometry.TBPoint tbp = new MiraVia.Geometry.TBPoint(p1.X, p1.Y);
 			MiraVia.Geometry.TBPoint tbp11 = new MiraVia.Geometry.TBPoint(p2.X, p2.Y);
-			MiraVia.Geometry.TBPoint tbpx3 = tbp.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
-			p3.X = tbpx3.X;
-			p3.Y = tbpx3.Y;
-			MiraVia.Geometry.TBPoint tbpx4 = tbp11.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
-			p4.X = tbpx4.X;
-			p4.Y = tbpx4.Y;
+			MiraVia.Geometry.TBPoint tbpP3 = tbp.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)) + 180);
+			p3.X = tbpP3.X;
+			p3.Y = tbpP3.Y;
+			MiraVia.Geometry.TBPoint tbpP4 = tbp11.NewPtPolar(500, MiraVia.Geometry.TBAngle.FromBearing(tbp.Bearing(tbp11)));
+			p4.X = tbpP4.X;
+			p4.Y = tbpP4.Y;
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
@@ -1939,17 +1939,17 @@ namespace ArcMiraViaTools
 			IPoint np2 = null;
 			try
 			{
-				MiraVia.Geometry.TBPolygon tbpx5 = ConvertPolygon.Arc2TBPolygon(poly);
+				MiraVia.Geometry.TBPolygon tbPoly = ConvertPolygon.Arc2TBPolygon(poly);
                 MiraVia.Geometry.TBPoint[] tbpoints = null;
-				tbpx5.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var temp1, out var temp2, out tbpoints);
+				tbPoly.Split(new MiraVia.Geometry.TBPoint(p3.X, p3.Y), new MiraVia.Geometry.TBPoint(p4.X, p4.Y), out var leftPolys, out var rightPolys, out tbpoints);
 
 				if (tbpoints == null || tbpoints.Length < 2)
 				{
 					throw new Exception("Unable to split polygon");
 				}
 
-				resultPoly1 = ConvertPolygon.TB2ArcPolygon(temp1[0]);
-				resultPoly2 = ConvertPolygon.TB2ArcPolygon(temp2[0]);
+				resultPoly1 = ConvertPolygon.TB2ArcPolygon(leftPolys[0]);
+				resultPoly2 = ConvertPolygon.TB2ArcPolygon(rightPolys[0]);
 				resultPoly1.SpatialReference = poly.SpatialReference;
 				resultPoly2.SpatialReference = poly.SpatialReference;
 					

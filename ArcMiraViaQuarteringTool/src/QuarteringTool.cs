@@ -454,7 +454,7 @@ namespace ArcMiraViaTools
 		public int Bitmap
 		{
 			get
-			{ return (int)m_hBitmap; ; }
+			{ return (int)m_hBitmap; }
 
 
 		}
@@ -873,12 +873,12 @@ namespace ArcMiraViaTools
 
 				// The description is written to QDESC only when the layer has that field and the
 				// value fits it.
-				int i2 = pResultFeat.Fields.FindField("QDESC");
-				if (i2 != -1)
+				int nDescIdx = pResultFeat.Fields.FindField("QDESC");
+				if (nDescIdx != -1)
 				{
-					IField pField = pResultFeat.Fields.Field[i2];
+					IField pField = pResultFeat.Fields.Field[nDescIdx];
 					if (pField.CheckValue(sDescription))
-						pResultFeat.Value[i2] = sDescription;
+						pResultFeat.Value[nDescIdx] = sDescription;
 				}
 
 				try
@@ -968,8 +968,7 @@ namespace ArcMiraViaTools
 			IPolygon pPoly = null;
 			try
 			{
-				IFeature feat = feature;
-				pPoly = (IPolygon)feat.Shape;
+				pPoly = (IPolygon)feature.Shape;
 				if (pPoly.ExteriorRingCount == 0)
 				{
 					return false;
@@ -1195,7 +1194,7 @@ namespace ArcMiraViaTools
 
 			IParameter[] pParameters = new IParameter[2];
 
-			pParameters[0] = pSpatialRefFact.CreateParameter(100010);
+			pParameters[0] = pSpatialRefFact.CreateParameter((int)esriSRParameterType.esriSRParameter_CentralMeridian);
 			pParameters[0].Value = (envelopeWGS84.XMin + envelopeWGS84.XMax) / 2;
 
 			pParameters[1] = pSpatialRefFact.CreateParameter(100020);
@@ -1239,7 +1238,7 @@ namespace ArcMiraViaTools
 		private bool TransformCoordinatesToCCS(IPolygon polygon)
 		{
 			ISpatialReferenceFactory2 pSpatialRefFact = new SpatialReferenceEnvironmentClass();
-			ISpatialReference srGeo = pSpatialRefFact.CreateSpatialReference(4326);
+			ISpatialReference srGeo = pSpatialRefFact.CreateSpatialReference((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);
 
 			IEnvelope envelopeWGS84;
 			IClone pClone = polygon.Envelope as IClone;
@@ -1355,7 +1354,7 @@ namespace ArcMiraViaTools
 			IPolyline polyline = new PolylineClass();
 			polyline.SpatialReference = poly.SpatialReference;
 			IPointCollection pc = (IPointCollection)polyline;
-			IPoint p5 = new PointClass() as IPoint;
+			IPoint p5 = new PointClass();
 
 			// The middle vertex is offset by 0.1 from the true midpoint, which gives the cut line
 			// three distinct points instead of a degenerate straight pair.
@@ -1537,7 +1536,7 @@ namespace ArcMiraViaTools
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
-			IPoint p5 = new PointClass() as IPoint;
+			IPoint p5 = new PointClass();
 
 			p5.X = ((p3.X + p4.X) / 2) + .1;
 			p5.Y = ((p3.Y + p4.Y) / 2) + .1;
@@ -1685,7 +1684,7 @@ namespace ArcMiraViaTools
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
-			IPoint p5 = new PointClass() as IPoint;
+			IPoint p5 = new PointClass();
 
 			p5.X = ((p3.X + p4.X) / 2) + .1;
 			p5.Y = ((p3.Y + p4.Y) / 2) + .1;
@@ -1709,14 +1708,12 @@ namespace ArcMiraViaTools
 			// split the polygon into two sides.
 			if (intersectPoints.GeometryCount == 0)
 			{
-				Exception ex = new Exception("Cut line does not pass polygon");
-				throw ex;
+				throw new Exception("Cut line does not pass polygon");
 			}
 
 			if (intersectPoints.GeometryCount % 2 != 0)
 			{
-				Exception ex = new Exception("Cut line does not pass polygon entirely");
-				throw ex;
+				throw new Exception("Cut line does not pass polygon entirely");
 			}
 
 			pTopo.Cut(polyline, out leftPoly, out rightPoly);
@@ -1786,7 +1783,7 @@ namespace ArcMiraViaTools
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
-			IPoint p5 = new PointClass() as IPoint;
+			IPoint p5 = new PointClass();
 
 			p5.X = ((p3.X + p4.X) / 2) + .1;
 			p5.Y = ((p3.Y + p4.Y) / 2) + .1;
@@ -1918,7 +1915,7 @@ namespace ArcMiraViaTools
 
 			IPolyline polyline = new PolylineClass();
 			IPointCollection pc = (IPointCollection)polyline;
-			IPoint p5 = new PointClass() as IPoint;
+			IPoint p5 = new PointClass();
 
 			p5.X = ((p3.X + p4.X) / 2) + .1;
 			p5.Y = ((p3.Y + p4.Y) / 2) + .1;

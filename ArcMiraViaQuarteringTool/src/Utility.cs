@@ -350,7 +350,7 @@ namespace ArcMiraViaTools
 		public static ISpatialReference CreateCSWGS84()
 		{
 			ISpatialReferenceFactory2 pSRFactory = new SpatialReferenceEnvironmentClass();
-			ISpatialReference pSR = pSRFactory.CreateSpatialReference(4326);	// WGS84
+			ISpatialReference pSR = pSRFactory.CreateSpatialReference((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);	// WGS84
 			return pSR;
 		}
 
@@ -393,10 +393,10 @@ namespace ArcMiraViaTools
 			IProjectedCoordinateSystemEdit ccs = new ProjectedCoordinateSystemClass();
 
 			object o_name = "MiraVia Custom System";
-			object o_projName = "TB_CCS";
 			object o_alias = "TB_CCS";
-			object o_abbrev = "Used internally by MiraVia tools";
-			object o_remarks = "This coordinate system should not be used outside of the MiraVia tools";
+			object o_abbrev = "TB_CCS";
+			object o_remarks = "Used internally by MiraVia tools";
+			object o_usage = "This coordinate system should not be used outside of the MiraVia tools";
 			object o_geoCS = geoCS;
 			object o_linearUnit = linearUnit;
 			object o_projection = pProjection;
@@ -405,10 +405,10 @@ namespace ArcMiraViaTools
 
 			ccs.Define(
 				ref o_name, // ref Name
-				ref o_projName, //ref ObjectName
 				ref o_alias, //ref Alias
 				ref o_abbrev, //ref Abbreviation
 				ref o_remarks, //ref Remarks
+				ref o_usage, //ref Usage
 				ref o_geoCS, //ref GeographicCoordinateSystem
 				ref o_linearUnit, //ref LinearUnit
 				ref o_projection, //ref Projection
@@ -442,7 +442,7 @@ namespace ArcMiraViaTools
 		public static bool TransformCoordinatesToCCS(IPolygon polygon)
 		{
 			ISpatialReferenceFactory2 pSRFactory = new SpatialReferenceEnvironmentClass();
-			ISpatialReference geoSR = pSRFactory.CreateSpatialReference(4326);	// WGS84
+			ISpatialReference geoSR = pSRFactory.CreateSpatialReference((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);	// WGS84
 
 			// Clone the envelope
 			IEnvelope env = (IEnvelope)((IClone)polygon.Envelope).Clone();

@@ -198,8 +198,7 @@ namespace ArcMiraViaTools
             {
                 // A clone is returned so callers cannot change the tool's own corner data through
                 // this property.
-                CornerInfo retval = (CornerInfo)_cornerInfo.Clone();
-                return retval;
+                return (CornerInfo)_cornerInfo.Clone();
             }
         }
 
@@ -810,8 +809,7 @@ namespace ArcMiraViaTools
             ESRI.ArcGIS.Geometry.IPolygon sourcePoly = null;
             try
             {
-                IFeature sourceFeature = feature;
-                sourcePoly = sourceFeature.Shape as IPolygon;
+                sourcePoly = feature.Shape as IPolygon;
                 // A shape that is not a polygon makes the cast yield null. The property access
                 // then throws, and the catch returns false instead of failing the preview.
                 if (sourcePoly.ExteriorRingCount == 0)
@@ -868,11 +866,11 @@ namespace ArcMiraViaTools
             pColor.Green = 150;
 
             // set up our time delay variables
-            const int timeTeasureK = 200;
+            const int flashDelayMs = 200;
             // Each shape is drawn twice with a NOT XOR pen and a pause after each draw. The second
             // draw undoes the first, so the flash leaves no trace. For example, two pauses of 200
             // ms hold the display for about 0.4 seconds.
-            int lngTimeDelay = timeTeasureK;
+            int lngTimeDelay = flashDelayMs;
             int shtNumberOfTimes = 2;
             // store initial cacheMode for later restore
             short shtInitialCacheMode = pScreenDisplay.ActiveCache;
@@ -948,23 +946,21 @@ namespace ArcMiraViaTools
             ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 spatRefFact =
                 new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass();
 
-            ESRI.ArcGIS.Geometry.IProjectionGEN equalAreaProj = spatRefFact.CreateProjection(43032)
+            ESRI.ArcGIS.Geometry.IProjectionGEN equidistantProj = spatRefFact.CreateProjection(43032)
             as ESRI.ArcGIS.Geometry.IProjectionGEN;
 
             ESRI.ArcGIS.Geometry.IGeographicCoordinateSystem wgs84GeoCS =
                 spatRefFact.CreateGeographicCoordinateSystem(
                 (int)ESRI.ArcGIS.Geometry.esriSRGeoCSType.esriSRGeoCS_WGS1984);
 
-            // The linear unit created here is the foot, even though the variable is named for
-            // meters.
-            ESRI.ArcGIS.Geometry.ILinearUnit meterUnit = spatRefFact.CreateUnit(
+            ESRI.ArcGIS.Geometry.ILinearUnit footUnit = spatRefFact.CreateUnit(
                 (int)ESRI.ArcGIS.Geometry.esriSRUnitType.esriSRUnit_Foot)
             as ESRI.ArcGIS.Geometry.ILinearUnit;
 
 
             ESRI.ArcGIS.Geometry.IParameter[] myParams = new ESRI.ArcGIS.Geometry.IParameter[2];
 
-            myParams[0] = spatRefFact.CreateParameter(100010);
+            myParams[0] = spatRefFact.CreateParameter((int)ESRI.ArcGIS.Geometry.esriSRParameterType.esriSRParameter_CentralMeridian);
             // The projection parameters are set to the centre of the envelope. For example, X from
             // -100 to -98 gives -99.
             myParams[0].Value = (envelopeWGS84.XMin + envelopeWGS84.XMax) / 2.0;
@@ -974,15 +970,15 @@ namespace ArcMiraViaTools
 
             ESRI.ArcGIS.Geometry.IProjectedCoordinateSystemEdit edit = new ESRI.ArcGIS.Geometry.ProjectedCoordinateSystemClass();
 
-            object name = (object)"MiraVia Custom System";
-            object alias = (object)"TB_CCS";
-            object abbreviation = (object)"TB_CCS";
-            object remarks = (object)"Used internally by MiraVia tools";
-            object usage = (object)"This coordinate system should not be used outside of the MiraVia tools";
+            object name = "MiraVia Custom System";
+            object alias = "TB_CCS";
+            object abbreviation = "TB_CCS";
+            object remarks = "Used internally by MiraVia tools";
+            object usage = "This coordinate system should not be used outside of the MiraVia tools";
 
             object geographicCoordinatesMBR = wgs84GeoCS;
-            object linearUnits = meterUnit;
-            object projection = equalAreaProj;
+            object linearUnits = footUnit;
+            object projection = equidistantProj;
             object parameters = myParams;
             edit.Define(
                 ref name, ref alias, ref abbreviation,

@@ -36,7 +36,7 @@ namespace ArcMiraViaTools
         {
             InitializeComponent();
 
-            this.Load += new EventHandler(WellSpottingWizard_Load);
+            this.Load += new EventHandler(AutoQuarterWizard_Load);
             // The meridian table must be loaded before the online fallback in DoExport can look up
             // states.
             _meridians.Initialize();
@@ -71,7 +71,7 @@ namespace ArcMiraViaTools
         /// Load order matters: the spatial reference and layer list must exist before radioFile is
         /// checked, because that triggers UpdateControlStates.
         /// </summary>
-        private void WellSpottingWizard_Load(object sender, EventArgs e)
+        private void AutoQuarterWizard_Load(object sender, EventArgs e)
         {
             // Load initial spatial reference
             try
@@ -868,7 +868,7 @@ namespace ArcMiraViaTools
                 {
                     EndpointAddressBuilder e = new EndpointAddressBuilder();
                     e.Uri = new Uri(@"http://www.geocommunicator.gov/findld/findld.asmx");
-                    client = new FindLDSoapClient((System.ServiceModel.Channels.Binding)new DefaultBinding(), e.ToEndpointAddress());
+                    client = new FindLDSoapClient(new DefaultBinding(), e.ToEndpointAddress());
                 }
                 catch { }
             }
@@ -1092,12 +1092,12 @@ namespace ArcMiraViaTools
                     // The geodatabase is named by txtOutput and always holds a class called
                     // AutoQuarterOutput. It is deleted first so a rerun replaces it.
                     Utility.DeleteStandaloneFeatureClass(fileGDBWs, "AutoQuarterOutput");
-                    string ps = null;
-                    fcOut = Utility.CreateStandaloneFeatureClass(fileGDBWs, "AutoQuarterOutput", esriGeometryType.esriGeometryPolygon, _spatialReference, outputFields, out ps);
+                    string fieldErrors = null;
+                    fcOut = Utility.CreateStandaloneFeatureClass(fileGDBWs, "AutoQuarterOutput", esriGeometryType.esriGeometryPolygon, _spatialReference, outputFields, out fieldErrors);
 
-                    if (ps != null)
+                    if (fieldErrors != null)
                     {
-                        log.WriteLine(OutputFilename + " " + ps);
+                        log.WriteLine(OutputFilename + " " + fieldErrors);
                     }
 
                     if (fcOut == null)
@@ -1112,11 +1112,11 @@ namespace ArcMiraViaTools
                     // created again.
                     Utility.DeleteShapefile(OutputFilenameFull);
 
-                    string pe = null;
-                    fcOut = Utility.CreateShapefile(this.txtOutputDir.Text, Path.GetFileName(OutputFilename), esriGeometryType.esriGeometryPolygon, _spatialReference, outputFields, out pe);
-                    if (pe != null)
+                    string fieldErrors = null;
+                    fcOut = Utility.CreateShapefile(this.txtOutputDir.Text, Path.GetFileName(OutputFilename), esriGeometryType.esriGeometryPolygon, _spatialReference, outputFields, out fieldErrors);
+                    if (fieldErrors != null)
                     {
-                        log.WriteLine(OutputFilename + " " + pe);
+                        log.WriteLine(OutputFilename + " " + fieldErrors);
                     }
 
                     if (fcOut == null)
@@ -1850,7 +1850,7 @@ namespace ArcMiraViaTools
             {
 
                 // Is this a polygon layer?
-                IFeatureClass fc = (IFeatureClass)flayer.FeatureClass;
+                IFeatureClass fc = flayer.FeatureClass;
                 if (fc != null && fc.ShapeType == esriGeometryType.esriGeometryPolygon)
                 {
                     LayerListItem item = new LayerListItem(flayer);

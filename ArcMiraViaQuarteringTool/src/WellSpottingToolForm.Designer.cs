@@ -367,7 +367,7 @@ namespace ArcMiraViaTools
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "MiraVia - Well Spotting Tool";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.QuarteringToolForm_Load);
+            this.Load += new System.EventHandler(this.WellSpottingToolForm_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabDescription.ResumeLayout(false);
             this.tabDescription.PerformLayout();

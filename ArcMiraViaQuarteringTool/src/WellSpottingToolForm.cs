@@ -254,7 +254,7 @@ namespace ArcMiraViaTools
 
         }
 
-        private void QuarteringToolForm_Load(object sender, EventArgs e)
+        private void WellSpottingToolForm_Load(object sender, EventArgs e)
         {
             this.lblVersion.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }

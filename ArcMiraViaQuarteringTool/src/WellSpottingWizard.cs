@@ -1386,7 +1386,7 @@ namespace ArcMiraViaTools
                 // OTLS rows pass CC, BLK and SURVEY through the MER, TWN and RNG parameters of
                 // GetSection. CC and SURVEY may be absent and then count as blank. BLK and SECT
                 // are required.
-                MER = (String)GetColumnValue(r, "CC");
+                MER = GetColumnValue(r, "CC");
                 if (MER == null)
                   MER = "";
 
@@ -1546,7 +1546,7 @@ namespace ArcMiraViaTools
               else  if (_isTexasOTLS)
               {
                 MER = "";
-                MER = (String)GetColumnValue(r, "CC2");
+                MER = GetColumnValue(r, "CC2");
                 if (MER == null)
                   MER = "";
 
@@ -1675,7 +1675,7 @@ namespace ArcMiraViaTools
               else  if (_isTexasOTLS)
               {
                 MER = "";
-                MER = (String)GetColumnValue(r, "CC3");
+                MER = GetColumnValue(r, "CC3");
                 if (MER == null)
                   MER = "";
 

@@ -34,10 +34,10 @@ namespace ArcMiraViaTools
         public GridMakerWizard()
         {
             InitializeComponent();
-            this.Load += new EventHandler(WellSpottingWizard_Load);
+            this.Load += new EventHandler(GridMakerWizard_Load);
         }
 
-        private void WellSpottingWizard_Load(object sender, EventArgs e)
+        private void GridMakerWizard_Load(object sender, EventArgs e)
         {
             try
             {
@@ -316,7 +316,7 @@ namespace ArcMiraViaTools
                     else
                     {
                         string startName = trimName.Substring(0, 7);
-                        string lowLimit = "";
+                        string uniqueName = "";
                         // This always ends, because the counter only has to get past the finite
                         // set of values already used.
                         for (int i = 0; true; i++)
@@ -324,12 +324,12 @@ namespace ArcMiraViaTools
                             string val = startName + i.ToString();
                             if (!amap.Values.Contains(val))
                             {
-                                lowLimit = val;
+                                uniqueName = val;
                                 break;
                             }
                         }
 
-                        amap[str] = lowLimit;
+                        amap[str] = uniqueName;
                     }
                 }
                 return amap;
@@ -560,7 +560,7 @@ namespace ArcMiraViaTools
             bool fileTrialWarning = false;
 
             LicenseManager checker = new LicenseManager();
-            // Only IsTrial sets the flag that caps processing at five sections at 635.
+            // Only IsTrial sets the flag that caps processing at five sections below.
             fileTrialWarning = checker.IsTrial();
 
             if (fileTrialWarning)
@@ -646,8 +646,8 @@ namespace ArcMiraViaTools
 
                 // True means no source field matched _GMLEGAL, compared case-insensitively, so the
                 // field is appended. If the source already has it, that cloned field is kept, its
-                // value is copied at 707 and then overwritten with the aliquot at 719.
-                bool legalFieldExists = true;
+                // value is copied with the other fields and then overwritten with the aliquot.
+                bool addLegalField = true;
                 for (int i = 0; i < ifields.FieldCount; i++)
                 {
                     IField field = ifields.get_Field(i);
@@ -662,13 +662,13 @@ namespace ArcMiraViaTools
                     if (pFieldName.ToLower() != "shape" && pFieldName.ToLower() != "fid")
                     {
                         if (pNewField.Name.ToLower() == SECFIELD_SAFEALQ.ToLower())
-                            legalFieldExists = false;
+                            addLegalField = false;
                         ofieldsEdit.AddField(pNewField);
                     }
 
                 }
 
-                if (legalFieldExists)
+                if (addLegalField)
                 {
                     // Width 20 holds the longest aliquot string: "NE4 NE4 NE4" is 11 characters.
                     IField field = Utility.CreateField(SECFIELD_SAFEALQ, OleDbType.Char, 20, 0);

@@ -480,12 +480,12 @@ namespace ArcMiraViaTools
                 if (ifeature != null)
                 {
                     //This may be a problem, multiple sections may be returned (same name)
-                    ESRI.ArcGIS.Geodatabase.IFeature femployee2 = featureCursor.NextFeature();
-                    if (femployee2 != null)
+                    ESRI.ArcGIS.Geodatabase.IFeature secondFeature = featureCursor.NextFeature();
+                    if (secondFeature != null)
                     {
                         List<ESRI.ArcGIS.Geodatabase.IFeature> features = new List<IFeature>();
                         features.Add(ifeature);
-                        features.Add(femployee2);
+                        features.Add(secondFeature);
                         ESRI.ArcGIS.Geodatabase.IFeature feature;
                         int nCount = 2;
                         // Reads the rest of the cursor into features. At the 13th match it stops

@@ -253,7 +253,7 @@ namespace ArcMiraViaTools
 
 		public TRSDescriptionPart Part(int i)
 		{
-			return ((TRSDescriptionPart)_parts[i]);
+			return _parts[i];
 		}
 	}
 }

@@ -127,8 +127,7 @@ namespace ArcMiraViaTools
 
                 try
                 {
-                    System.Reflection.Assembly thisExe;
-                    thisExe = System.Reflection.Assembly.GetExecutingAssembly();
+                    System.Reflection.Assembly.GetExecutingAssembly();
                     _curSelectFeature = new Cursor(new MemoryStream(ArcMiraViaTools.Resource.SelectFeature));
                     // Both cursors are built from the same resource, so corner-post selection
                     // looks like feature selection.

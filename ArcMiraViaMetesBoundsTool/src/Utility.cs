@@ -146,14 +146,14 @@ namespace ArcMiraViaTools
             try
             {
                 ESRI.ArcGIS.Geometry.ISpatialReferenceFactory3 srFact3 = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory3;
-                sr = srFact3.CreateSpatialReference(4326);// create the coordinate system
+                sr = srFact3.CreateSpatialReference((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);// create the coordinate system
             }
             catch (Exception)
             {
                 try
                 {
                     ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 srFact2 = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
-                    sr = srFact2.CreateSpatialReference(4326);// create the coordinate system
+                    sr = srFact2.CreateSpatialReference((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);// create the coordinate system
                 }
                 catch
                 {
@@ -263,7 +263,7 @@ namespace ArcMiraViaTools
             ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 srFact2 = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
 
             ESRI.ArcGIS.Geometry.IProjectionGEN projection = srFact2.CreateProjection(43032) as ESRI.ArcGIS.Geometry.IProjectionGEN;
-            ESRI.ArcGIS.Geometry.IGeographicCoordinateSystem gcs = srFact2.CreateGeographicCoordinateSystem(4326);
+            ESRI.ArcGIS.Geometry.IGeographicCoordinateSystem gcs = srFact2.CreateGeographicCoordinateSystem((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);
             ESRI.ArcGIS.Geometry.ILinearUnit m_Unit = srFact2.CreateUnit((int)ESRI.ArcGIS.Geometry.esriSRUnitType.esriSRUnit_Foot) as ESRI.ArcGIS.Geometry.ILinearUnit;
             ESRI.ArcGIS.Geometry.IParameter[] m_Parameters = new ESRI.ArcGIS.Geometry.IParameter[2];
 
@@ -312,7 +312,7 @@ namespace ArcMiraViaTools
         public static bool TransformCoordinatesToCCS(ESRI.ArcGIS.Geometry.IPolygon polygon)
         {
             ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2 sr2 = new ESRI.ArcGIS.Geometry.SpatialReferenceEnvironmentClass() as ESRI.ArcGIS.Geometry.ISpatialReferenceFactory2;
-            ESRI.ArcGIS.Geometry.ISpatialReference wgs84 = sr2.CreateSpatialReference(4326);
+            ESRI.ArcGIS.Geometry.ISpatialReference wgs84 = sr2.CreateSpatialReference((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);
 
             // Clones the envelope before projecting it, because projecting the live envelope would
             // not move the polygon and could discard the change.

@@ -194,7 +194,7 @@ namespace ArcMiraViaTools
                 }
                 else
                 {
-                    call_srs = fact.CreateGeographicCoordinateSystem(4326);
+                    call_srs = fact.CreateGeographicCoordinateSystem((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);
                 }
                 ESRI.ArcGIS.Geometry.IPoint callPoint = new ESRI.ArcGIS.Geometry.PointClass();
                 callPoint.X = _x;
@@ -254,7 +254,7 @@ namespace ArcMiraViaTools
                     }
                     else
                     {
-                        call_srs = fact.CreateGeographicCoordinateSystem(4326);
+                        call_srs = fact.CreateGeographicCoordinateSystem((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);
                     }
                     ESRI.ArcGIS.Geometry.IPoint callPoint = new ESRI.ArcGIS.Geometry.PointClass();
                     callPoint.X = _x;
@@ -295,7 +295,7 @@ namespace ArcMiraViaTools
                     }
                     else
                     {
-                        call_srs = fact.CreateGeographicCoordinateSystem(4326);
+                        call_srs = fact.CreateGeographicCoordinateSystem((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);
                     }
                     ESRI.ArcGIS.Geometry.IPoint callPoint = new ESRI.ArcGIS.Geometry.PointClass();
                     callPoint.X = _x;

@@ -156,7 +156,6 @@ namespace ArcMiraViaTools
 
 				try
 				{
-					Assembly.GetExecutingAssembly();
 					_curSelectFeature = new System.Windows.Forms.Cursor(new MemoryStream(Resource.SelectFeature));
 					_curSelectCornerPost = new System.Windows.Forms.Cursor(new MemoryStream(Resource.SelectFeature));
 				}

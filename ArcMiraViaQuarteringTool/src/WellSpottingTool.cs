@@ -127,7 +127,6 @@ namespace ArcMiraViaTools
 
                 try
                 {
-                    System.Reflection.Assembly.GetExecutingAssembly();
                     _curSelectFeature = new Cursor(new MemoryStream(ArcMiraViaTools.Resource.SelectFeature));
                     // Both cursors are built from the same resource, so corner-post selection
                     // looks like feature selection.
